@@ -1,0 +1,742 @@
+using System;
+using System.Globalization;
+
+namespace FenteNor.Cafe.DataTypes
+{
+    /// <summary>
+    /// Formats durations as text made of person-days, hours, minutes and seconds, chosen by
+    /// DurationFormat flags, with optional rounding, decimal fractions and unit labels.
+    /// </summary>
+    public static class DurationUtil
+    {
+        /// <summary>
+        /// The TimeSpan is passed by ref so that, when roundingFeedback is set, the caller gets the
+        /// rounded duration back instead of the one passed in. personDayInMinutes is the length of
+        /// one person-day and must be positive, or the divisions below throw.
+        /// </summary>
+        public static string ToDisplayText(
+            ref TimeSpan timeSpan,
+            DurationFormat durationFormat, int personDayInMinutes, string personDayUnitText, bool roundingFeedback
+        )
+        {
+            string durationDisplayText = "";
+            // Convert.ToInt32 rounds to the nearest second; a duration beyond int.MaxValue seconds
+            // throws OverflowException.
+            int totalSeconds = Convert.ToInt32(timeSpan.TotalSeconds);
+            bool hasNegativeSign = false;
+            if (totalSeconds < 0)
+            {
+                // All the arithmetic below works on the magnitude, and the sign is added back only
+                // at the end, so integer division always truncates toward zero.
+                totalSeconds *= -1;
+                hasNegativeSign = true;
+            }
+            // Days
+            int days = 0;
+            if (durationFormat.HasFlag(DurationFormat.Days))
+            {
+                // Rounding up at the day level only applies when days are the smallest unit shown.
+                // Adding a whole or half day minus one second before the truncating division acts
+                // as a ceiling. For example, with an 8-hour day (480 minutes), the whole-day step
+                // adds 28799 s, so one second of work shows as one day.
+                if (durationFormat.HasFlag(DurationFormat.RoundingUpAtSignificant) &&
+                    !durationFormat.HasFlag(DurationFormat.Hours) &&
+                    !durationFormat.HasFlag(DurationFormat.PersonDayZeroDays)
+                )
+                {
+                    if (durationFormat.HasFlag(DurationFormat.PersonDayHoleHalf))
+                    {
+                        totalSeconds += (personDayInMinutes * 30) - 1;
+                    }
+                    else if (durationFormat.HasFlag(DurationFormat.PersonDayHoleHour))
+                    {
+                        totalSeconds += (personDayInMinutes * 60) - 1;
+                    }
+                }
+                // The remainder, which is less than one person-day, is carried on to the hours
+                // step.
+                days = totalSeconds / (personDayInMinutes * 60);
+                totalSeconds -= days * personDayInMinutes * 60;
+            }
+            // Hours
+            int hours = 0;
+            int hoursRounded = 0;
+            if (durationFormat.HasFlag(DurationFormat.Hours))
+            {
+                if (!durationFormat.HasFlag(DurationFormat.Minutes))
+                {
+                    // Hours are the smallest unit here, so the offset added is one rounding step
+                    // minus one second, and the truncation below then rounds up. For example, a
+                    // 480-minute day with PersonDayDivisible25 and PersonDayHoleHour adds 28800 /
+                    // 4 - 1 = 7199 s, a two-hour step.
+                    if (durationFormat.HasFlag(DurationFormat.PersonDayHoleHalf))
+                    {
+                        if (durationFormat.HasFlag(DurationFormat.PersonDayDivisible10))
+                        {
+                            totalSeconds += ((personDayInMinutes * 60) / 20) - 1;
+                        }
+                        else if (durationFormat.HasFlag(DurationFormat.PersonDayDivisible25))
+                        {
+                            totalSeconds += ((personDayInMinutes * 60) / 8) - 1;
+                        }
+                        else if (durationFormat.HasFlag(DurationFormat.PersonDayDivisible50))
+                        {
+                            totalSeconds += ((personDayInMinutes * 60) / 4) - 1;
+                        }
+                        else if (durationFormat.HasFlag(DurationFormat.Decimals))
+                        {
+                            totalSeconds += ((personDayInMinutes * 60) / 200) - 1;
+                        }
+                        else
+                        {
+                            totalSeconds += 1800 - 1;
+                        }
+                    }
+                    else if (durationFormat.HasFlag(DurationFormat.PersonDayHoleHour))
+                    {
+                        if (durationFormat.HasFlag(DurationFormat.PersonDayDivisible10))
+                        {
+                            totalSeconds += ((personDayInMinutes * 60) / 10) - 1;
+                        }
+                        else if (durationFormat.HasFlag(DurationFormat.PersonDayDivisible25))
+                        {
+                            totalSeconds += ((personDayInMinutes * 60) / 4) - 1;
+                        }
+                        else if (durationFormat.HasFlag(DurationFormat.PersonDayDivisible50))
+                        {
+                            totalSeconds += ((personDayInMinutes * 60) / 2) - 1;
+                        }
+                        else if (durationFormat.HasFlag(DurationFormat.Decimals))
+                        {
+                            totalSeconds += ((personDayInMinutes * 60) / 100) - 1;
+                        }
+                        else
+                        {
+                            totalSeconds += 3600 - 1;
+                        }
+                    }
+                    else if (durationFormat.HasFlag(DurationFormat.PersonDayZeroDays) && !durationFormat.HasFlag(DurationFormat.Decimals))
+                    {
+                        // Drops the minutes and seconds of the original span, so the hours are cut
+                        // off rather than rounded up.
+                        totalSeconds -= (timeSpan.Minutes * 60) + timeSpan.Seconds;
+                    }
+                }
+                if (durationFormat.HasFlag(DurationFormat.Minutes) || 
+                    durationFormat.HasFlag(DurationFormat.RoundingUpAtSignificant)
+                )
+                {
+                    hoursRounded = totalSeconds / 3600;
+                }
+                else if (durationFormat.HasFlag(DurationFormat.PersonDayDivisible10))
+                {
+                    int devisionSize = personDayInMinutes / 10;
+                    // Truncates the minutes down to a multiple of one tenth of a person-day, then
+                    // converts them to whole hours.
+                    hoursRounded = (totalSeconds / 60 / devisionSize * devisionSize) / 60;
+                }
+                else if (durationFormat.HasFlag(DurationFormat.PersonDayDivisible25))
+                {
+                    int devisionSize = personDayInMinutes / 4;
+                    hoursRounded = (totalSeconds / 60 / devisionSize * devisionSize) / 60;
+                }
+                else if (durationFormat.HasFlag(DurationFormat.PersonDayDivisible50))
+                {
+                    int devisionSize = personDayInMinutes / 2;
+                    hoursRounded = (totalSeconds / 60 / devisionSize * devisionSize) / 60;
+                }
+                // A remainder that rounded up to a full person-day turns into one more day and
+                // zero hours.
+                if (personDayInMinutes == (hoursRounded * 60) &&
+                    durationFormat.HasFlag(DurationFormat.Days)
+                )
+                {
+                    hoursRounded = 0;
+                    days++;
+                }
+                // Decimals
+                if (!durationFormat.HasFlag(DurationFormat.Minutes) &&
+                    durationFormat.HasFlag(DurationFormat.Decimals) &&
+                    durationFormat.HasFlag(DurationFormat.Days)
+                )
+                {
+                    // In decimal mode the hours become hundredths of a person-day. For example, 4
+                    // h of an 8 h day is 14400 / 36 / 8 = 50, shown as ".50". The divisor
+                    // personDayInMinutes / 60 is in whole hours, so a day that is not a whole
+                    // number of hours loses precision, and a day shorter than 60 minutes divides
+                    // by zero.
+                    if (durationFormat.HasFlag(DurationFormat.RoundingUpAtSignificant))
+                    {
+                        hours = totalSeconds / 36 / (personDayInMinutes / 60);
+                    }
+                    else if (durationFormat.HasFlag(DurationFormat.PersonDayDivisible10))
+                    {
+                        hours = ((totalSeconds * 100) / 3600) / (personDayInMinutes / 60) / 10 * 10;
+                    }
+                    else if (durationFormat.HasFlag(DurationFormat.PersonDayDivisible25))
+                    {
+                        hours = ((totalSeconds * 100) / 3600) / (personDayInMinutes / 60) / 25 * 25;
+                    }
+                    else if (durationFormat.HasFlag(DurationFormat.PersonDayDivisible50))
+                    {
+                        hours = ((totalSeconds * 100) / 3600) / (personDayInMinutes / 60) / 50 * 50;
+                    }
+                    // A fraction that reaches 100 hundredths is reset to 0 so the text never shows
+                    // "1.100". The day counter is not incremented here.
+                    if (100 <= hours)
+                    {
+                        hours = 0;
+                    }
+                }
+                else
+                {
+                    hours = hoursRounded;
+                    // Only whole hours are subtracted, so the minutes step sees the remaining
+                    // seconds.
+                    totalSeconds -= hours * 60 * 60;
+                }
+            }
+            // Minutes
+            int minutes = 0;
+            int minutesRounded = 0;
+            if (durationFormat.HasFlag(DurationFormat.Minutes))
+            {
+                if (!durationFormat.HasFlag(DurationFormat.Seconds))
+                {
+                    // These are the same round-up offsets as for hours, scaled to one hour: a
+                    // tenth of an hour is 360 s, a quarter is 900 s and a half is 1800 s, and the
+                    // half-step variants use half of those values.
+                    if (durationFormat.HasFlag(DurationFormat.PersonDayHoleHalf))
+                    {
+                        if (durationFormat.HasFlag(DurationFormat.PersonDayDivisible10))
+                        {
+                            totalSeconds += 180 - 1;
+                        }
+                        else if (durationFormat.HasFlag(DurationFormat.PersonDayDivisible25))
+                        {
+                            totalSeconds += 450 - 1;
+                        }
+                        else if (durationFormat.HasFlag(DurationFormat.PersonDayDivisible50))
+                        {
+                            totalSeconds += 900 - 1;
+                        }
+                        else
+                        {
+                            totalSeconds += 30 - 1;
+                        }
+                    }
+                    else if (durationFormat.HasFlag(DurationFormat.PersonDayHoleHour))
+                    {
+                        if (durationFormat.HasFlag(DurationFormat.PersonDayDivisible10))
+                        {
+                            totalSeconds += 360 - 1;
+                        }
+                        else if (durationFormat.HasFlag(DurationFormat.PersonDayDivisible25))
+                        {
+                            totalSeconds += 900 - 1;
+                        }
+                        else if (durationFormat.HasFlag(DurationFormat.PersonDayDivisible50))
+                        {
+                            totalSeconds += 1800 - 1;
+                        }
+                        else
+                        {
+                            totalSeconds += 60 - 1;
+                        }
+                    }
+                    else if (durationFormat.HasFlag(DurationFormat.PersonDayZeroDays) && !durationFormat.HasFlag(DurationFormat.Decimals))
+                    {
+                        totalSeconds -= timeSpan.Seconds;
+                    }
+                }
+                if (durationFormat.HasFlag(DurationFormat.Seconds) || 
+                    durationFormat.HasFlag(DurationFormat.RoundingUpAtSignificant)
+                )
+                {
+                    minutesRounded = totalSeconds / 60;
+                }
+                else if (durationFormat.HasFlag(DurationFormat.PersonDayDivisible10))
+                {
+                    // Steps of 6, 15 and 30 minutes are tenths, quarters and halves of an hour.
+                    minutesRounded = (totalSeconds / 60 / 6 * 6);
+                }
+                else if (durationFormat.HasFlag(DurationFormat.PersonDayDivisible25))
+                {
+                    minutesRounded = (totalSeconds / 60 / 15 * 15);
+                }
+                else if (durationFormat.HasFlag(DurationFormat.PersonDayDivisible50))
+                {
+                    minutesRounded = (totalSeconds / 60 / 30 * 30);
+                }
+                // If the minutes rounded up to 60, they carry into the hours, and that can carry
+                // again into the days.
+                if (60 == minutesRounded &&
+                    durationFormat.HasFlag(DurationFormat.Hours)
+                )
+                {
+                    minutesRounded = 0;
+                    hoursRounded = ++hours;
+                    if (personDayInMinutes == (hoursRounded * 60) &&
+                        durationFormat.HasFlag(DurationFormat.Days)
+                    )
+                    {
+                        hoursRounded = hours = 0;
+                        days++;
+                    }
+                }
+                // Decimals
+                if (!durationFormat.HasFlag(DurationFormat.Seconds) &&
+                    durationFormat.HasFlag(DurationFormat.Decimals) &&
+                    durationFormat.HasFlag(DurationFormat.Hours)
+                )
+                {
+                    if (durationFormat.HasFlag(DurationFormat.RoundingUpAtSignificant))
+                    {
+                        // Hundredths of an hour: 36 s is one hundredth of 3600 s.
+                        minutes = totalSeconds / 36;
+                    }
+                    else if (durationFormat.HasFlag(DurationFormat.PersonDayDivisible10))
+                    {
+                        minutes = ((totalSeconds / 36) / 10) * 10;
+                    }
+                    else if (durationFormat.HasFlag(DurationFormat.PersonDayDivisible25))
+                    {
+                        minutes = ((totalSeconds / 36) / 25) * 25;
+                    }
+                    else if (durationFormat.HasFlag(DurationFormat.PersonDayDivisible50))
+                    {
+                        minutes = ((totalSeconds / 36) / 50) * 50;
+                    }
+                    if (100 <= minutes)
+                    {
+                        minutes = 0;
+                    }
+                }
+                else
+                {
+                    minutes = minutesRounded;
+                    totalSeconds -= minutes * 60;
+                }
+            }
+            // Seconds
+            int seconds = 0;
+            if (durationFormat.HasFlag(DurationFormat.Seconds))
+            {
+                if (!durationFormat.HasFlag(DurationFormat.PersonDayZeroDays) 
+                    && !durationFormat.HasFlag(DurationFormat.RoundingUpAtSignificant)
+                )
+                {
+                    // These are round-up offsets for seconds in steps of 6, 15 and 30. The values
+                    // are truncated halves or wholes of the step, not always the step minus one.
+                    if (durationFormat.HasFlag(DurationFormat.PersonDayHoleHalf))
+                    {
+                        if (durationFormat.HasFlag(DurationFormat.PersonDayDivisible10))
+                        {
+                            totalSeconds += 2;
+                        }
+                        else if (durationFormat.HasFlag(DurationFormat.PersonDayDivisible25))
+                        {
+                            totalSeconds += 7;
+                        }
+                        else if (durationFormat.HasFlag(DurationFormat.PersonDayDivisible50))
+                        {
+                            totalSeconds += 14;
+                        }
+                    }
+                    else if (durationFormat.HasFlag(DurationFormat.PersonDayHoleHour))
+                    {
+                        if (durationFormat.HasFlag(DurationFormat.PersonDayDivisible10))
+                        {
+                            totalSeconds += 5;
+                        }
+                        else if (durationFormat.HasFlag(DurationFormat.PersonDayDivisible25))
+                        {
+                            totalSeconds += 14;
+                        }
+                        else if (durationFormat.HasFlag(DurationFormat.PersonDayDivisible50))
+                        {
+                            totalSeconds += 29;
+                        }
+                    }
+                }
+                if (durationFormat.HasFlag(DurationFormat.RoundingUpAtSignificant))
+                {
+                    seconds = totalSeconds;
+                }
+                else if (durationFormat.HasFlag(DurationFormat.PersonDayDivisible10))
+                {
+                    seconds = (totalSeconds / 6 * 6);
+                }
+                else if (durationFormat.HasFlag(DurationFormat.PersonDayDivisible25))
+                {
+                    seconds = (totalSeconds / 15 * 15);
+                }
+                else if (durationFormat.HasFlag(DurationFormat.PersonDayDivisible50))
+                {
+                    seconds = (totalSeconds / 30 * 30);
+                }
+                // If the seconds reached 60, they carry into the minutes, then into the hours and
+                // the days.
+                if (60 == seconds &&
+                    durationFormat.HasFlag(DurationFormat.Minutes)
+                )
+                {
+                    seconds = 0;
+                    minutesRounded = ++minutes;
+                    if (60 == minutesRounded &&
+                        durationFormat.HasFlag(DurationFormat.Hours)
+                    )
+                    {
+                        minutesRounded = minutes = 0;
+                        hoursRounded = ++hours;
+                        if (personDayInMinutes == (hoursRounded * 60) &&
+                            durationFormat.HasFlag(DurationFormat.Days)
+                        )
+                        {
+                            hoursRounded = hours = 0;
+                            days++;
+                        }
+                    }
+                }
+                // Decimals
+                if (durationFormat.HasFlag(DurationFormat.Decimals) &&
+                    durationFormat.HasFlag(DurationFormat.Minutes)
+                )
+                {
+                    if (durationFormat.HasFlag(DurationFormat.RoundingUpAtSignificant))
+                    {
+                        // In decimal mode the seconds become hundredths of a minute. For example,
+                        // 45 s gives 75.
+                        totalSeconds = ((totalSeconds * 100) / 60);
+                    }
+                    else if (durationFormat.HasFlag(DurationFormat.PersonDayDivisible10))
+                    {
+                        totalSeconds = (((totalSeconds * 100) / 60) / 10) * 10;
+                    }
+                    else if (durationFormat.HasFlag(DurationFormat.PersonDayDivisible25))
+                    {
+                        totalSeconds = (((totalSeconds * 100) / 60) / 25) * 25;
+                    }
+                    else if (durationFormat.HasFlag(DurationFormat.PersonDayDivisible50))
+                    {
+                        totalSeconds = (((totalSeconds * 100) / 60) / 50) * 50;
+                    }
+                    // Values of 100 or more are reset to 0 and do not carry into the minutes.
+                    if (100 <= totalSeconds)
+                    {
+                        totalSeconds = 0;
+                    }
+                }
+                else
+                {
+                    totalSeconds = seconds;
+                }
+            }
+            // Compile display
+            if (durationFormat.HasFlag(DurationFormat.Days))
+            {
+                // The day part is shown unless the text has labeled units, includes hours and the
+                // day count is zero. In that case the text starts with the hours.
+                if (0 < days
+                    || !durationFormat.HasFlag(DurationFormat.PersonDayAndTime)
+                    || !durationFormat.HasFlag(DurationFormat.Hours)
+                    || (durationFormat.HasFlag(DurationFormat.Decimals) &&
+                        !durationFormat.HasFlag(DurationFormat.Minutes)
+                    )
+                )
+                {
+                    string dayFormat = days.ToString();
+                    durationDisplayText = dayFormat;
+                    if (durationFormat.HasFlag(DurationFormat.PersonDayAndTime))
+                    {
+                        // In decimal-day mode the person-day unit follows the fractional part, not
+                        // the whole days.
+                        if (!durationFormat.HasFlag(DurationFormat.Decimals) ||
+                            !durationFormat.HasFlag(DurationFormat.Hours) ||
+                             durationFormat.HasFlag(DurationFormat.Minutes)
+                        )
+                        {
+                            durationDisplayText += (" " + personDayUnitText);
+                        }
+                    }
+                }
+            }
+            string hoursDecimalPart = "";
+            string hoursTimePart;
+            string hoursTimePartUnit = "";
+            if (durationFormat.HasFlag(DurationFormat.Hours))
+            {
+                // The hours are left out only when they are zero and a labeled unit that comes
+                // first has been dropped, so for example "0 h, 5 min" becomes "5 min".
+                if (("" != durationDisplayText) ||
+                     0 < hours ||
+                     !durationFormat.HasFlag(DurationFormat.PersonDayAndTime) ||
+                     !durationFormat.HasFlag(DurationFormat.Minutes) ||
+                    (durationFormat.HasFlag(DurationFormat.Decimals) &&
+                    !durationFormat.HasFlag(DurationFormat.Seconds))
+                )
+                {
+                    if ("" != durationDisplayText)
+                    {
+                        if (durationFormat.HasFlag(DurationFormat.Decimals) &&
+                            !durationFormat.HasFlag(DurationFormat.Minutes)
+                        )
+                        {
+                            hoursDecimalPart = GetDecimalSeparator();
+                        }
+                        else if (durationFormat.HasFlag(DurationFormat.PersonDayAndTime))
+                        {
+                            hoursDecimalPart = ", ";
+                        }
+                        else
+                        {
+                            hoursDecimalPart = ":";
+                        }
+                    }
+                    if (durationFormat.HasFlag(DurationFormat.PersonDayAndTime))
+                    {
+                        if (durationFormat.HasFlag(DurationFormat.Decimals) &&
+                            durationFormat.HasFlag(DurationFormat.Days) &&
+                            !durationFormat.HasFlag(DurationFormat.Minutes)
+                        )
+                        {
+                            hoursTimePartUnit = " " + personDayUnitText;
+                        }
+                        else if (!durationFormat.HasFlag(DurationFormat.Decimals) ||
+                                 !durationFormat.HasFlag(DurationFormat.Minutes) ||
+                                  durationFormat.HasFlag(DurationFormat.Seconds)
+                        )
+                        {
+                            hoursTimePartUnit = " h";
+                        }
+                    }
+                    if (!durationFormat.HasFlag(DurationFormat.Days) ||
+                        (
+                            (
+                                durationFormat.HasFlag(DurationFormat.PersonDayAndTime) &&
+                                durationFormat.HasFlag(DurationFormat.Decimals) &&
+                                durationFormat.HasFlag(DurationFormat.Minutes)
+                            ) || (
+                                durationFormat.HasFlag(DurationFormat.PersonDayAndTime) &&
+                                !durationFormat.HasFlag(DurationFormat.Decimals)
+                            )
+                        )
+                    )
+                    {
+                        hoursTimePart = hours.ToString();
+                    }
+                    else
+                    {
+                        // Two digits are used when the hours follow days as a clock-style or
+                        // decimal part, for example "1:05" or "1.25".
+                        hoursTimePart = hours.ToString("00");
+                    }
+                    durationDisplayText = durationDisplayText + hoursDecimalPart + hoursTimePart + hoursTimePartUnit;
+                }
+            }
+            string minutesDecimalPart = "";
+            string minutesTimePart;
+            string minutesTimePartUnit = "";
+            if (durationFormat.HasFlag(DurationFormat.Minutes))
+            {
+                // This applies the same leading-zero suppression rule as the hours, one unit
+                // lower.
+                if (("" != durationDisplayText) || 
+                    0 < minutes || 
+                    !durationFormat.HasFlag(DurationFormat.PersonDayAndTime) ||
+                    !durationFormat.HasFlag(DurationFormat.Seconds) ||
+                    durationFormat.HasFlag(DurationFormat.Decimals)
+                )
+                {
+                    if ("" != durationDisplayText)
+                    {
+                        if (durationFormat.HasFlag(DurationFormat.Decimals) &&
+                            !durationFormat.HasFlag(DurationFormat.Seconds)
+                        )
+                        {
+                            minutesDecimalPart = GetDecimalSeparator();
+                        }
+                        else if (durationFormat.HasFlag(DurationFormat.PersonDayAndTime))
+                        {
+                            minutesDecimalPart = ", ";
+                        }
+                        else
+                        {
+                            minutesDecimalPart = ":";
+                        }
+                    }
+                    if (durationFormat.HasFlag(DurationFormat.PersonDayAndTime))
+                    {
+                        if (durationFormat.HasFlag(DurationFormat.Decimals) &&
+                            durationFormat.HasFlag(DurationFormat.Hours) &&
+                            !durationFormat.HasFlag(DurationFormat.Seconds)
+                        )
+                        {
+                            minutesTimePartUnit = " h";
+                        }
+                        else if (!durationFormat.HasFlag(DurationFormat.Decimals) ||
+                                 !durationFormat.HasFlag(DurationFormat.Seconds)
+                        )
+                        {
+                            minutesTimePartUnit = " min";
+                        }
+                    }
+                    if (!durationFormat.HasFlag(DurationFormat.Hours) ||
+                        (
+                            (
+                                durationFormat.HasFlag(DurationFormat.PersonDayAndTime) &&
+                                durationFormat.HasFlag(DurationFormat.Decimals) &&
+                                durationFormat.HasFlag(DurationFormat.Seconds)
+                            ) ||
+                            (
+                                durationFormat.HasFlag(DurationFormat.PersonDayAndTime) &&
+                                !durationFormat.HasFlag(DurationFormat.Decimals)
+                            )
+                        )
+                    )
+                    {
+                        minutesTimePart = minutes.ToString();
+                    }
+                    else
+                    {
+                        minutesTimePart = minutes.ToString("00");
+                    }
+                    durationDisplayText = durationDisplayText + minutesDecimalPart + minutesTimePart + minutesTimePartUnit;
+                }
+            }
+            string secondsDecimalPart = "";
+            string secondsTimePart;
+            string secondsTimePartUnit = "";
+            if (durationFormat.HasFlag(DurationFormat.Seconds))
+            {
+                if ("" != durationDisplayText)
+                {
+                    if (durationFormat.HasFlag(DurationFormat.Decimals))
+                    {
+                        secondsDecimalPart = GetDecimalSeparator();
+                    }
+                    else if (durationFormat.HasFlag(DurationFormat.PersonDayAndTime))
+                    {
+                        secondsDecimalPart = ", ";
+                    }
+                    else
+                    {
+                        secondsDecimalPart = ":";
+                    }
+                }
+                if (durationFormat.HasFlag(DurationFormat.PersonDayAndTime))
+                {
+                    if (durationFormat.HasFlag(DurationFormat.Decimals) &&
+                        durationFormat.HasFlag(DurationFormat.Minutes)
+                    )
+                    {
+                        secondsTimePartUnit = " min";
+                    }
+                    else
+                    {
+                        secondsTimePartUnit = " s";
+                    }
+                }
+                if (!durationFormat.HasFlag(DurationFormat.Minutes) ||
+                    (
+                        durationFormat.HasFlag(DurationFormat.PersonDayAndTime) &&
+                        !durationFormat.HasFlag(DurationFormat.Decimals)
+                    )
+                )
+                {
+                    secondsTimePart = totalSeconds.ToString();
+                }
+                else
+                {
+                    // Two digits are used when the seconds follow the minutes as a clock-style or
+                    // decimal part.
+                    secondsTimePart = totalSeconds.ToString("00");
+                }
+                durationDisplayText = durationDisplayText + secondsDecimalPart + secondsTimePart + secondsTimePartUnit;
+            }
+            // Feed the rounded duration back
+            if (roundingFeedback)
+            {
+                int millisecond = 0;
+                // In decimal mode only the smallest shown unit holds a decimal fraction.
+                // hasInitialResult marks that unit, and its value is converted back at one unit
+                // lower.
+                bool hasInitialResult = durationFormat.HasFlag(DurationFormat.Decimals);
+                if (durationFormat.HasFlag(DurationFormat.Seconds))
+                {
+                    if (hasInitialResult)
+                    {
+                        hasInitialResult = false;
+                        millisecond = totalSeconds * 60 / 100;
+                    }
+                    else
+                    {
+                        millisecond = seconds;
+                    }
+                }
+                int second = 0;
+                if (durationFormat.HasFlag(DurationFormat.Minutes))
+                {
+                    if (hasInitialResult)
+                    {
+                        hasInitialResult = false;
+                        millisecond += (minutes * 36);
+                    }
+                    else
+                    {
+                        second = minutesRounded;
+                    }
+                }
+                int minute = 0;
+                if (durationFormat.HasFlag(DurationFormat.Hours))
+                {
+                    if (hasInitialResult)
+                    {
+                        hasInitialResult = false;
+                        second += (hours * 60 * personDayInMinutes) / 60 / 100;
+                    }
+                    else
+                    {
+                        minute = hoursRounded;
+                    }
+                }
+                // The TimeSpan arguments are one level shifted: "minute" holds hours, "second"
+                // holds minutes, and "millisecond" holds seconds. This matches the 0, hours,
+                // minutes, seconds order of the constructor. Days are added as person-day minutes.
+                timeSpan = new TimeSpan(0, minute,
+                    second + ((durationFormat.HasFlag(DurationFormat.Days)) ? (days * personDayInMinutes) : 0),
+                    millisecond);
+
+                if (hasNegativeSign)
+                {
+                    timeSpan = -timeSpan;
+                }
+            }
+            // Negative sign
+            if (hasNegativeSign)
+            {
+                // The minus sign is added only when the rounded value is not zero, so a small
+                // negative duration that rounds to zero shows no "-0".
+                TimeSpan roundedTimeSpan = new TimeSpan(
+                    0,
+                    ((durationFormat.HasFlag(DurationFormat.Hours)) ? hoursRounded : 0),
+                    ((durationFormat.HasFlag(DurationFormat.Days)) ? (days * personDayInMinutes) : 0) +
+                      ((durationFormat.HasFlag(DurationFormat.Minutes)) ? minutesRounded : 0),
+                    ((durationFormat.HasFlag(DurationFormat.Seconds)) ? seconds : 0)
+                );
+                if (0 != roundedTimeSpan.TotalSeconds)
+                {
+                    durationDisplayText = "-" + durationDisplayText;
+                }
+            }
+            return durationDisplayText;
+        }
+        /// <summary>
+        /// The decimal separator comes from the current culture, for example "." or ",".
+        /// </summary>
+        public static string GetDecimalSeparator()
+        {
+            return CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator;
+        }
+    }
+}

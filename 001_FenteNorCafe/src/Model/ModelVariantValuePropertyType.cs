@@ -1,0 +1,15 @@
+namespace FenteNor.Cafe.Model {
+    using DataTypes;
+
+    /// <summary>
+    /// Variant properties keep their data type on each instance, not on this type.
+    /// </summary>
+    public class ModelVariantValuePropertyType : ModelPropertyType {
+        #region Initialization
+
+        public ModelVariantValuePropertyType(string id, bool persistent) : base(id, DataType.ModelVariantValue, persistent ? PersistenceMode.PerItem : PersistenceMode.Technical, typeof(ModelVariantValueProperty)) {
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,259 @@
+using System;
+using System.Text;
+
+using FenteNor.Cafe;
+using FenteNor.Cafe.DataTypes;
+using FenteNor.Cafe.Model;
+using FenteNor.Latte.Model;
+
+namespace FenteNor.Latte.Model
+{
+	/// <summary>
+	/// A list item whose Name, LongName and ParentCategory are derived values; the stored state is
+	/// Names and ParentCategoryId.
+	/// </summary>
+	public class Category : ListModelItem, ICategory
+	{
+		public Category(IModelProperty parentProperty, IModelItemType itemType) : base(parentProperty, itemType) {}
+
+		public virtual IModelLocalizableString Names
+		{
+			get { return GetPropertyValue("BBDB2BFC-C435-4A8A-88D5-C4A6A31CCA6E") as IModelLocalizableString; }
+			set { SetPropertyValue("BBDB2BFC-C435-4A8A-88D5-C4A6A31CCA6E", value, false); }
+		}
+
+		public virtual string Name
+		{
+			get { return (string) GetPropertyValue("A65B35C7-8196-4925-A912-DA7375BC4439"); }
+			set { SetPropertyValue("A65B35C7-8196-4925-A912-DA7375BC4439", value, false); }
+		}
+
+		public virtual string LongName
+		{
+			get { return (string) GetPropertyValue("2A15FEC2-2793-4BA5-912B-67FFC52F3B22"); }
+			set { SetPropertyValue("2A15FEC2-2793-4BA5-912B-67FFC52F3B22", value, false); }
+		}
+
+		public virtual string Comment
+		{
+			get { return (string) GetPropertyValue("727DAE72-7376-4F28-B248-58B88AA76F4B"); }
+			set { SetPropertyValue("727DAE72-7376-4F28-B248-58B88AA76F4B", value, false); }
+		}
+
+		public virtual bool IsVisible
+		{
+			get { return (bool) GetPropertyValue("D0F8BB3E-28A7-41C3-96C8-8C0AD8546B10"); }
+			set { SetPropertyValue("D0F8BB3E-28A7-41C3-96C8-8C0AD8546B10", value, false); }
+		}
+
+		public virtual string ParentCategoryId
+		{
+			get { return (string) GetPropertyValue("7F68BB57-C0EC-4F5B-B5E3-F7D37E165295"); }
+			set { SetPropertyValue("7F68BB57-C0EC-4F5B-B5E3-F7D37E165295", value, false); }
+		}
+
+		public virtual ICategory ParentCategory
+		{
+			get { return GetPropertyValue("41A466EF-3B98-488B-9A95-BE81D9B2CF78") as ICategory; }
+			set { SetPropertyValue("41A466EF-3B98-488B-9A95-BE81D9B2CF78", value, false); }
+		}
+
+		public virtual int UseCount
+		{
+			get { return (int) GetPropertyValue("F1ACC43E-121D-4C19-8880-78738ACD4667"); }
+			set { SetPropertyValue("F1ACC43E-121D-4C19-8880-78738ACD4667", value, false); }
+		}
+
+		public virtual bool IsSystemCategory
+		{
+			get { return false; }
+		}
+
+		public virtual DateTime CreationDate
+		{
+			get { return (DateTime) GetPropertyValue("9557F463-DA4E-4F0D-A500-B2C8BAE7F198"); }
+			set { SetPropertyValue("9557F463-DA4E-4F0D-A500-B2C8BAE7F198", value, false); }
+		}
+
+		public virtual DateTime ModificationDateUtc
+		{
+			get { return (DateTime)GetPropertyValue("2458F5A4-74CA-4767-A97B-001E8188AC37"); }
+			set { SetPropertyValue("2458F5A4-74CA-4767-A97B-001E8188AC37", value, false); }
+		}
+
+		#region IModelItem methods
+
+		/// <summary>
+		/// Computes derived properties on demand; ids not handled here yield null.
+		/// </summary>
+		public override object GetDerivedPropertyValue(IModelProperty property)
+		{
+			object result = null;
+
+			switch (property.Id)
+			{
+				case "A65B35C7-8196-4925-A912-DA7375BC4439":
+					// With no Names set, Name stays null instead of falling back to another
+					// source.
+					IModelLocalizableString names = Names;
+					if (names != null)
+					{
+						ILatteModel model = (ItemType as IModelItemTypeInternal).Model as ILatteModel;
+						ILatteLocalizationProvider localizationProvider = model.LocalizationProvider;
+						// A null language code is passed through when no localization provider
+						// exists, leaving the choice to GetString.
+						string langCode = (localizationProvider == null) ? null : localizationProvider.LanguageCode;
+						result = names.GetString(langCode, true);
+					}
+					break;
+				case "2A15FEC2-2793-4BA5-912B-67FFC52F3B22":
+					// LongName prefixes each ancestor name; with separator "." and parents A then
+					// B, the result is "B.A.Name".
+					IModelItemTypeInternal itemType = ItemType as IModelItemTypeInternal;
+					ILatteModel latteModel = itemType.Model as ILatteModel;
+					string separator = ".";
+					IUserPreferences userPreferences = latteModel.UserPreferences;
+					if (userPreferences != null)
+						separator = userPreferences.CategoryLongNameSeparator;
+					StringBuilder sb = new StringBuilder();
+					sb.Append(Name);
+					ICategory parentCategory = ParentCategory;
+					while (parentCategory != null)
+					{
+						sb.Insert(0, separator);
+						sb.Insert(0, parentCategory.Name);
+						ICategory tempCategory = parentCategory.ParentCategory;
+						// Only a category that is its own parent is caught; a longer cycle such as
+						// A->B->A still loops forever.
+						if (tempCategory != parentCategory)	//	check for security, avoiding infinite loops
+							parentCategory = tempCategory;
+						else
+							parentCategory = null;
+					}
+					result = sb.ToString();
+					break;
+				case "41A466EF-3B98-488B-9A95-BE81D9B2CF78":
+					// ParentCategory is resolved through the id property, so it always reflects
+					// the current ParentCategoryId.
+					ModelIdValueProperty idValueProp = GetProperty("7F68BB57-C0EC-4F5B-B5E3-F7D37E165295", null, true) as ModelIdValueProperty;
+					result = idValueProp.ReferencedItem as ICategory;
+					break;
+			}
+			return result;
+		}
+
+		/// <summary>
+		/// Writes to derived properties are redirected to their stored sources; LongName has no
+		/// setter path and ignores writes.
+		/// </summary>
+		public override void SetDerivedPropertyValue(IModelProperty property, object value)
+		{
+			string id = property.Id;
+
+			switch (id)
+			{
+				case "A65B35C7-8196-4925-A912-DA7375BC4439":
+					ILatteModel latteModel = (ItemType as IModelItemTypeInternal).Model as ILatteModel;
+					ILatteLocalizationProvider localizationProvider = latteModel.LocalizationProvider;
+					IModelLocalizableString names = Names;
+
+					// Requires a localization provider and existing Names, otherwise this throws;
+					// the name is stored only for the current language.
+					names.SetString(localizationProvider.LanguageCode, value as string);
+					break;
+				case "41A466EF-3B98-488B-9A95-BE81D9B2CF78":
+					ICategory parentCategory = value as ICategory;
+					// Setting the parent stores only its id, and null clears the link.
+					ParentCategoryId = (parentCategory == null) ? null : parentCategory.Id;
+					break;
+			}
+		}
+		#endregion
+
+		/// <summary>
+		/// Stamps dates only on items being committed; a date the caller set explicitly is kept
+		/// because of onlyIfUnmodified.
+		/// </summary>
+		public override void PreprocessCommit()
+		{
+			base.PreprocessCommit();
+
+			if (MarkedForCommit)
+			{
+				UpdateModificationDateUtc(true);
+				// CreationDate is filled only on the first commit, so later commits leave it
+				// unchanged.
+				if (NeverCommitted)
+				{
+					UpdateCreationDate(true);
+				}
+			}
+		}
+
+		public override void NotifyPropertyChanged(IModelPropertyInternal property)
+		{
+			base.NotifyPropertyChanged(property);
+
+			if (property != null)
+			{
+				if (property.PropertyType != null)
+				{
+					switch (property.PropertyType.Id)
+					{
+						// Names changes also change the derived Name, so listeners are told about
+						// Name as well.
+						case "BBDB2BFC-C435-4A8A-88D5-C4A6A31CCA6E":
+							FirePropertyChanged("Name");
+							break;
+					}
+				}
+			}
+		}
+
+		public virtual LatteItemKind ItemKind
+		{
+			get { return LatteItemKind.Category; }
+		}
+
+		#region Utilities
+
+		protected virtual void UpdateModificationDateUtc(bool onlyIfUnmodified)
+		{
+			IModelPropertyInternal property = GetProperty("2458F5A4-74CA-4767-A97B-001E8188AC37", null, true) as IModelPropertyInternal;
+			// When onlyIfUnmodified is true, a value the caller already set wins over the
+			// automatic timestamp.
+			if (onlyIfUnmodified == false || property.Modified == false)
+			{
+				IModelPropertyTypeInternal propertyType = property.PropertyType as IModelPropertyTypeInternal;
+				IModel model = propertyType.Model;
+				DateTime now = DateTime.UtcNow;
+				// Rounding drops milliseconds, e.g. 12:00:05.734 becomes 12:00:05.000.
+				if (model.RoundModificationDatesToSeconds)
+				{
+					ModificationDateUtc = new DateTime(now.Year, now.Month, now.Day, now.Hour, now.Minute, now.Second, 0, DateTimeKind.Utc);
+				}
+				else
+				{
+					ModificationDateUtc = new DateTime(now.Year, now.Month, now.Day, now.Hour, now.Minute, now.Second, now.Millisecond, DateTimeKind.Utc);
+				}
+				// The property is flagged for commit explicitly, so the new value is saved along
+				// with the item.
+				property.MarkedForCommit = true;
+			}
+		}
+
+		protected virtual void UpdateCreationDate(bool onlyIfUnmodified)
+		{
+			IModelPropertyInternal property = GetProperty("9557F463-DA4E-4F0D-A500-B2C8BAE7F198", null, true) as IModelPropertyInternal;
+			if (onlyIfUnmodified == false || property.Modified == false)
+			{
+				// Unlike the modification date, CreationDate uses local time and is never rounded.
+				DateTime now = DateTime.Now;
+				CreationDate = new DateTime(now.Year, now.Month, now.Day, now.Hour, now.Minute, now.Second, now.Millisecond, DateTimeKind.Local);
+				(GetProperty("9557F463-DA4E-4F0D-A500-B2C8BAE7F198", null, true) as IModelPropertyInternal).MarkedForCommit = true;
+			}
+		}
+
+		#endregion
+	}
+}

@@ -1,0 +1,141 @@
+using System;
+
+using FenteNor.Cafe.Model;
+using FenteNor.Cafe.Platform;
+
+namespace FenteNor.Latte.Model
+{
+	/// <summary>
+	/// Its id is fixed and never persisted, so every model has one descriptor with the same id.
+	/// </summary>
+	public class DayViewSidePaneDescriptor : ModelItem, IDayViewSidePaneDescriptor
+	{
+		public DayViewSidePaneDescriptor(IModelProperty parentProperty, IModelItemType itemType) : base(parentProperty, itemType) {}
+
+		#region IDayViewSidePaneDescriptor Members
+
+		public IListMapModelItem<IDayViewSidePaneTabDescriptor> SidePaneTabDescriptors
+		{
+			get { return GetPropertyValue("A58E748E-3865-445F-86EC-9FB39999A7B5") as IListMapModelItem<IDayViewSidePaneTabDescriptor>; }
+		}
+
+		public IDayViewSidePaneTabDescriptor CreateSidePaneTabDescriptor()
+		{
+			return CreateItem("A58E748E-3865-445F-86EC-9FB39999A7B5") as IDayViewSidePaneTabDescriptor;
+		}
+
+		#endregion
+
+		public IModelVersionNumber VersionNumber
+		{
+			get { return GetPropertyValue("862A15EE-4776-4E70-850C-45F15F4EC95B") as IModelVersionNumber; }
+			set { SetPropertyValue("862A15EE-4776-4E70-850C-45F15F4EC95B", value, false); }
+		}
+
+		public int ProductCodeNumber
+		{
+			get { return (int) GetPropertyValue("62D633CD-4A87-400D-9D58-D991851E1DA5"); }
+			set { SetPropertyValue("62D633CD-4A87-400D-9D58-D991851E1DA5", value, false); }
+		}
+
+		public TipProductCode ProductCode
+		{
+			get { return (TipProductCode) GetPropertyValue("C2C75BAE-D7D0-4034-B5DB-2F605BE43E76"); }
+			set { SetPropertyValue("C2C75BAE-D7D0-4034-B5DB-2F605BE43E76", value, false); }
+		}
+
+		public virtual DateTime ModificationDateUtc
+		{
+			get { return (DateTime)GetPropertyValue("5BDA4B89-D2C5-486C-A45C-B5996AA153A4"); }
+		}
+
+		public override object GetDerivedPropertyValue(IModelProperty property)
+		{
+			object result = null;
+
+			if (property.Id == "C2C75BAE-D7D0-4034-B5DB-2F605BE43E76")
+			{
+				result = Enum.ToObject(typeof(TipProductCode), ProductCodeNumber);
+			}
+			return result;
+		}
+
+		public override void SetDerivedPropertyValue(IModelProperty property, object value)
+		{
+			if (property.Id == "C2C75BAE-D7D0-4034-B5DB-2F605BE43E76")
+			{
+				// Convert.ToInt32 accepts the boxed enum as well as other numeric boxes, where a
+				// direct (int) cast would fail.
+				ProductCodeNumber = Convert.ToInt32(value);	// It will internally UNBOX correctly, due to Convert.ToInt32 overload method
+			}
+		}
+
+		public override void PreprocessCommit()
+		{
+			base.PreprocessCommit();
+
+			if (MarkedForCommit)
+			{
+				// Version number update
+				IModelPropertyInternal versionNumberProperty = GetProperty("862A15EE-4776-4E70-850C-45F15F4EC95B", null, true) as IModelPropertyInternal;
+				// Version and product code are stamped on every commit unless the caller changed
+				// them first.
+				if (versionNumberProperty.ModifiedRecursive == false)
+				{
+					IModelInternal model = (ItemType as IModelItemTypeInternal).Model as IModelInternal;
+					IPlatformProvider platformProv = model.PlatformProvider;
+					// With no platform provider, the stored version number stays as it was.
+					if (platformProv != null)
+					{
+						IModelVersionNumber ver = versionNumberProperty.Value as IModelVersionNumber;
+						// Fills the existing version object in place, then flags it so the new
+						// values are saved.
+						platformProv.ReadVersionNumberFromExecutingAssembly(AssemblyVersionKind.LatteExecutable, ver);
+						versionNumberProperty.MarkedForCommit = true;
+					}
+				}
+
+				// Product code number update
+				IModelPropertyInternal productCodeNumberProperty = GetProperty("62D633CD-4A87-400D-9D58-D991851E1DA5", null, true) as IModelPropertyInternal;
+				if (productCodeNumberProperty.ModifiedRecursive == false)
+				{
+					ILatteModel model = (ItemType as IModelItemTypeInternal).Model as ILatteModel;
+					productCodeNumberProperty.Value = Convert.ToInt32(model.ProductCode);
+					productCodeNumberProperty.MarkedForCommit = true;
+				}
+			}
+		}
+
+		/// <summary>
+		/// Adds the three default tabs in a fixed order; calling this again adds them again.
+		/// </summary>
+		public void Initialize()
+		{
+			IModelItemTypeInternal itemType = ItemType as IModelItemTypeInternal;
+			ILatteModel latteModel = itemType.Model as ILatteModel;
+			ILatteLocalizationProvider localizationProvider = latteModel.LocalizationProvider;
+			CreateAndAddSidePaneTabDescriptor("{58DC20AB-2E74-4bb8-9653-17F1B610D09C}", localizationProvider, 0, 0);
+			CreateAndAddSidePaneTabDescriptor("{98AFD8D3-53E0-4572-A222-C42C4FD0B563}", localizationProvider, 0, 20);
+			CreateAndAddSidePaneTabDescriptor("{835C5C0A-0265-47a8-8648-D4308DFF7944}", localizationProvider, 5, 52);
+		}
+
+		private void CreateAndAddSidePaneTabDescriptor(string id, ILatteLocalizationProvider localizationProvider, int maxCount, int flags)
+		{
+			DayViewSidePaneTabDescriptor tabDescriptor = CreateSidePaneTabDescriptor() as DayViewSidePaneTabDescriptor;
+			tabDescriptor.Id = id;
+			// Without a localization provider the title stays null.
+			tabDescriptor.Title = localizationProvider == null ? null : localizationProvider.GetSidePaneTabDescriptorTitle(id);
+			tabDescriptor.MaxCount = maxCount;
+			tabDescriptor.Flags = flags;
+			// Only this tab gets a favorite activity list, and it is created before the tab joins
+			// the collection.
+			if (id == "{98AFD8D3-53E0-4572-A222-C42C4FD0B563}")
+			{
+				FavoriteActivityList list = tabDescriptor.CreateFavoriteActivityList() as FavoriteActivityList;
+				list.Initialize(true);
+				tabDescriptor.FavoriteActivityList = list;
+			}
+			SidePaneTabDescriptors.Add(tabDescriptor);
+		}
+	}
+}

@@ -1,0 +1,72 @@
+using FenteNor.Cafe.Model;
+using FenteNor.Cafe.Model.Serialize;
+using FenteNor.Cafe.Platform;
+
+namespace FenteNor.Latte.Model
+{
+    /// <summary>
+    /// Activity with a keyboard shortcut and project flag; a separator is a favourite whose Title
+    /// holds the marker string.
+    /// </summary>
+    public class FavoriteActivity : Activity, IFavoriteActivity
+    {
+        public FavoriteActivity( IModelProperty parentProperty, IModelItemType itemType )
+            : base( parentProperty, itemType )
+        {
+        }
+
+        public int KeyboardShortcut
+        {
+            get
+            {
+                // Direct casts throw if no Int32 or Boolean value is stored for the property.
+                return (int)GetPropertyValue( "6FF821D2-C3F8-4CFC-A5B1-B42BC6040AB7" );
+            }
+
+            set
+            {
+                SetPropertyValue( "6FF821D2-C3F8-4CFC-A5B1-B42BC6040AB7", value, false );
+            }
+        }
+
+        public bool IgnoreCurrentProject
+        {
+            get
+            {
+                return (bool)GetPropertyValue( "2DF5B2B3-A976-4571-8795-0F09F4C27077" );
+            }
+
+            set
+            {
+                SetPropertyValue( "2DF5B2B3-A976-4571-8795-0F09F4C27077", value, false );
+            }
+        }
+
+        /// <summary>
+        /// Separator state lives only in Title, so setting Title to any other value clears it.
+        /// </summary>
+        public bool IsSeparator
+        {
+            get
+            {
+                return Title == "{13DD8E0C-016C-4d60-80B2-67CBA1E322C4}";
+            }
+            set
+            {
+                // Comparing first avoids overwriting a real title when the state is unchanged;
+                // clearing sets Title to null and drops the marker.
+                if ( IsSeparator != value )
+                {
+                    if ( value )
+                    {
+                        Title = "{13DD8E0C-016C-4d60-80B2-67CBA1E322C4}";
+                    }
+                    else
+                    {
+                        Title = null;
+                    }
+                }
+            }
+        }
+    }
+}

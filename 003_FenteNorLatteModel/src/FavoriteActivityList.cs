@@ -1,0 +1,241 @@
+using System;
+
+using FenteNor.Cafe.Model;
+using FenteNor.Cafe.Model.Serialize;
+using FenteNor.Cafe.Model.Validation;
+using FenteNor.Cafe.Platform;
+
+namespace FenteNor.Latte.Model
+{
+    /// <summary>
+    /// Saved favourites list. Order is kept through StartTime values written at commit, and the
+    /// version and product code are stamped on commit.
+    /// </summary>
+    public class FavoriteActivityList : ModelItem, IFavoriteActivityList
+    {
+        public FavoriteActivityList( IModelProperty parentProperty, IModelItemType itemType )
+            : base( parentProperty, itemType )
+        {
+        }
+
+        public IListMapModelItem<IFavoriteActivity> FavoriteActivities
+        {
+            get
+            {
+                return GetPropertyValue( "9102D519-C24F-4D41-9CE6-2AB6FA67AE96" ) as IListMapModelItem<IFavoriteActivity>;
+            }
+        }
+
+        public IFavoriteActivity CreateFavoriteActivity()
+        {
+            return CreateItem( "9102D519-C24F-4D41-9CE6-2AB6FA67AE96" ) as IFavoriteActivity;
+        }
+
+        /// <summary>
+        /// Uses the same marker string that FavoriteActivity.IsSeparator compares against, so the
+        /// two must stay equal.
+        /// </summary>
+        public IFavoriteActivity CreateSeparator()
+        {
+            IFavoriteActivity separator = CreateItem( "9102D519-C24F-4D41-9CE6-2AB6FA67AE96" ) as IFavoriteActivity;
+            separator.Title = "{13DD8E0C-016C-4d60-80B2-67CBA1E322C4}";
+            return separator;
+        }
+
+        public IModelVersionNumber VersionNumber
+        {
+            get
+            {
+                return GetPropertyValue( "E81008B4-AD8B-4F1B-A613-E44F451589EB" ) as IModelVersionNumber;
+            }
+            set
+            {
+                SetPropertyValue( "E81008B4-AD8B-4F1B-A613-E44F451589EB", value, false );
+            }
+        }
+
+        public TipProductCode ProductCode
+        {
+            get
+            {
+                return (TipProductCode)GetPropertyValue( "C409768A-DA4D-4E1C-A1E6-A08BAC77AF85" );
+            }
+            set
+            {
+                SetPropertyValue( "C409768A-DA4D-4E1C-A1E6-A08BAC77AF85", value, false );
+            }
+        }
+
+        public int ProductCodeNumber
+        {
+            get
+            {
+                return (int)GetPropertyValue( "2CBD567F-2EF2-4022-A2AE-DB9E538D23ED" );
+            }
+            set
+            {
+                SetPropertyValue( "2CBD567F-2EF2-4022-A2AE-DB9E538D23ED", value, false );
+            }
+        }
+
+        public virtual DateTime ModificationDateUtc
+        {
+            get
+            {
+                return (DateTime)GetPropertyValue( "E3C9901D-8534-4E9B-B512-688D4A58EAD2" );
+            }
+        }
+
+        /// <summary>
+        /// Only ProductCode is derived here; any other property id yields null.
+        /// </summary>
+        public override object GetDerivedPropertyValue( IModelProperty property )
+        {
+            object result = null;
+
+            if ( property.Id == "C409768A-DA4D-4E1C-A1E6-A08BAC77AF85" )
+            {
+                // Enum.ToObject accepts numbers that match no named member, so unknown codes come
+                // back as raw enum values.
+                result = Enum.ToObject( typeof( TipProductCode ), ProductCodeNumber );
+            }
+
+            return result;
+        }
+
+        public override void SetDerivedPropertyValue( IModelProperty property, object value )
+        {
+            if ( property.Id == "C409768A-DA4D-4E1C-A1E6-A08BAC77AF85" )
+            {
+                ProductCodeNumber = Convert.ToInt32( value );
+            }
+        }
+
+        /// <summary>
+        /// Runs before commit: renumbers favourite order, then fills the version and product code
+        /// unless the caller already set them.
+        /// </summary>
+        public override void PreprocessCommit()
+        {
+            base.PreprocessCommit();
+
+            IModelPropertyInternal favoriteActivitiesProperty = GetProperty( "9102D519-C24F-4D41-9CE6-2AB6FA67AE96", null, true ) as IModelPropertyInternal;
+            // Skipped when the list was never loaded, so untouched favourites keep their stored
+            // times.
+            if ( favoriteActivitiesProperty.Loaded )
+            {
+                // Assign a dummy date to favorite activities order management
+                int count = 0;
+                // Gives each favourite a StartTime one minute later than the one before, in list
+                // order, so a later sort by StartTime keeps this order. For example, the third
+                // item gets 00:02. Minute is limited to 0 to 59, so a 61st favourite makes the
+                // DateTime constructor throw.
+                foreach ( IFavoriteActivity favorite in FavoriteActivities )
+                {
+                    favorite.StartTime = new DateTime( 1999, 1, 1, 0, count, 0 );
+                    favorite.EndTime = new DateTime( 1999, 1, 1, 0, count, 0 );
+                    count++;
+                }
+
+                // Runs after the times are rewritten so the serializer sees the new values.
+                IModelPropertySerializerInternal serializerInternal = favoriteActivitiesProperty.PropertyType.PropertySerializer as IModelPropertySerializerInternal;
+                if ( serializerInternal != null )
+                {
+                    serializerInternal.PreprocessCommit( favoriteActivitiesProperty );
+                }
+            }
+
+            if ( MarkedForCommit )
+            {
+                IModelPropertyInternal versionNumberProperty = GetProperty( "E81008B4-AD8B-4F1B-A613-E44F451589EB", null, true ) as IModelPropertyInternal;
+                // Leaves a version the caller set explicitly unchanged; otherwise stamps the
+                // executing assembly's product version.
+                if ( !versionNumberProperty.ModifiedRecursive )
+                {
+                    IModelInternal model = ( ItemType as IModelItemTypeInternal ).Model as IModelInternal;
+                    IPlatformProvider platformProvider = model.PlatformProvider;
+                    if ( platformProvider != null )
+                    {
+                        // Try to process version at time of commit
+                        IModelVersionNumber versionNumber = versionNumberProperty.Value as IModelVersionNumber;
+                        platformProvider.ReadVersionNumberFromExecutingAssembly( AssemblyVersionKind.Product, versionNumber );
+
+                        versionNumberProperty.MarkedForCommit = true;
+                    }
+                }
+
+                IModelPropertyInternal productCodeNumberProperty = GetProperty( "2CBD567F-2EF2-4022-A2AE-DB9E538D23ED", null, true ) as IModelPropertyInternal;
+                // Same rule for the product code: it is taken from the model only when not set
+                // explicitly.
+                if ( !productCodeNumberProperty.ModifiedRecursive )
+                {
+                    ILatteModel model = ( ItemType as IModelItemTypeInternal ).Model as ILatteModel;
+                    productCodeNumberProperty.Value = Convert.ToInt32( model.ProductCode ); 
+
+                    productCodeNumberProperty.MarkedForCommit = true;
+                }
+            }
+        }
+
+        /// <summary>
+        /// Sorts the favourites list by the StartTime order stamps, ascending.
+        /// </summary>
+        public override void HandleListMapModelItemSort( IListMapModelItemInternal listMapModelItem )
+        {
+            IModelProperty property = listMapModelItem.ParentObject as IModelProperty;
+            if( property.PropertyType.Id == "9102D519-C24F-4D41-9CE6-2AB6FA67AE96" )
+            {
+                IListMapModelItem<IFavoriteActivity> listMapModelItemTyped =
+                    listMapModelItem as ListMapModelItem<IFavoriteActivity>;
+                listMapModelItemTyped.Sort( (favorite) => favorite.StartTime, null, true );
+            }
+        }
+
+        /// <summary>
+        /// With full false, only the single default entry with work type 39 is added; full adds all
+        /// eleven in this fixed order.
+        /// </summary>
+        public void Initialize( bool full )
+        {
+            IModelItemTypeInternal itemTypeInternal = ItemType as IModelItemTypeInternal;
+            ILatteModel latteModel = itemTypeInternal.Model as ILatteModel;
+            ILatteLocalizationProvider localizationProvider = latteModel.LocalizationProvider;
+
+            // Create and add default FavoriteActivities
+            if( full )
+            {
+                CreateAndAddFavoriteActivity( "953A371B-FE52-4DDF-8E45-D28D0F283655", "1", "0", localizationProvider );
+                CreateAndAddFavoriteActivity( "3C45740C-9611-47D4-B76F-DF259982DCB7", "3", "0", localizationProvider );
+                CreateAndAddFavoriteActivity( "2A73623D-36F9-4BEF-9930-92B04095C0CF", "8", "0", localizationProvider );
+                CreateAndAddFavoriteActivity( "4144A2ED-FEAB-4F9C-B340-3A3CFFB36A9E", "14", "0", localizationProvider );
+                CreateAndAddFavoriteActivity( "DF0D42AE-BD09-4E38-9B7D-9BC77DC408F5", "43", "0", localizationProvider );
+            }
+            CreateAndAddFavoriteActivity( "B731B24C-8C61-4CA2-9BEB-FCF223106A97", "39", "1", localizationProvider );
+            if( full )
+            {
+                CreateAndAddFavoriteActivity( "A4C71E9C-9E9C-44D0-8AD2-27C6D34931B7", "25", "0", localizationProvider );
+                CreateAndAddFavoriteActivity( "455C913A-9AF4-4DA2-AD55-02F99CA6C705", "1", "2", localizationProvider );
+                CreateAndAddFavoriteActivity( "F7EE2C9C-1849-40BD-8AAC-7AFED0AA1C89", "42", "2", localizationProvider );
+                CreateAndAddFavoriteActivity( "4A8809E7-F4B2-4D26-A8DD-D6754AD46528", "20", "2", localizationProvider );
+                CreateAndAddFavoriteActivity( "5F105C91-2692-43C1-9566-F3D99E55AB6D", "40", "0", localizationProvider );
+            }
+        }
+
+        /// <summary>
+        /// Without a localization provider, the id is used as the title. Every default gets the
+        /// same base time; commit then renumbers them by position.
+        /// </summary>
+        private void CreateAndAddFavoriteActivity( string id, string workTypeId, string collaborationTypeId,
+            ILatteLocalizationProvider localizationProvider )
+        {
+            IFavoriteActivity favorite = CreateFavoriteActivity();
+            favorite.Id = id;
+            favorite.Title = localizationProvider != null ? localizationProvider.GetFavoriteActivityTitle( id ) : id;
+            favorite.WorkTypeId = workTypeId;
+            favorite.CollaborationTypeId = collaborationTypeId;
+            favorite.StartTime = new DateTime( 1999, 1, 1, 0, 0, 0 );
+            favorite.EndTime = new DateTime( 1999, 1, 1, 0, 0, 0 );
+            FavoriteActivities.Add( favorite );
+        }
+    }
+}

@@ -1,0 +1,7 @@
+namespace FenteNor.Latte {
+    /// <summary>
+    /// A model for Latte
+    /// </summary>
+    internal class NamespaceDoc {
+    }
+}

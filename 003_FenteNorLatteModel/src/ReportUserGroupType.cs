@@ -1,0 +1,45 @@
+using FenteNor.Cafe;
+using FenteNor.Cafe.DataTypes;
+using FenteNor.Cafe.Model;
+using FenteNor.Cafe.Model.Validation;
+using FenteNor.Latte.Model.Validation;
+
+namespace FenteNor.Latte.Model {
+  /// <summary>
+  /// Item type for report user groups. The member list uses ReportUserReferencesValidator, and
+  /// membership is derived from the id.
+  /// </summary>
+  public class ReportUserGroupType : ListModelItemType {
+    public ReportUserGroupType() : base(typeof(ReportUserGroup), typeof(IReportUserGroup)) {
+      Init();
+    }
+
+    public ReportUserGroupType(System.Type type, System.Type typeInModelItemCollection) : base(type, typeInModelItemCollection) {
+      Init();
+    }
+
+    private void Init() {
+      AddPropertyType                 (PID.ReportUserGroup.Name,                          "Name",                         DataType.StringId,        true,  null, null, Accessibility.Public, false, true, null);      
+      // Members are stored as child elements that hold only the user ids, not copies of the users.
+      AddListMapModelItemPropertyType (PID.ReportUserGroup.ReportUserReferences,          "ReportUserReferences",         new ReportUserReferenceType(), PersistenceMode.StoredElement, PersistenceMode.StoredElement, false,
+                                                                                                                                                                                        new ReportUserReferencesValidator());
+      AddPropertyType                 (PID.ReportUserGroup.ModificationDateUtc,           "ModificationDateUtc",          DataType.DateTime,        true,  null, null, Accessibility.Public, true, true, null);      
+      AddDerivedValuePropertyType     (PID.ReportUserGroup.IsAllUsersGroup,               "IsAllUsersGroup",              DataType.Boolean,              null);      
+    }
+
+    /// <summary>
+    /// Never-committed groups get a new GUID id that is not marked as modified, so creating a group
+    /// does not count as an edit.
+    /// </summary>
+    public override IModelItem CreateInstance(bool neverCommitted) {
+      ReportUserGroup reportUserGroup = base.CreateInstance(neverCommitted) as ReportUserGroup;
+      if (neverCommitted) {
+        IModelPropertyInternal idProperty = reportUserGroup.GetProperty(CID.ModelItem.Id, null, true) as IModelPropertyInternal;
+        idProperty.Value = CreateGuid();
+        idProperty.Modified = false;
+      }
+
+      return reportUserGroup;
+    }
+  }
+}

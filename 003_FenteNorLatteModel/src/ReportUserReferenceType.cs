@@ -1,0 +1,19 @@
+using FenteNor.Cafe;
+using FenteNor.Cafe.Model;
+using FenteNor.Latte.Model.Validation;
+
+namespace FenteNor.Latte.Model {
+  /// <summary>
+  /// The reference's Id is replaced by a validated property that points at a report user.
+  /// ReportUserIdValidator is built with false here.
+  /// </summary>
+  public class ReportUserReferenceType : ModelItemType {
+    public ReportUserReferenceType() : base(typeof(ReportUserReference), typeof(IReportUserReference)) {
+      //Remove based model's CID.ModelItem.Id property
+      PropertyTypes.Remove(CID.ModelItem.Id);
+
+      //Add new property for the referenced item Id property 
+      AddIdPropertyType(CID.ModelItem.Id, null, true, true, Accessibility.Public, typeof(ReportUserReferenceValueProperty), new ReportUserIdValidator(false));
+    }
+  }
+}

@@ -1,0 +1,43 @@
+using System;
+using FenteNor.Cafe;
+using FenteNor.Cafe.DataTypes;
+using FenteNor.Cafe.Model;
+using FenteNor.Cafe.Model.Validation;
+using FenteNor.Latte.Model.Validation;
+
+namespace FenteNor.Latte.Model {
+  /// <summary>
+  /// Item type for report users, each with a name, a data folder path and a modification time.
+  /// </summary>
+  public class ReportUserType : ListModelItemType {
+    public ReportUserType() : base(typeof(ReportUser), typeof(IReportUser)) {
+      Init();
+    }
+
+    public ReportUserType(Type type, Type typeInModelItemCollection) : base(type, typeInModelItemCollection) {
+      Init();
+    }
+
+    private void Init() {
+      AddPropertyType(PID.ReportUser.Name,                    "Name",                     DataType.StringId, true, null, null, Accessibility.Public, false, true, null);
+      // The data folder is stored under the name "DataFolderFullName", which differs from the
+      // property name; saved data relies on it.
+      AddPropertyType(PID.ReportUser.DataFolderFullPathName,  "DataFolderFullName",       DataType.StringId, true, null, null, Accessibility.Public, false, true, null);
+      AddPropertyType(PID.ReportUser.ModificationDateUtc,     "ModificationDateUtc",      DataType.DateTime, true, null, null, Accessibility.Public, true, true, null);
+    }
+
+    /// <summary>
+    /// New users get a GUID id that is not marked as modified.
+    /// </summary>
+    public override IModelItem CreateInstance(bool neverCommitted) {
+      ReportUser reportUser = base.CreateInstance(neverCommitted) as ReportUser;
+      if (neverCommitted) {
+        IModelPropertyInternal idProperty = reportUser.GetProperty(CID.ModelItem.Id, null, true) as IModelPropertyInternal;
+        idProperty.Value = CreateGuid();
+        idProperty.Modified = false;
+      }
+
+      return reportUser;
+    }
+  }
+}

@@ -1,0 +1,421 @@
+using System;
+using System.Collections.Generic;
+using FenteNor.Cafe.DataTypes;
+using FenteNor.Cafe.Model;
+using FenteNor.Cafe.Model.Exceptions;
+using FenteNor.Cafe.Model.Validation;
+using FenteNor.Cafe.Messaging;
+using FenteNor.Cafe.Platform;
+
+namespace FenteNor.Latte.Model
+{
+    /// <summary>
+    /// Implement <see cref="ModelItem"/> for <see cref="IUserPreferences"/>.
+    /// </summary>
+    public class UserPreferences : ModelItem, IUserPreferences
+    {
+        /// <inheritdoc/>
+        public UserPreferences(IModelProperty parentProperty, IModelItemType itemType)
+            : base(parentProperty, itemType)
+        {
+        }
+
+        #region IUserPreferences Members
+        /// <inheritdoc/>
+        public IListMapModelItem<IUserPreferencesSection> Sections
+        {
+            get { return GetPropertyValue("183EF49F-2F2C-4DA1-8D4D-C624ED4725A2") as IListMapModelItem<IUserPreferencesSection>; }
+        }
+
+        /// <inheritdoc/>
+        public IUserPreferencesSection CreateSection(string id)
+        {
+            IUserPreferencesSection section = CreateItem("183EF49F-2F2C-4DA1-8D4D-C624ED4725A2") as IUserPreferencesSection;
+            IModelPropertyInternal nameProperty = section.GetProperty("C9E7033A-C611-4213-B6E0-3E1B7329C92B", null, 
+                                                                      true) as IModelPropertyInternal;
+            nameProperty.ValueInternal = id;
+            return section;
+        }
+
+        /// <inheritdoc/>
+        public string GetStringValue(string sectionId, string entryId, string defaultValue = null)
+        {
+            string result = defaultValue;
+            // Returns the default when the section or entry is missing, but throws when the entry
+            // exists with a data type other than String.
+            if (Sections.ContainsId(sectionId))
+            {
+                IUserPreferencesSection section = Sections[sectionId];
+                if (section.Entries.ContainsId(entryId))
+                {
+                    IUserPreferencesEntry entry = section.Entries[entryId];
+                    if (entry != null)
+                    {
+                        if (entry.DataType == DataType.String)
+                        {
+                            result = entry.Value as string;
+                        }
+                        else
+                        {
+                            throw new ModelException(ModelMsgCode.AssignIncompatiblePropertyType, entry.DataType, DataType.String);
+                        }
+                    }
+                }
+            }
+            return result;
+        }
+
+        /// <inheritdoc/>
+        public void SetStringValue(string sectionId, string entryId, string value)
+        {
+            IUserPreferencesSection section = null;
+            IUserPreferencesEntry entry = null;
+            // A missing section is created and added, so writing a value always leaves the section
+            // in place.
+            if (Sections.ContainsId(sectionId))
+            {
+                section = Sections[sectionId];
+            }
+            else
+            {
+                section = CreateSection(sectionId);
+                Sections.Add(section);
+            }
+            if (section != null)
+            {
+                entry = null;
+                if (section.Entries.ContainsId(entryId))
+                {
+                    entry = section.Entries[entryId];
+                    // An existing entry keeps its data type; writing a string into an entry of
+                    // another type throws instead of converting it.
+                    if (entry.DataType != DataType.String)
+                    {
+                        throw new ModelException(ModelMsgCode.AssignIncompatiblePropertyType, entry.DataType, DataType.String);
+                    }
+                }
+                else
+                {
+                    entry = section.CreateEntry(entryId, DataType.String);
+                    section.Entries.Add(entry);
+                }
+            }
+            if (entry != null)
+            {
+                entry.DataType = DataType.String;
+                entry.Value = value;
+            }
+        }
+
+        /// <inheritdoc/>
+        public int GetIntegerValue(string sectionId, string entryId, int defaultValue = 0)
+        {
+            // The same lookup rules as GetStringValue apply: a missing entry gives the default,
+            // and an entry of the wrong type throws.
+            int result = defaultValue;
+            if (Sections.ContainsId(sectionId))
+            {
+                IUserPreferencesSection section = Sections[sectionId];
+                if (section.Entries.ContainsId(entryId))
+                {
+                    IUserPreferencesEntry entry = section.Entries[entryId];
+                    if (entry != null)
+                    {
+                        if (entry.DataType == DataType.Integer)
+                        {
+                            result = (int)entry.Value;
+                        }
+                        else
+                        {
+                            throw new ModelException(ModelMsgCode.AssignIncompatiblePropertyType, entry.DataType, DataType.Integer);
+                        }
+                    }
+                }
+            }
+            return result;
+        }
+
+        /// <inheritdoc/>
+        public void SetIntegerValue(string sectionId, string entryId, int value)
+        {
+            IUserPreferencesSection section = null;
+            IUserPreferencesEntry entry = null;
+            if (Sections.ContainsId(sectionId))
+            {
+                section = Sections[sectionId];
+            }
+            else
+            {
+                section = CreateSection(sectionId);
+                Sections.Add(section);
+            }
+            if (section != null)
+            {
+                entry = null;
+                if (section.Entries.ContainsId(entryId))
+                {
+                    entry = section.Entries[entryId];
+                    if (entry.DataType != DataType.Integer)
+                    {
+                        throw new ModelException(ModelMsgCode.AssignIncompatiblePropertyType, entry.DataType, DataType.Integer);
+                    }
+                }
+                else
+                {
+                    // The entry is created as String, and its data type is set to Integer below,
+                    // before the value is assigned.
+                    entry = section.CreateEntry(entryId, DataType.String);
+                    section.Entries.Add(entry);
+                }
+            }
+            if (entry != null)
+            {
+                entry.DataType = DataType.Integer;
+                entry.Value = value;
+            }
+        }
+
+        /// <inheritdoc/>
+        public void RemoveEntry(string sectionId, string entryId)
+        {
+            if (Sections.ContainsId(sectionId))
+            {
+                IUserPreferencesSection section = Sections[sectionId];
+                if (section.Entries.ContainsId(entryId))
+                {
+                    IUserPreferencesEntry entry = section.Entries[entryId];
+                    if (entry != null)
+                    {
+                        section.Entries.Remove(entry);
+                        // A section left empty after the removal is removed as well.
+                        if (section.Entries.Count == 0)
+                        {
+                            Sections.Remove(section);
+                        }
+                    }
+                }
+            }
+        }
+
+        /// <inheritdoc/>
+        public string LanguageCode
+        {
+            get { return GetStringValue("PropOptions", 
+                                        "LanguageCode", ""); }
+            set { SetStringValue("PropOptions", 
+                                 "LanguageCode", value); }
+        }
+
+        /// <inheritdoc/>
+        public string ThemeBackground
+        {
+            get { return GetStringValue("PropOptions", 
+                                        "ThemeBackground", "Default");  }
+            set { SetStringValue("PropOptions",
+                                 "ThemeBackground", value);  }
+        }
+
+        /// <inheritdoc/>
+        public DateFormat DateFormat
+        {
+            // When the entry is missing, the default -1 is cast to the enum, even if DateFormat
+            // has no member with that value.
+            get { return (DateFormat)GetIntegerValue("PropOptions",
+                                                     "DateFormat", -1);  }
+            set { SetIntegerValue("PropOptions", 
+                                  "DateFormat", (int)value); }
+        }
+
+        /// <inheritdoc/>
+        public TimeFormat TimeFormat
+        {
+            get { return (TimeFormat)GetIntegerValue("PropOptions",
+                                                     "TimeFormat", 0); }
+            set { SetIntegerValue("PropOptions",
+                                  "TimeFormat", (int)value); }
+        }
+
+        /// <inheritdoc/>
+        public DurationFormat DurationFormat
+        {
+            get { return (DurationFormat)GetIntegerValue("PropOptions",
+                                                         "DurationFormat", 
+                                                         0); }
+            set { SetIntegerValue("PropOptions",
+                                  "DurationFormat", (int)value); }
+        }
+
+        /// <inheritdoc/>
+        public CurrencyFormat CurrencyFormat
+        {
+            get { return (CurrencyFormat)GetIntegerValue("PropOptions",
+                                                         "CurrencyFormat", 
+                                                         0); }
+            set { SetIntegerValue("PropOptions",
+                                  "CurrencyFormat", (int)value); }
+        }
+
+        /// <inheritdoc/>
+        public int PersonDayInMinutes
+        {
+            // The default 480 minutes is an 8-hour working day.
+            get { return GetIntegerValue("PropOptions",
+                                         "PersonDayInMinutes", 480); }
+            set { SetIntegerValue("PropOptions",
+                                  "PersonDayInMinutes", value); }
+        }
+
+        /// <inheritdoc/>
+        public TimeAdjustmentMode TimeAdjustmentMode
+        {
+            get
+            {
+                // The stored value is offset by one from the enum: a stored 0 reads as
+                // (TimeAdjustmentMode)1, and setting (TimeAdjustmentMode)1 stores 0.
+                int value = GetIntegerValue("PropOptions", "ReverseAutoTimes", 0);
+                return (TimeAdjustmentMode)(value + 1);
+            }
+            set
+            {
+                int newValue = Convert.ToInt32(value) - 1;
+                SetIntegerValue("PropOptions", "ReverseAutoTimes", newValue);
+            }
+        }
+
+        /// <inheritdoc/>
+        public string CategoryLongNameSeparator
+        {
+            get { return GetStringValue("ManageProjects", "Separator", "."); }
+            set { SetStringValue("ManageProjects", "Separator", value); }
+        }
+
+        /// <inheritdoc/>
+        public IModelVersionNumber VersionNumber
+        {
+            get { return GetPropertyValue("14F4E90A-CA8F-488B-AE45-4B1C9643F6DA") as IModelVersionNumber; }
+            set { SetPropertyValue("14F4E90A-CA8F-488B-AE45-4B1C9643F6DA", value); }
+        }
+
+        /// <inheritdoc/>
+        public int ProductCodeNumber
+        {
+            get { return (int)GetPropertyValue("915654AF-712B-4213-B894-BE24FFAE6679"); }
+            set { SetPropertyValue("915654AF-712B-4213-B894-BE24FFAE6679", value); }
+        }
+
+        /// <inheritdoc/>
+        public TipProductCode ProductCode
+        {
+            get { return (TipProductCode)GetPropertyValue("489DF4C5-52C4-4246-B00B-C1EC601FBCBA"); }
+            set { SetPropertyValue("489DF4C5-52C4-4246-B00B-C1EC601FBCBA", value); }
+        }
+
+        #endregion // IUserPreferences Members
+
+        #region IModelItemInternal Members
+
+        /// <inheritdoc/>
+        public override object GetDerivedPropertyValue(IModelProperty property)
+        {
+            object result = null;
+            // ProductCode is derived from ProductCodeNumber; only the number is stored, and any
+            // other property id gives null.
+            if (property.Id == "489DF4C5-52C4-4246-B00B-C1EC601FBCBA")
+            {
+                result = Enum.ToObject(typeof(TipProductCode), ProductCodeNumber);
+            }
+            return result;
+        }
+
+        /// <inheritdoc/>
+        public override void SetDerivedPropertyValue(IModelProperty property, object value)
+        {
+            if (property.Id == "489DF4C5-52C4-4246-B00B-C1EC601FBCBA")
+            {
+                ProductCodeNumber = Convert.ToInt32(value);
+            }
+        }
+        #endregion // IModelItemInternal Members
+
+        #region IModelObject Members
+
+        /// <inheritdoc/>
+        public override void PreprocessCommit()
+        {
+            base.PreprocessCommit();
+            // Before saving, the version number and product code are filled in only when the item
+            // is being committed and the caller has not already changed them.
+            if (MarkedForCommit == true)
+            {
+                IModelPropertyInternal prop = GetProperty("14F4E90A-CA8F-488B-AE45-4B1C9643F6DA", null, true) as IModelPropertyInternal;
+                if (prop.ModifiedRecursive == false)
+                {
+                    IModelInternal model = (ItemType as IModelItemTypeInternal).Model as IModelInternal;
+                    IPlatformProvider pf = model.PlatformProvider;
+                    // Without a platform provider the version is left as it is and not marked for
+                    // commit.
+                    if (pf != null)
+                    {
+                        IModelVersionNumber version = prop.Value as IModelVersionNumber;
+                        pf.ReadVersionNumberFromExecutingAssembly(AssemblyVersionKind.InformationalVersion, version);
+                        prop.MarkedForCommit = true;
+                    }
+                }
+                prop = GetProperty("915654AF-712B-4213-B894-BE24FFAE6679", null, true) as IModelPropertyInternal;
+                if (prop.ModifiedRecursive == false)
+                {
+                    ILatteModel model = (ItemType as IModelItemTypeInternal).Model as ILatteModel;
+                    // The product code is taken from the owning model and stored as its integer
+                    // value.
+                    prop.Value = Convert.ToInt32(model.ProductCode);
+                    prop.MarkedForCommit = true;
+                }
+            }
+        }
+
+        #endregion // IModelObject Members
+        #region Public Methods
+        /// <inheritdoc/>
+        public void Initialize()
+        {
+            // Initialize needs the owning model to be an ILatteModel; with no localization
+            // provider the flag names are skipped and the currency format falls back to Comma.
+            IModelItemTypeInternal modelItemType = ItemType as IModelItemTypeInternal;
+            ILatteModel model = modelItemType.Model as ILatteModel;
+            ILatteLocalizationProvider localizationProvider = model.LocalizationProvider;
+
+            SetStringValue("PropOptions", "LanguageCode", "");
+            if (localizationProvider != null)
+            {
+                SetStringValue("Flags", "FlagNameDayView1",
+                               localizationProvider.DefaultActivityFlag1Name);
+                SetStringValue("Flags", "FlagNameDayView2",
+                               localizationProvider.DefaultActivityFlag2Name);
+                SetStringValue("Flags", "FlagNameYearView1",
+                               localizationProvider.DefaultDayFlag1Name);
+                SetStringValue("Flags", "FlagNameYearView2",
+                               localizationProvider.DefaultDayFlag2Name);
+            }
+            SetIntegerValue("PropOptions", "DateFormat", (int)DateFormat.Year4DotMonth2DotDay2);
+            SetIntegerValue("PropOptions", "DurationFormat",
+                            (int)DurationFormat.H24Delimiter38);
+            SetIntegerValue("PropOptions", "TimeFormat",
+                            (int)TimeFormat.H24Delimiter58);
+            // Only the language code "EN" selects the Dot currency format; every other language,
+            // and a missing provider, gets Comma.
+            if (localizationProvider != null && localizationProvider.LanguageCode == "EN")
+            {
+                SetIntegerValue("PropOptions", "CurrencyFormat", (int)CurrencyFormat.Dot);
+            }
+            else
+            {
+                SetIntegerValue("PropOptions", "CurrencyFormat", (int)CurrencyFormat.Comma);
+            }
+            // FirstDayOfWeek is written here, but no property in this class reads it.
+            SetIntegerValue("PropOptions", "FirstDayOfWeek", 0);
+            SetIntegerValue("PropOptions", "PersonDayInMinutes",
+                            480);
+        }
+        #endregion // Public Methods
+    }
+}

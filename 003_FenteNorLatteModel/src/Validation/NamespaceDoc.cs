@@ -1,0 +1,9 @@
+namespace FenteNor.Latte.Model.Validation
+{
+    /// <summary>
+    /// Contains classes validating <see cref="ModelPropertyValue"/>s.
+    /// </summary>
+    class NamespaceDoc
+    {
+    }
+}

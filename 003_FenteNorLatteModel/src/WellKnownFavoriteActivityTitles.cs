@@ -1,0 +1,11 @@
+namespace FenteNor.Latte.Model
+{
+    /// <summary>
+    /// Contains titles of work schedule records gathering favorite activities.
+    /// </summary>
+    public static class WellKnownFavoriteActivityTitles
+    {
+        /// <summary>Separates entry announcements.</summary>
+        public const string Separator = "{13DD8E0C-016C-4d60-80B2-67CBA1E322C4}";
+    } 
+}

@@ -1,0 +1,11 @@
+using System.Runtime.CompilerServices;
+
+namespace FenteNor.Cafe.Model.Validation
+{
+	/// <summary>
+	/// A dummy class for documentation purposes only; it allows to have a global namespace description.
+	/// </summary>
+	internal class NamespaceDoc
+	{
+	}
+}

@@ -1,0 +1,121 @@
+using System;
+
+using FenteNor.Cafe.Model;
+using FenteNor.Cafe.Model.Serialize;
+using FenteNor.Cafe.DataTypes;
+using FenteNor.Cafe.Platform;
+
+using System.IO;
+
+namespace FenteNor.Latte.Model.Serialize
+{
+	/// <summary>
+	/// Maps a calendar year to a file "TipCal.xml" inside a folder named after the calendar's Id,
+	/// with each day stored as a "Day" element under "Days".
+	/// </summary>
+	public class CalendarYearXmlSerializer : XmlFileModelItemSerializer
+	{
+		/// <summary>
+		/// Initializes a new instance of the <see cref="CalendarYearXmlSerializer"/> class. This constructor is internal and not
+		/// intended for application use. This method is invoked by TIP when a <see cref="CalendarYearXmlSerializer"/> item type
+		/// needs to be instantiated.
+		/// </summary>
+		/// <param name="modelItemType">The model item type.</param>
+		public CalendarYearXmlSerializer(IModelItemType modelItemType)
+			: base(modelItemType)
+		{
+			// m_DayDescriptors
+			this.AddXmlModelPropertySerializer("C9E7033A-C611-4213-B6E0-3E1B7329C92B", "year", typeof(XmlSimpleAttributeValuePropertySerializer), false, DataType.Persistent);
+			// Version and product markers are written as attributes on the root "Calendar"
+			// element.
+			this.AddXmlModelPropertySerializer("5A0D92F6-3A9E-406D-A704-6A26CAE41DEA", "tipVersion", typeof(XmlSimpleAttributeValuePropertySerializer), false, DataType.Persistent);
+			this.AddXmlModelPropertySerializer("BA3A9399-2119-424E-96FA-6F39BE4FF7B6", "productCode", typeof(XmlSimpleAttributeValuePropertySerializer), false, DataType.Persistent);
+			this.AddXmlModelPropertySerializer("3BF21D78-1199-4CA1-84AB-D12C9E11ABDA", "tipMinCompatibleVersion", typeof(XmlSimpleAttributeValuePropertySerializer), false, DataType.Persistent);
+			// Days are a list map of ICalendarDay items, each written by CalendarDayXmlSerializer.
+			this.AddXmlModelItemListMapPropertySerializer("19283A3F-5E5E-46C3-B910-7EB30C555C08", "Days", "Day", typeof(ICalendarDay), typeof(CalendarDayXmlSerializer), true, false);
+
+		}
+
+		/// <summary>
+		/// Sets the year property from the parent property's Id before the file is read, so the
+		/// item is identified before loading; if the item has no such property, nothing is set.
+		/// </summary>
+		public override void PreloadIdentifier(IModelItemInternal item, IModelPropertyInternal parentProperty, FenteNor.Cafe.Model.Serialize.PersistenceObject persistenceObject)
+		{
+			IModelPropertyInternal p = item.GetProperty("C9E7033A-C611-4213-B6E0-3E1B7329C92B") as IModelPropertyInternal;
+			if (p != null)
+			{
+				// The parent property must be an INamedModelObject, or this line throws a
+				// NullReferenceException.
+				p.ValueInternal = (parentProperty as INamedModelObject).Id;
+				p.Loaded = true;
+			}
+		}
+
+		/// <summary>
+		/// After the base delete, removes the calendar's own folder, but only for single deletes
+		/// and only when the model enables AutoDeleteEmptyParentFolders.
+		/// </summary>
+		public override void Delete(IModelItemInternal item, IModelPropertyInternal parentProperty)
+		{
+			base.Delete(item, parentProperty);
+
+			// During a mass delete the folder is left in place.
+			if (item.MarkedForMassDelete == false)
+			{
+				IModelPropertyTypeInternal mpt = parentProperty.PropertyType as IModelPropertyTypeInternal;
+				ILatteModel model = mpt.Model as ILatteModel;
+				if (model.AutoDeleteEmptyParentFolders)
+				{
+					ICafeDirectoryInfo directoryInfo = this.GetParentPersistenceObject(parentProperty) as ICafeDirectoryInfo;
+					IModelInternal im = mpt.Model as IModelInternal;
+					IPlatformProvider provider = im.PlatformProvider;
+					// This rebuilds the same folder path that GetFileFullName uses, so both must
+					// keep the same naming.
+					String CalendarDirectoryName = Path.Combine(directoryInfo.FullName, (parentProperty as INamedModelObject).Id);
+					ICafeDirectoryInfo CalendarDirectory = provider.CreateDirectoryInfo(CalendarDirectoryName);
+					// An empty check keeps any other files or subfolders the user placed there.
+					if (CalendarDirectory.IsEmpty)
+					{
+						// we only remove the directory if it is empty, we do not recurse and delete all subdirectories and files
+						CalendarDirectory.Delete(false);
+					}
+				}
+			}
+		}
+
+		/// <summary>
+		/// Builds "&lt;directory&gt;/&lt;Id&gt;/TipCal.xml", creating the folder when asked and a
+		/// platform provider exists.
+		/// </summary>
+		public override string GetFileFullName(IModelProperty parentProperty, ICafeDirectoryInfo directoryInfo, bool createDirectory)
+		{
+			String CalendarDirectoryName = Path.Combine(directoryInfo.FullName, (parentProperty as INamedModelObject).Id);
+
+			// create the directory name for calendar, we name the directory after the calendar's GUID
+			if (createDirectory)
+			{
+				IModelPropertyTypeInternal mpt = parentProperty.PropertyType as IModelPropertyTypeInternal;
+				IModelInternal im = mpt.Model as IModelInternal;
+				IPlatformProvider provider = im.PlatformProvider;
+				// With no platform provider, the path is still returned but no folder is created.
+				if (provider != null)
+				{
+					ICafeDirectoryInfo CalendarDirectory = provider.CreateDirectoryInfo(CalendarDirectoryName);
+					if (!CalendarDirectory.Exists)
+					{
+						CalendarDirectory.Create();
+					}
+				}
+			}
+
+			// create full file name
+			return Path.Combine(CalendarDirectoryName, "TipCal.xml");
+		}
+
+		protected override String GetXmlRootNodeName()
+		{
+			return "Calendar";
+		}
+	}
+}

@@ -1,0 +1,25 @@
+using FenteNor.Cafe.Model;
+
+using FenteNor.Cafe.Model.Serialize;
+using FenteNor.Cafe.Platform;
+
+
+using FenteNor.Cafe.DataTypes;
+
+namespace FenteNor.Latte.Model.Serialize
+{
+    /// <summary>
+    /// Writes only the Id of a person, for places that store a reference to a person rather than
+    /// the whole record.
+    /// </summary>
+    public class PersonIdXmlSerializer : XmlModelItemSerializer
+    {
+        public PersonIdXmlSerializer(IModelItemType modelItemType)
+            : base(modelItemType)
+        {
+            //CompletePropertyDescription
+            base.AddXmlModelPropertySerializer("C9E7033A-C611-4213-B6E0-3E1B7329C92B", "Id", null, false, DataType.Text);
+            //EndOfPropertyDescription
+        }
+    }
+}
