@@ -2,7 +2,6 @@ using System;
 using FenteNor.Cafe.DataTypes;
 using FenteNor.Cafe.Model;
 using FenteNor.Cafe.Model.Validation;
-using FenteNor.Cafe.StringOperations;
 using FenteNor.Latte.Model.Serialize;
 using FenteNor.Latte.Model.Validation;
 

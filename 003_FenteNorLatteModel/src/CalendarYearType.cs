@@ -1,9 +1,6 @@
 using System;
 using FenteNor.Cafe.Model;
 using FenteNor.Cafe.Platform;
-using FenteNor.Cafe.Xml;
-using FenteNor.Latte.Metadata;
-using FenteNor.Cafe.Observation;
 using FenteNor.Cafe.DataTypes;
 
 namespace FenteNor.Latte.Model

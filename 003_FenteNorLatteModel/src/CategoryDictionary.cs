@@ -5,9 +5,6 @@ using System.Runtime.CompilerServices;
 
 using FenteNor.Cafe.Model;
 using FenteNor.Cafe.Platform;
-using FenteNor.Cafe.Xml;
-using FenteNor.Latte.Metadata;
-using FenteNor.Cafe.Observation;
 
 namespace FenteNor.Latte.Model
 {

@@ -1,8 +1,6 @@
 using System;
 
 using FenteNor.Cafe.Model;
-using FenteNor.Cafe.XmlSerialize;
-using FenteNor.Cafe.XmlSerialize.Model;
 using FenteNor.Cafe.Model.Exceptions;
 
 namespace FenteNor.Latte.Model

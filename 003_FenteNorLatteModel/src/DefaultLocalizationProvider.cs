@@ -1,5 +1,4 @@
 using System.Globalization;
-using FenteNor.TipCafe.Model;
 
 namespace FenteNor.Latte.Model
 {

@@ -1,6 +1,5 @@
 using System;
 
-using FenteNor.Cafe.ComponentModel;
 using FenteNor.Cafe.DataTypes;
 using FenteNor.Cafe.Model;
 using FenteNor.Cafe.Model.Validation;

@@ -4,7 +4,6 @@ using System.Linq;
 using FenteNor.Cafe;
 using FenteNor.Cafe.DataTypes;
 using FenteNor.Cafe.Model;
-using FenteNor.Cafe.Model.Definitions;
 
 namespace FenteNor.Latte.Model
 {

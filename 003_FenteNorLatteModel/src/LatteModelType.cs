@@ -1,5 +1,4 @@
 using FenteNor.Cafe.DataTypes;
-using FenteNor.Cafe.Messaging;
 using FenteNor.Cafe.Model;
 using FenteNor.Cafe.Model.Exceptions;
 

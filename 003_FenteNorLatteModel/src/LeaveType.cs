@@ -1,7 +1,6 @@
 using System;
 
 using FenteNor.Cafe.Model;
-using FenteNor.Cafe.Model.Definitions;
 
 namespace FenteNor.Latte.Model
 {

@@ -4,7 +4,6 @@ using System.Linq;
 using FenteNor.Cafe;
 using FenteNor.Cafe.DataTypes;
 using FenteNor.Cafe.Model;
-using FenteNor.Cafe.Model.Definitions;
 using FenteNor.Cafe.Model.Validation;
 
 using FenteNor.Latte.Model.Validation;

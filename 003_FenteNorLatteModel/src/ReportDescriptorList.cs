@@ -1,7 +1,6 @@
 using System;
 using FenteNor.Cafe.DataTypes;
 using FenteNor.Cafe.Model;
-using FenteNor.Cafe.Model.DataAccess;
 using FenteNor.Cafe.Platform;
 
 namespace FenteNor.Latte.Model {

@@ -1,6 +1,5 @@
 using System;
 using FenteNor.Cafe.Model;
-using FenteNor.Cafe.Model.DataAccess;
 using FenteNor.Cafe.Platform;
 
 namespace FenteNor.Latte.Model {

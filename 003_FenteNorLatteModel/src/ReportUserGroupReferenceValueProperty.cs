@@ -1,6 +1,5 @@
 using FenteNor.Cafe.DataTypes;
 using FenteNor.Cafe.Model;
-using FenteNor.Cafe.Model.Data;
 using FenteNor.Cafe.Model.Validation;
 
 namespace FenteNor.Latte.Model {

@@ -4,7 +4,6 @@ using FenteNor.Cafe.DataTypes;
 using FenteNor.Cafe.Model;
 using FenteNor.Cafe.Model.Exceptions;
 using FenteNor.Cafe.Model.Validation;
-using FenteNor.Cafe.Messaging;
 using FenteNor.Cafe.Platform;
 
 namespace FenteNor.Latte.Model

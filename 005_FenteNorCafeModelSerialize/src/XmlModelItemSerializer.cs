@@ -3,7 +3,6 @@ using System.Xml;
 using FenteNor.Cafe.DataTypes;
 using FenteNor.Cafe.Logging;
 using FenteNor.Cafe.Model.Exceptions;
-using FenteNor.Cafe.Model.Properties;
 using FenteNor.Cafe.Platform;
 
 namespace FenteNor.Cafe.Model.Serialize

@@ -3,9 +3,6 @@ using FenteNor.Cafe.DataTypes;
 using FenteNor.Cafe.Model;
 using FenteNor.Cafe.Model.Serialize;
 using FenteNor.Cafe.Platform;
-using FenteNor.Latte.Reporting.Model;
-using FenteNor.Cafe.Util;
-using FenteNor.Cafe.Exceptions;
 namespace FenteNor.Latte.Model.Serialize
 {
     /// <summary>

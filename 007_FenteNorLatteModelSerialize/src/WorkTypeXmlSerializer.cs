@@ -2,9 +2,7 @@ using System;
 using FenteNor.Cafe.DataTypes;
 using FenteNor.Cafe.Model;
 using FenteNor.Cafe.Model.Serialize;
-using FenteNor.Cafe.Util;
 using FenteNor.Cafe.Platform;
-using FenteNor.Cafe.Exceptions;
 
 namespace FenteNor.Latte.Model.Serialize
 {

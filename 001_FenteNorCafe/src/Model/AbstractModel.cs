@@ -1,9 +1,7 @@
 using System;
-using FenteNor.Cafe.Model.Info;
 using FenteNor.Cafe.Model.Serialize;
 using FenteNor.Cafe.Model.Validation;
 using FenteNor.Cafe.Platform;
-using FenteNor.Cafe.Util;
 
 namespace FenteNor.Cafe.Model
 {

@@ -3,8 +3,6 @@ using System.Linq;
 using System.Collections;
 using System.Collections.Generic;
 using System.Collections.Specialized;
-using IFenteNor.Cafe.Shared.Extensions.Base;
-using FenteNor.Cafe.Localization;
 
 namespace FenteNor.Cafe.Model
 {

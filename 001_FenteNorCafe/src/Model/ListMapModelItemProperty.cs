@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using IFenteNor.Cafe.Shared.Extensions.Base;
 using FenteNor.Cafe.Model.Serialize;
 using FenteNor.Cafe.Platform;
 

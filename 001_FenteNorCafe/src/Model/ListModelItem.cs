@@ -1,7 +1,5 @@
 using System;
 using System.Runtime.CompilerServices;
-using IFenteNor.Cafe.Shared.Extensions.Base;
-using FenteNor.Cafe.Localization;
 using FenteNor.Cafe.DataTypes;
 
 namespace FenteNor.Cafe.Model

@@ -1,6 +1,4 @@
 using FenteNor.Cafe.DataTypes;
-using FenteNor.Cafe.Texts;
-using FenteNor.Cafe.Model.Edit;
 using FenteNor.Cafe.Commands;
 using FenteNor.Cafe.Model.Serialize;
 using FenteNor.Cafe.Platform;

@@ -1,6 +1,5 @@
 using System;
 using FenteNor.Cafe.DataTypes;
-using FenteNor.Cafe.Util;
 
 namespace FenteNor.Cafe.Model
 {

@@ -1,17 +1,10 @@
 using System.Collections.Generic;
 using FenteNor.Cafe.DataTypes;
 using System.ComponentModel;
-using FenteNor.Cafe.Util;
-using FenteNor.Cafe.Util.Maths;
 using FenteNor.Cafe.Commands;
-using FenteNor.Cafe.Exceptions;
 using System.Collections;
-using FenteNor.Cafe.Texts;
-using FenteNor.Cafe.Xml;
 using System.Xml.Serialization;
-using FenteNor.Cafe.Model.Edit;
 using FenteNor.Cafe.Model.Serialize;
-using FenteNor.Cafe.Extensions.System;
 using FenteNor.Cafe.Platform;
 
 namespace FenteNor.Cafe.Model

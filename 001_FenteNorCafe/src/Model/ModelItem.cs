@@ -5,7 +5,6 @@ using System.Linq;
 using System.Xml;
 using FenteNor.Cafe.DataTypes;
 using FenteNor.Cafe.Logging;
-using FenteNor.Cafe.Model.PropertyValue;
 using FenteNor.Cafe.Model.Serialize;
 using FenteNor.Cafe.Model.Validation;
 using FenteNor.Cafe.Platform;

@@ -4,7 +4,6 @@ using System.Linq;
 using FenteNor.Cafe.DataTypes;
 using FenteNor.Cafe.Model.Serialize;
 using FenteNor.Cafe.Platform;
-using FenteNor.Cafe.Util;
 
 namespace FenteNor.Cafe.Model
 {

@@ -2,15 +2,8 @@ using System;
 using System.IO;
 using Microsoft.Win32;
 using FenteNor.Cafe;
-using FenteNor.Cafe.Component;
-using FenteNor.Cafe.Data;
-using FenteNor.Cafe.Util;
-using FenteNor.Cafe.Momento;
 using FenteNor.Cafe.Model;
-using FenteNor.Cafe.Documents;
-using FenteNor.Cafe.Model.Expressions;
 using FenteNor.Cafe.Model.Serialize;
-using FenteNor.Cafe.Serialize;
 using FenteNor.Cafe.Platform;
 using FenteNor.Latte.Windows;
 

@@ -1,9 +1,6 @@
 using System;
 using System.IO;
 using FenteNor.Cafe;
-using FenteNor.Cafe.Component;
-using FenteNor.Cafe.Data;
-using FenteNor.Cafe.Util;
 using FenteNor.Cafe.Model;
 using FenteNor.Cafe.Model.Serialize;
 using FenteNor.Cafe.Platform;

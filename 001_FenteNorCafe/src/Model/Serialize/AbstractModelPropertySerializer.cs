@@ -6,7 +6,6 @@ namespace FenteNor.Cafe.Model.Serialize
     using DataTypes;
     using Logging;
     using Exceptions;
-    using Serialization.XmlSerializer;
 
 	/// <summary>
 	/// Base serializer that decides whether a property takes part in a commit. Load and Commit do

@@ -6,7 +6,6 @@ namespace FenteNor.Cafe.Model.Serialize
     using Logging;
     using Platform;
     using Exceptions;
-    using Serialization.XmlSerializer;
 
 	/// <summary>
 	/// Serializes a property holding nested model items by handing each step to the item type's

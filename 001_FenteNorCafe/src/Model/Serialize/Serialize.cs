@@ -1,13 +1,9 @@
 using System.Collections.Generic;
 using System.Collections.Concurrent;
-using FenteNor.Cafe.Model.Edit;
-using FenteNor.Cafe.Util;
 using System.Xml.Serialization;
 using FenteNor.Cafe.Model.Serialize;
 using FenteNor.Cafe.Commands;
-using FenteNor.Cafe.Extensions.System;
 using FenteNor.Cafe.Platform;
-using FenteNor.Cafe.Exceptions;
 
 namespace FenteNor.Cafe.Model.Serialize
 {

@@ -1,10 +1,5 @@
 using System.IO;
-using FenteNor.Base;
 using FenteNor.Cafe.Model;
-using FenteNor.Cafe.Presentation;
-using FenteNor.Cafe.Preferences;
-using FenteNor.Latte.Preferences;
-using FenteNor.Latte.Presentation;
 
 namespace FenteNor.Latte.Model
 {
