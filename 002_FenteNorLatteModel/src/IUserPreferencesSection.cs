@@ -15,6 +15,6 @@ namespace FenteNor.Latte.Model
 		/// <summary>
 		/// Type defaults to VarChar; give another type for numeric entries.
 		/// </summary>
-		IUserPreferencesEntry CreateEntry(string id, DataType dataType = DataType.VarChar);
+		IUserPreferencesEntry CreateEntry(string id, DataType dataType = DataType.String);
 	}
 }

@@ -494,7 +494,7 @@ namespace FenteNor.Latte.Model
         public LatteFlagState GetFlag(
             int flagIndex )
         {
-            LatteFlagState flagState = LatteFlagState.Unspec;
+            LatteFlagState flagState = LatteFlagState.Unspecified;
 
             // Only indices 0 and 1 are accepted, matching the two flag properties Flag1 and Flag2;
             // any other index throws a logic-error ModelException before Flags is read.
@@ -545,7 +545,7 @@ namespace FenteNor.Latte.Model
 
             // Unspec has no bit form, so setting it leaves Flags unchanged rather than clearing
             // the flag. A later GetFlag still returns the previous state.
-            if ( flagState == LatteFlagState.Unspec )
+            if ( flagState == LatteFlagState.Unspecified )
             {
                 return;
             }
@@ -760,7 +760,7 @@ namespace FenteNor.Latte.Model
             // field.
             switch ( this.EntryType )
             {
-            case ActivityEntryType.TimeSpan :
+            case ActivityEntryType.StartTimeEndTime :
 
                 // Time-span entries keep their times and drop every fixed-cost field.
                 this.FixedCostCents = null;
@@ -1072,7 +1072,7 @@ namespace FenteNor.Latte.Model
 
                         // These are the defaults used when no user preferences exist. 480 minutes
                         // is an 8-hour person-day.
-                        DurationFormat durationFormat = DurationFormat.h_m;
+                        DurationFormat durationFormat = DurationFormat.OptionStandard;
                         int personDayInMinutes = 480;
 
                         if ( userPreferences != null )
@@ -1322,7 +1322,7 @@ namespace FenteNor.Latte.Model
 
                     // For time-span entries, the duration is expressed only as the end time, and
                     // stored seconds are always dropped.
-                    if ( ActivityEntryType.TimeSpan == entryType )
+                    if ( ActivityEntryType.StartTimeEndTime == entryType )
                     {
                         if ( duration.HasValue )
                         {

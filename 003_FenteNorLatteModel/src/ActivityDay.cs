@@ -107,7 +107,7 @@ namespace FenteNor.Latte.Model
           if (pp != null)
           {
             IModelVersionNumber vn = versionNumberProperty.Value as IModelVersionNumber;
-            pp.ReadVersionNumberFromExecutingAssembly(AssemblyVersionKind.ModelAssembly, vn);
+            pp.ReadVersionNumberFromExecutingAssembly(AssemblyVersionKind.Version, vn);
             versionNumberProperty.MarkedForCommit = true;
           }
         }

@@ -16,11 +16,11 @@ namespace FenteNor.Latte.Model
       AddVersionNumberPropertyType("FBE56BBC-ABD5-4F30-8074-44E1996B42B3", "VersionNumber", true);
       AddPropertyType("7D4E798E-D690-4BE1-BAD7-0C9E2A6F1474", "ModificationDateUtc",
         DataType.DateTimeUtc, true, null, null,
-        Accessibility.Read | Accessibility.Write | Accessibility.Reset | Accessibility.Delete, true, false);
+        Accessibility.AllowRead | (Accessibility.AllowWriteBeforeConnect | Accessibility.AllowWriteAfterConnect | Accessibility.AllowWriteAfterCommit) | Accessibility.Reset | Accessibility.Delete, true, false);
       // ActivityDay.HandleListMapModelItemSort keeps this list ordered by start and end time.
       AddListMapModelItemPropertyType("DBFBFD0F-11F8-43C9-AC30-B7E469FEF2BB", "Activities", new ActivityType());
       // Not stored; it is computed in ActivityDay.GetDerivedPropertyValue.
-      AddDerivedValuePropertyType("C23ED6F8-07DB-431F-ACF5-1CE6DEF1BCD2", "ChargeableDuration", DataType.TimeSpan);
+      AddDerivedValuePropertyType("C23ED6F8-07DB-431F-ACF5-1CE6DEF1BCD2", "ChargeableDuration", DataType.Duration);
     }
   }
 }

@@ -114,7 +114,7 @@ namespace FenteNor.Latte.Model
 
             // Fills the existing version object in place. The property is then flagged so the
             // stamp is saved.
-            p.ReadVersionNumberFromExecutingAssembly(AssemblyVersionKind.AssemblyVersion, number);
+            p.ReadVersionNumberFromExecutingAssembly(AssemblyVersionKind.Version, number);
             versionNumberProperty.MarkedForCommit = true;
           }
         }

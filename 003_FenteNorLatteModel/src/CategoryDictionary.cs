@@ -101,22 +101,22 @@ namespace FenteNor.Latte.Model
             IListMapModelItem categories = null;
             switch (itemKind)
             {
-                case LatteItemKind.WorkTypes:
+                case LatteItemKind.WorkType:
                     categories = this.WorkTypes as IListMapModelItem;
                     break;
-                case LatteItemKind.Projects:
+                case LatteItemKind.Project:
                     categories = this.Projects as IListMapModelItem;
                     break;
-                case LatteItemKind.Persons:
+                case LatteItemKind.Person:
                     categories = this.Persons as IListMapModelItem;
                     break;
-                case LatteItemKind.CollaborationTypes:
+                case LatteItemKind.CollaborationType:
                     categories = this.CollaborationTypes as IListMapModelItem;
                     break;
-                case LatteItemKind.HourlyRates:
+                case LatteItemKind.HourlyRate:
                     categories = this.HourlyRates as IListMapModelItem;
                     break;
-                case LatteItemKind.LeaveTypes:
+                case LatteItemKind.LeaveType:
                     categories = this.LeaveTypes as IListMapModelItem;
                     break;
                 default:
@@ -371,7 +371,7 @@ namespace FenteNor.Latte.Model
             IWorkType type = this.CreateWorkType();
             type.Id = id;
             type.IsChargeable = isChargeable;
-            type.IconSourceType = IconSourceType.Indexed;
+            type.IconSourceType = IconSourceType.Resource;
             type.IconName = iconName;
             if (localizationProvider != null)
             {

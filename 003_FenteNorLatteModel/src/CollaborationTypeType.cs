@@ -19,8 +19,8 @@ namespace FenteNor.Latte.Model
 			// =============================
 			// Added properties
 
-			AddPropertyType("8E28E77D-5794-4661-876B-F19F1F9E3F4F", "IsSoloEffort", DataType.Boolean, true, null, null, Accessibility.Public, false, true, null);
-			AddPropertyType("D1C4DA4C-4730-4796-BDE7-5E60BA445802", "IsInterrupting", DataType.Boolean, true, null, null, Accessibility.Public, false, true, null);
+			AddPropertyType("8E28E77D-5794-4661-876B-F19F1F9E3F4F", "IsSoloEffort", DataType.Boolean, true, null, null, Accessibility.AllowFullAccess, false, true, null);
+			AddPropertyType("D1C4DA4C-4730-4796-BDE7-5E60BA445802", "IsInterrupting", DataType.Boolean, true, null, null, Accessibility.AllowFullAccess, false, true, null);
 
 			// =============================
 			// Removed properties

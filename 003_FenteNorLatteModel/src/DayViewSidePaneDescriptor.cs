@@ -90,7 +90,7 @@ namespace FenteNor.Latte.Model
 						IModelVersionNumber ver = versionNumberProperty.Value as IModelVersionNumber;
 						// Fills the existing version object in place, then flags it so the new
 						// values are saved.
-						platformProv.ReadVersionNumberFromExecutingAssembly(AssemblyVersionKind.LatteExecutable, ver);
+						platformProv.ReadVersionNumberFromExecutingAssembly(AssemblyVersionKind.Version, ver);
 						versionNumberProperty.MarkedForCommit = true;
 					}
 				}

@@ -43,7 +43,7 @@ namespace FenteNor.Latte.Model
             {
                 // A FavoriteActivityListNormal tab refuses a replacement list. All other kinds
                 // accept one.
-                if (Kind == DayViewSidePaneTabDescriptorKind.FavoriteActivityListNormal)
+                if (Kind == DayViewSidePaneTabDescriptorKind.FavoriteActivities)
                     throw new ModelException(9, new object[0]);
 
                 SetPropertyValue("41A9C376-FC55-47F3-94E4-A0AB2099FAC4", value, false); 
@@ -59,13 +59,13 @@ namespace FenteNor.Latte.Model
         {
             get
             {
-                DayViewSidePaneTabDescriptorKind kind = DayViewSidePaneTabDescriptorKind.Unknown;
+                DayViewSidePaneTabDescriptorKind kind = DayViewSidePaneTabDescriptorKind.Unspecified;
                 // Kind is never stored. It is read from Id each time. Any Id not listed below,
                 // including null, reads as Custom, so the getter never returns Unknown.
                 switch (Id)
                 {
                     case "{58DC20AB-2E74-4bb8-9653-17F1B610D09C}":
-                        kind = DayViewSidePaneTabDescriptorKind.FavoriteActivityListNormal;
+                        kind = DayViewSidePaneTabDescriptorKind.FavoriteActivities;
                         break;
                     case "{98AFD8D3-53E0-4572-A222-C42C4FD0B563}":
                         kind = DayViewSidePaneTabDescriptorKind.OutlookTodoBarTasksView;
@@ -87,7 +87,7 @@ namespace FenteNor.Latte.Model
                 // ignored.
                 switch (value)
                 {
-                    case DayViewSidePaneTabDescriptorKind.FavoriteActivityListNormal:
+                    case DayViewSidePaneTabDescriptorKind.FavoriteActivities:
                         Id = "{58DC20AB-2E74-4bb8-9653-17F1B610D09C}";
                         break;
                     case DayViewSidePaneTabDescriptorKind.OutlookTodoBarTasksView:
@@ -96,7 +96,7 @@ namespace FenteNor.Latte.Model
                     case DayViewSidePaneTabDescriptorKind.WebBrowser:
                         Id = "{835C5C0A-0265-47a8-8648-D4308DFF7944}";
                         break;
-                    case DayViewSidePaneTabDescriptorKind.Unknown:
+                    case DayViewSidePaneTabDescriptorKind.Unspecified:
                         throw new ModelException(6, new object[0]);
                     case DayViewSidePaneTabDescriptorKind.Custom:
                         // Nothing to do here.
@@ -222,7 +222,7 @@ namespace FenteNor.Latte.Model
                     value = ((Flags & FlagsEnableCurrentProject) != 0);
                     break;
                 case "7271C798-2B15-4150-A407-3812D4AD8913":
-                    value = SidePaneTabDescriptorIconMode.Unknown;
+                    value = SidePaneTabDescriptorIconMode.Unspecified;
 
                     // Only a single icon bit maps to a mode. Zero or a mix such as 6 (small | no
                     // icons) matches no case and reads as Unknown.

@@ -158,7 +158,7 @@ namespace FenteNor.Latte.Model
                     {
                         // Try to process version at time of commit
                         IModelVersionNumber versionNumber = versionNumberProperty.Value as IModelVersionNumber;
-                        platformProvider.ReadVersionNumberFromExecutingAssembly( AssemblyVersionKind.Product, versionNumber );
+                        platformProvider.ReadVersionNumberFromExecutingAssembly( AssemblyVersionKind.InformationalVersion, versionNumber );
 
                         versionNumberProperty.MarkedForCommit = true;
                     }

@@ -23,10 +23,10 @@ namespace FenteNor.Latte.Model
         private void Init()
         {
             AddPropertyType( "6FF821D2-C3F8-4CFC-A5B1-B42BC6040AB7", "KeyboardShortcut",
-                DataType.Int32, true, null, null, Accessibility.ReadWriteLock, false, true, null );
+                DataType.Integer, true, null, null, Accessibility.AllowFullAccess, false, true, null );
 
             AddPropertyType( "2DF5B2B3-A976-4571-8795-0F09F4C27077", "IgnoreCurrentProject",
-                DataType.Boolean, true, null, null, Accessibility.ReadWriteLock, false, true, null );
+                DataType.Boolean, true, null, null, Accessibility.AllowFullAccess, false, true, null );
         }
     }
 }

@@ -42,7 +42,7 @@ namespace FenteNor.Latte.Model
                 IModelItemTypeInternal itemTypeInternal = this.ItemType as IModelItemTypeInternal;
                 ILatteModel latteModel = itemTypeInternal.Model as ILatteModel;
                 IUserPreferences userPreferences = latteModel.UserPreferences;
-                CurrencyFormat currencyFormat = CurrencyFormat.NumeralsWithDollaSignSuffix; // Use the default
+                CurrencyFormat currencyFormat = CurrencyFormat.OptionCurrencySymbolAfterOfValue; // Use the default
                 if( userPreferences != null )
                 {
                     currencyFormat = userPreferences.CurrencyFormat;

@@ -289,7 +289,7 @@ namespace FenteNor.Latte.Model
             TipDayOfWeek startDayOfWeek = this.StartDayOfWeek;
             TipDayOfWeek endDayOfWeek = this.EndDayOfWeek;
 
-            // Days show only when both ends lie in 0..6, so TipDayOfWeek.Undefined or any other
+            // Days show only when both ends lie in 0..6, so TipDayOfWeek.Unspecified or any other
             // out-of-range value drops the day part entirely; equal ends show one day name, not a
             // range.
             if (0 <= (int)startDayOfWeek && (int)startDayOfWeek <= 6 &&
@@ -316,9 +316,9 @@ namespace FenteNor.Latte.Model
               TimeFormat timeFormat = userPreferences.TimeFormat;
               // The fixed AM/PM flag is replaced by the variable one here, while the start and end
               // time texts below add the variable flag and keep the fixed one.
-              if (timeFormat.HasFlag(TimeFormat.Hhmm12AMPM))
+              if (timeFormat.HasFlag(TimeFormat.TwelveHoursAmPm))
               {
-                timeFormat &= ~TimeFormat.Hhmm12AMPM;
+                timeFormat &= ~TimeFormat.TwelveHoursAmPm;
                 timeFormat |= TimeFormat.Hhmm12VarAMPM;
               }
 
@@ -345,23 +345,23 @@ namespace FenteNor.Latte.Model
 
             // Flags - show the value if it is set (if not set at all, show nothing)
             LatteFlagState ActivityFlag1 = this.GetActivityFlag(0);
-            if (ActivityFlag1 != LatteFlagState.NotSet)
+            if (ActivityFlag1 != LatteFlagState.Unspecified)
             {
               if (!string.IsNullOrEmpty(conditionsDisplayText)) conditionsDisplayText += ", ";
 
               // The flag name comes from user preferences with a null default, so an unset name
               // leaves the text starting with " = ".
               string flag1Name = userPreferences.GetStringValue("Flags", "FlagNameDayView1", null);
-              conditionsDisplayText += flag1Name + " = " + ((LatteFlagState.No == ActivityFlag1) ? locProvider.NoText : locProvider.YesText);
+              conditionsDisplayText += flag1Name + " = " + ((LatteFlagState.False == ActivityFlag1) ? locProvider.NoText : locProvider.YesText);
             }
 
             LatteFlagState ActivityFlag2 = this.GetActivityFlag(1);
-            if (ActivityFlag2 != LatteFlagState.NotSet)
+            if (ActivityFlag2 != LatteFlagState.Unspecified)
             {
               if (!string.IsNullOrEmpty(conditionsDisplayText)) conditionsDisplayText += ", ";
 
               string flag2Name = userPreferences.GetStringValue("Flags", "FlagNameDayView2", null);
-              conditionsDisplayText += flag2Name + " = " + ((LatteFlagState.No == ActivityFlag2) ? locProvider.NoText : locProvider.YesText);
+              conditionsDisplayText += flag2Name + " = " + ((LatteFlagState.False == ActivityFlag2) ? locProvider.NoText : locProvider.YesText);
             }
             value = conditionsDisplayText;
             break;
@@ -409,7 +409,7 @@ namespace FenteNor.Latte.Model
               timeFormat = userPreferences.TimeFormat;
             }
 
-            if (timeFormat.HasFlag(TimeFormat.Hhmm12AMPM) && !timeFormat.HasFlag(TimeFormat.Hhmm12VarAMPM))
+            if (timeFormat.HasFlag(TimeFormat.TwelveHoursAmPm) && !timeFormat.HasFlag(TimeFormat.Hhmm12VarAMPM))
             {
               timeFormat |= TimeFormat.Hhmm12VarAMPM;
             }
@@ -430,7 +430,7 @@ namespace FenteNor.Latte.Model
               timeFormat = userPreferences.TimeFormat;
             }
 
-            if (timeFormat.HasFlag(TimeFormat.Hhmm12AMPM) && !timeFormat.HasFlag(TimeFormat.Hhmm12VarAMPM))
+            if (timeFormat.HasFlag(TimeFormat.TwelveHoursAmPm) && !timeFormat.HasFlag(TimeFormat.Hhmm12VarAMPM))
             {
               timeFormat |= TimeFormat.Hhmm12VarAMPM;
             }
@@ -504,7 +504,7 @@ namespace FenteNor.Latte.Model
     /// </summary>
     public LatteFlagState GetActivityFlag(int activityFlagIndex)
     {
-      LatteFlagState activityFlagState = LatteFlagState.NotSet;
+      LatteFlagState activityFlagState = LatteFlagState.Unspecified;
 
       if (0 <= activityFlagIndex && activityFlagIndex < 2)
       {
@@ -608,16 +608,16 @@ namespace FenteNor.Latte.Model
     public HourlyRateExceptionType()
       : base(typeof(HourlyRateException), typeof(IHourlyRateException))
     {
-      AddPropertyType("C775EEE2-FB84-42A8-8E93-82E7A8DCA147", "Rate", DataType.Decimal, true, null, null, Accessibility.All, false, true, null);
-      AddEnumValuePropertyType("30416D85-921E-48EF-9872-1CF189A9BD56", "StartDayOfWeek", typeof(TipDayOfWeek), TipDayOfWeek.Undefined, true);
-      AddEnumValuePropertyType("85257D3C-4A53-4BE1-A707-E8BDAB756933", "EndDayOfWeek", typeof(TipDayOfWeek), TipDayOfWeek.Undefined, true);
-      AddPropertyType("D8AC7FAF-5456-4F6F-A9A7-B2697939440B", "StartTime", DataType.TimeSpan, true, null, null, Accessibility.All, false, true, null);
-      AddPropertyType("70649F2D-3685-4439-A50F-636805D5E1FF", "EndTime", DataType.TimeSpan, true, null, null, Accessibility.All, false, true, null);
-      AddPropertyType("F5F63ED1-0C88-4D5F-BCFA-5EDB087BBB96", "IsPublicHoliday", DataType.Boolean, true, null, null, Accessibility.All, false, true, null);
+      AddPropertyType("C775EEE2-FB84-42A8-8E93-82E7A8DCA147", "Rate", DataType.Decimal, true, null, null, Accessibility.AllowFullAccess, false, true, null);
+      AddEnumValuePropertyType("30416D85-921E-48EF-9872-1CF189A9BD56", "StartDayOfWeek", typeof(TipDayOfWeek), TipDayOfWeek.Unspecified, true);
+      AddEnumValuePropertyType("85257D3C-4A53-4BE1-A707-E8BDAB756933", "EndDayOfWeek", typeof(TipDayOfWeek), TipDayOfWeek.Unspecified, true);
+      AddPropertyType("D8AC7FAF-5456-4F6F-A9A7-B2697939440B", "StartTime", DataType.Duration, true, null, null, Accessibility.AllowFullAccess, false, true, null);
+      AddPropertyType("70649F2D-3685-4439-A50F-636805D5E1FF", "EndTime", DataType.Duration, true, null, null, Accessibility.AllowFullAccess, false, true, null);
+      AddPropertyType("F5F63ED1-0C88-4D5F-BCFA-5EDB087BBB96", "IsPublicHoliday", DataType.Boolean, true, null, null, Accessibility.AllowFullAccess, false, true, null);
       // The validator accepts only ids of work type categories.
-      AddIdPropertyType("66D5912A-AEA7-49CC-A407-876CAD4038C3", "WorkTypeId", true, true, Accessibility.All, typeof(WorkTypeIdValueProperty),
+      AddIdPropertyType("66D5912A-AEA7-49CC-A407-876CAD4038C3", "WorkTypeId", true, true, Accessibility.AllowFullAccess, typeof(WorkTypeIdValueProperty),
         new FenteNor.Latte.Model.Validation.ItemCategoryIdValidator(LatteItemKind.WorkType, true));
-      AddPropertyType("CB25B05B-97A5-40E1-833B-16D45B78A596", "ActivityFlags", DataType.Integer, true, null, null, Accessibility.All, false, true, null);
+      AddPropertyType("CB25B05B-97A5-40E1-833B-16D45B78A596", "ActivityFlags", DataType.Integer, true, null, null, Accessibility.AllowFullAccess, false, true, null);
       AddDerivedValuePropertyType("916796A7-B51F-4FE4-952C-C1B8FDC1441A", "ConditionsDisplayText", DataType.String, null);
       AddDerivedValuePropertyType("435D008E-5F5E-46E9-B335-18E8CA69607D", "RateDisplayText", DataType.String, null);
       AddDerivedValuePropertyType("E15C8B40-7358-498D-870A-03117C031C5D", "StartTimeDisplayText", DataType.String, null);

@@ -27,7 +27,7 @@ namespace FenteNor.Latte.Model
             // IsSharedCategoryDictionary is the only plain Boolean property here; the others are
             // model items.
             AddPropertyType("8F0843DF-75B4-4BD8-9E4A-B8FD20152BD2", "IsSharedCategoryDictionary",
-                            DataType.Boolean, false, null, null, Accessibility.All, false, true, null);
+                            DataType.Boolean, false, null, null, Accessibility.AllowFullAccess, false, true, null);
             AddModelItemPropertyType("87767E57-C5DD-4809-B86B-036488713195", "ActivityDays",
                                      new ActivityDaysType(), true, true);
             AddModelItemPropertyType("9010E4A5-0073-427E-B1F3-69D3CF8D4AC9", "CalendarDays",

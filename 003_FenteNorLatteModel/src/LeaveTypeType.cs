@@ -24,7 +24,7 @@ namespace FenteNor.Latte.Model
     public LeaveTypeType()
       : base(typeof(LeaveType), typeof(ILeaveType))
     {
-      AddPropertyType("FB8D4E02-5A86-47C8-9CBA-7AF0A2A4FD53", "IsPaid", DataType.Boolean, true, null, null, Accessibility.All, false, true, null);
+      AddPropertyType("FB8D4E02-5A86-47C8-9CBA-7AF0A2A4FD53", "IsPaid", DataType.Boolean, true, null, null, Accessibility.AllowFullAccess, false, true, null);
 
       // Remove inherited properties that we don't want
       RemovePropertyType("7F68BB57-C0EC-4F5B-B5E3-F7D37E165295");

@@ -27,7 +27,7 @@ namespace FenteNor.Latte.Model
 		    // The inherited definition is removed first so the id property can be added again with
 		    // the person-specific value property and validator.
 		    PropertyTypes.Remove(PersonPropId);
-		    AddIdPropertyType(PersonPropId, null, true, true, Accessibility.Public, typeof(PersonIdValueProperty), new Model.Validation.ItemCategoryIdValidator(LatteItemKind.Person, false));
+		    AddIdPropertyType(PersonPropId, null, true, true, Accessibility.AllowFullAccess, typeof(PersonIdValueProperty), new Model.Validation.ItemCategoryIdValidator(LatteItemKind.Person, false));
 		}
 	}
 }

@@ -10,8 +10,8 @@ namespace FenteNor.Latte.Model
 
 		public PersonType() : base(typeof(Person), typeof(IPerson))
 		{
-			AddPropertyType(FirstNamePropId, "FirstName", DataType.STRING, true);
-			AddPropertyType(LastNamePropId, "LastName", DataType.STRING, true);
+			AddPropertyType(FirstNamePropId, "FirstName", DataType.String, true);
+			AddPropertyType(LastNamePropId, "LastName", DataType.String, true);
 
 			// Remove these inherited values
 			RemovePropertyType("BBDB2BFC-C435-4A8A-88D5-C4A6A31CCA6E");

@@ -20,14 +20,14 @@ namespace FenteNor.Latte.Model
 
 		public ProjectType() : base(typeof(Project), typeof(IProject))
 		{
-			AddPropertyType(CostCenterPropId, "CostCenter", DataType.STRING, true);
-			AddIdPropertyType(HourlyRateIdPropId, "HourlyRateId", true, true, Accessibility.Public, typeof(HourlyRateIdValueProperty), new Model.Validation.ItemCategoryIdValidator(LatteItemKind.HourlyRate, true));		
+			AddPropertyType(CostCenterPropId, "CostCenter", DataType.String, true);
+			AddIdPropertyType(HourlyRateIdPropId, "HourlyRateId", true, true, Accessibility.AllowFullAccess, typeof(HourlyRateIdValueProperty), new Model.Validation.ItemCategoryIdValidator(LatteItemKind.HourlyRate, true));		
 			// The derived entries take no storage; their values come from
 			// Project.GetDerivedPropertyValue, so the ids there must match.
-			AddDerivedValuePropertyType(HourlyRatePropId, "HourlyRate", DataType.REFERENCE, null);
-			AddDerivedValuePropertyType(HourlyRateDisplayTextPropId, "HourlyRateDisplayText", DataType.HTML, null);
-			AddDerivedValuePropertyType(ParentProjectPropId, "ParentProject", DataType.REFERENCE, null);
-			AddDerivedValuePropertyType(RootProjectPropId, "RootProject", DataType.REFERENCE, null);
+			AddDerivedValuePropertyType(HourlyRatePropId, "HourlyRate", DataType.ModelItem, null);
+			AddDerivedValuePropertyType(HourlyRateDisplayTextPropId, "HourlyRateDisplayText", DataType.String, null);
+			AddDerivedValuePropertyType(ParentProjectPropId, "ParentProject", DataType.ModelItem, null);
+			AddDerivedValuePropertyType(RootProjectPropId, "RootProject", DataType.ModelItem, null);
 			
 			// change property type for ParentProjectId to new inherited type
 			var parentProjectPropertyType = PropertyTypes[ParentProjectIdPropId] as ModelIdValuePropertyType;

@@ -17,17 +17,17 @@ namespace FenteNor.Latte.Model
 			// Fixes the id of every report configuration to one constant and hides it, so only a
 			// single configuration exists, stored as configuration data.
 			var idProperty = GetPropertyType("C9E7033A-C611-4213-B6E0-3E1B7329C92B");
-			idProperty.PersistenceMode = PersistenceMode.Configuration;
+			idProperty.PersistenceMode = PersistenceMode.Persistent;
 			idProperty.DefaultValue = ReportConfigurationType.ReportConfigurationId;
-			idProperty.Accessibility = Accessibility.Protected;
+			idProperty.Accessibility = Accessibility.AllowRead;
 			
 			AddListMapModelItemPropertyType(ReportUsersPropId, "ReportUsers", new ReportUserType());
 			AddListMapModelItemPropertyType(ReportUserGroupsPropId, "ReportUserGroups", new ReportUserGroupType());
 			AddVersionNumberPropertyType(VersionNumberPropId, "VersionNumber");
 			// ProductCodeNumber is the stored form; ProductCode below is derived from it in
 			// ReportConfiguration.
-			AddPropertyType(ProductCodeNumberPropId, "ProductCodeNumber", DataType.INTEGER, true, null, null, Accessibility.Public, true);
-			AddDerivedValuePropertyType(ProductCodePropId, "ProductCode", DataType.EnumerationType, null);
+			AddPropertyType(ProductCodeNumberPropId, "ProductCodeNumber", DataType.Integer, true, null, null, Accessibility.AllowFullAccess, true);
+			AddDerivedValuePropertyType(ProductCodePropId, "ProductCode", DataType.Enum, null);
 		}
 	}
 }

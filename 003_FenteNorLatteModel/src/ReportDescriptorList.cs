@@ -103,7 +103,7 @@ namespace FenteNor.Latte.Model {
           IModelInternal model = (ItemType as IModelItemTypeInternal).Model as IModelInternal;
           if (model.PlatformProvider != null) {
             IModelVersionNumber version = versionNumberProperty.Value as IModelVersionNumber;
-            model.PlatformProvider.ReadVersionNumberFromExecutingAssembly(AssemblyVersionKind.Release, version);
+            model.PlatformProvider.ReadVersionNumberFromExecutingAssembly(AssemblyVersionKind.FileVersion, version);
 
             // Marking the property is needed because it was filled in place through the provider
             // and would otherwise not be written out.

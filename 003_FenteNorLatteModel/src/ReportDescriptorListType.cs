@@ -12,18 +12,18 @@ namespace FenteNor.Latte.Model {
   public class ReportDescriptorListType : ModelItemType {
     public ReportDescriptorListType() : base(typeof(ReportDescriptorList), typeof(IReportDescriptorList)) {
       IModelPropertyType idProp = GetPropertyType(CID.ModelItem.Id);
-      idProp.PersistenceMode = PersistenceMode.NotStored; //Constant
+      idProp.PersistenceMode = PersistenceMode.Transient; //Constant
       idProp.DefaultValue = CID.ModelItem.ItemReportDescriptorListId;      
 
       AddVersionNumberPropertyType      (PID.ReportDescriptorList.VersionNumber,                       "VersionNumber",               true);                           
       // ProductCodeNumber is the stored form of ProductCode, which is registered last as a derived
       // value built from it.
-      AddPropertyType                   (PID.ReportDescriptorList.ProductCodeNumber,     "ProductCodeNumber",   DataType.Integer,      true,      null, null, Accessibility.Public, true,  true, null);      
+      AddPropertyType                   (PID.ReportDescriptorList.ProductCodeNumber,     "ProductCodeNumber",   DataType.Integer,      true,      null, null, Accessibility.AllowFullAccess, true,  true, null);      
       AddVersionNumberPropertyType      (PID.ReportDescriptorList.MinimumCompatibleVersionNumber,      "MinimumCompatibleVersionNumber", true);
-      AddPropertyType                   (PID.ReportDescriptorList.ModificationDateUtc,   "ModificationDateUtc", DataType.DateTime,     true,      null, null, Accessibility.Public, true,  false,  null);      
+      AddPropertyType                   (PID.ReportDescriptorList.ModificationDateUtc,   "ModificationDateUtc", DataType.DateTime,     true,      null, null, Accessibility.AllowFullAccess, true,  false,  null);      
       // Descriptors are kept as stored child elements, each described by a ReportDescriptorType.
-      AddListMapModelItemPropertyType   (PID.ReportDescriptorList.ReportDescriptors,         "ReportDescriptors",           new ReportDescriptorType(), PersistenceMode.StoredElement, PersistenceMode.StoredElement, true, (IModelPropertyValidator)null);
-      AddDerivedValuePropertyType       (PID.ReportDescriptorList.ProductCode,               "ProductCode",                 DataType.Enumeration,     (IModelPropertyValidator)null);      
+      AddListMapModelItemPropertyType   (PID.ReportDescriptorList.ReportDescriptors,         "ReportDescriptors",           new ReportDescriptorType(), PersistenceMode.Owned, PersistenceMode.Owned, true, (IModelPropertyValidator)null);
+      AddDerivedValuePropertyType       (PID.ReportDescriptorList.ProductCode,               "ProductCode",                 DataType.Enum,     (IModelPropertyValidator)null);      
     }
   }
 }

@@ -20,11 +20,11 @@ namespace FenteNor.Latte.Model {
     }
 
     private void Init() {
-      AddPropertyType(PID.ReportDescriptor.Title,               "Title",                  DataType.StringId, true,          null, null, Accessibility.Public, false, true, null);
+      AddPropertyType(PID.ReportDescriptor.Title,               "Title",                  DataType.String, true,          null, null, Accessibility.AllowFullAccess, false, true, null);
       // The group id is checked by ReportUserGroupIdValidator and is resolved to the group through
       // ReportUserGroupReferenceValueProperty.
-      AddIdPropertyType(PID.ReportDescriptor.ReportUserGroupId, "ReportUserGroupId",      true,              true,          Accessibility.Public, typeof(ReportUserGroupReferenceValueProperty), new ReportUserGroupIdValidator(true));
-      AddPropertyType(PID.ReportDescriptor.IconName,            "IconName",               DataType.StringId, true,          null, null, Accessibility.Public, false, true, null);
+      AddIdPropertyType(PID.ReportDescriptor.ReportUserGroupId, "ReportUserGroupId",      true,              true,          Accessibility.AllowFullAccess, typeof(ReportUserGroupReferenceValueProperty), new ReportUserGroupIdValidator(true));
+      AddPropertyType(PID.ReportDescriptor.IconName,            "IconName",               DataType.String, true,          null, null, Accessibility.AllowFullAccess, false, true, null);
       AddDerivedValuePropertyType(PID.ReportDescriptor.ReportUserGroup,                   "ReportUserGroup",        DataType.ModelItem, null);
     }
 

@@ -19,11 +19,11 @@ namespace FenteNor.Latte.Model {
     }
 
     private void Init() {
-      AddPropertyType                 (PID.ReportUserGroup.Name,                          "Name",                         DataType.StringId,        true,  null, null, Accessibility.Public, false, true, null);      
+      AddPropertyType                 (PID.ReportUserGroup.Name,                          "Name",                         DataType.String,        true,  null, null, Accessibility.AllowFullAccess, false, true, null);      
       // Members are stored as child elements that hold only the user ids, not copies of the users.
-      AddListMapModelItemPropertyType (PID.ReportUserGroup.ReportUserReferences,          "ReportUserReferences",         new ReportUserReferenceType(), PersistenceMode.StoredElement, PersistenceMode.StoredElement, false,
+      AddListMapModelItemPropertyType (PID.ReportUserGroup.ReportUserReferences,          "ReportUserReferences",         new ReportUserReferenceType(), PersistenceMode.Owned, PersistenceMode.Owned, false,
                                                                                                                                                                                         new ReportUserReferencesValidator());
-      AddPropertyType                 (PID.ReportUserGroup.ModificationDateUtc,           "ModificationDateUtc",          DataType.DateTime,        true,  null, null, Accessibility.Public, true, true, null);      
+      AddPropertyType                 (PID.ReportUserGroup.ModificationDateUtc,           "ModificationDateUtc",          DataType.DateTime,        true,  null, null, Accessibility.AllowFullAccess, true, true, null);      
       AddDerivedValuePropertyType     (PID.ReportUserGroup.IsAllUsersGroup,               "IsAllUsersGroup",              DataType.Boolean,              null);      
     }
 

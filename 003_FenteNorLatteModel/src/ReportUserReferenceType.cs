@@ -13,7 +13,7 @@ namespace FenteNor.Latte.Model {
       PropertyTypes.Remove(CID.ModelItem.Id);
 
       //Add new property for the referenced item Id property 
-      AddIdPropertyType(CID.ModelItem.Id, null, true, true, Accessibility.Public, typeof(ReportUserReferenceValueProperty), new ReportUserIdValidator(false));
+      AddIdPropertyType(CID.ModelItem.Id, null, true, true, Accessibility.AllowFullAccess, typeof(ReportUserReferenceValueProperty), new ReportUserIdValidator(false));
     }
   }
 }

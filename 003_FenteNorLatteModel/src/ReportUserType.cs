@@ -19,11 +19,11 @@ namespace FenteNor.Latte.Model {
     }
 
     private void Init() {
-      AddPropertyType(PID.ReportUser.Name,                    "Name",                     DataType.StringId, true, null, null, Accessibility.Public, false, true, null);
+      AddPropertyType(PID.ReportUser.Name,                    "Name",                     DataType.String, true, null, null, Accessibility.AllowFullAccess, false, true, null);
       // The data folder is stored under the name "DataFolderFullName", which differs from the
       // property name; saved data relies on it.
-      AddPropertyType(PID.ReportUser.DataFolderFullPathName,  "DataFolderFullName",       DataType.StringId, true, null, null, Accessibility.Public, false, true, null);
-      AddPropertyType(PID.ReportUser.ModificationDateUtc,     "ModificationDateUtc",      DataType.DateTime, true, null, null, Accessibility.Public, true, true, null);
+      AddPropertyType(PID.ReportUser.DataFolderFullPathName,  "DataFolderFullName",       DataType.String, true, null, null, Accessibility.AllowFullAccess, false, true, null);
+      AddPropertyType(PID.ReportUser.ModificationDateUtc,     "ModificationDateUtc",      DataType.DateTime, true, null, null, Accessibility.AllowFullAccess, true, true, null);
     }
 
     /// <summary>

@@ -19,7 +19,7 @@ namespace FenteNor.Latte.Model
             propertyType = GetPropertyType("C9E7033A-C611-4213-B6E0-3E1B7329C92B");
             // This property is written as an XML attribute, and an item that never set it gets the
             // default shown below.
-            propertyType.PersistenceMode = PersistenceMode.Attribute;
+            propertyType.PersistenceMode = PersistenceMode.Persistent;
             propertyType.DefaultValue = "CA9CFD98-E93C-4523-9E19-2CF370AA3FDB";
 
             AddVersionNumberPropertyType("0E270EF9-B0E7-455B-B52B-829D1FAE7F45",
@@ -28,7 +28,7 @@ namespace FenteNor.Latte.Model
             AddPropertyType(
                 "6F9A27E9-101C-431C-A051-042EAC7AB29A",
                 "ProductCodeNumber",
-                DataType.Integer4,
+                DataType.Integer,
                 true,
                 null);
 
@@ -49,7 +49,7 @@ namespace FenteNor.Latte.Model
             "0255E8B0-FC27-445B-96F6-7C31247F5947",
                 "SidePaneTabDescriptors",
                 new ReportViewSidePaneTabDescriptorType(),
-                PersistenceMode.Element, PersistenceMode.Element,
+                PersistenceMode.Owned, PersistenceMode.Owned,
                 true, null);
         }
     }

@@ -138,19 +138,19 @@ namespace FenteNor.Latte.Model
                         {
                             case FlagsNoIcons:
                                 {
-                                    result = SidePaneTabDescriptorIconMode.None;
+                                    result = SidePaneTabDescriptorIconMode.NoIcons;
                                     break;
                                 }
 
                             case FlagsSmallIcons:
                                 {
-                                    result = SidePaneTabDescriptorIconMode.Small;
+                                    result = SidePaneTabDescriptorIconMode.SmallIcons;
                                     break;
                                 }
 
                             case FlagsLargeIcons:
                                 {
-                                    result = SidePaneTabDescriptorIconMode.Large;
+                                    result = SidePaneTabDescriptorIconMode.LargeIcons;
                                     break;
                                 }
                         }
@@ -172,19 +172,19 @@ namespace FenteNor.Latte.Model
                         // clears all icon bits.
                         switch ((SidePaneTabDescriptorIconMode)value)
                         {
-                            case SidePaneTabDescriptorIconMode.None:
+                            case SidePaneTabDescriptorIconMode.NoIcons:
                                 {
                                     modeFlags = FlagsNoIcons;
                                     break;
                                 }
 
-                            case SidePaneTabDescriptorIconMode.Small:
+                            case SidePaneTabDescriptorIconMode.SmallIcons:
                                 {
                                     modeFlags = FlagsSmallIcons;
                                     break;
                                 }
 
-                            case SidePaneTabDescriptorIconMode.Large:
+                            case SidePaneTabDescriptorIconMode.LargeIcons:
                                 {
                                     modeFlags = FlagsLargeIcons;
                                     break;

@@ -51,7 +51,7 @@ namespace FenteNor.Latte.Model
             AddPropertyType(
                 "3F0A9993-D5C1-4A0A-91D6-7F3757843353",
                 "Flags",
-                DataType.Integer4,
+                DataType.Integer,
                 4, false, null);
 
             AddDerivedValuePropertyType("2421A86D-0291-44A9-BC11-C0E6802A0D54",

@@ -14,7 +14,7 @@ namespace FenteNor.Latte.Model
             // Value's type.
             AddVariantValuePropertyType("FC5AB966-80C0-4057-B729-CE9D3896F41B", "Value", true);
             AddDerivedValuePropertyType("93306764-AB4C-4B04-815B-1FFA09D5E70C", "DataType", 
-                                        DataType.DataTypeType, null);
+                                        DataType.Enum, null);
         }
     }
 }

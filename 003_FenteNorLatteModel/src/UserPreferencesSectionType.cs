@@ -14,8 +14,8 @@ namespace FenteNor.Latte.Model
         {
             // Entries are kept in memory on both sides and are built by UserPreferencesEntryType.
             AddListMapModelItemPropertyType("0AAC6999-A4B9-4469-B660-B6544439276C", "Entries",
-                new UserPreferencesEntryType(), PersistenceMode.HoldInMemory, 
-                PersistenceMode.HoldInMemory, false, null);
+                new UserPreferencesEntryType(), PersistenceMode.Owned, 
+                PersistenceMode.Owned, false, null);
     }
 
         #endregion

@@ -16,15 +16,15 @@ namespace FenteNor.Latte.Model
             : base(typeof(WeekdayDescriptor), typeof(IWeekdayDescriptor))
         {
             AddPropertyType("6BC149A6-69E5-4862-B7C0-3A1C132DD23C",
-                "PlannedWorkingMinutes", DataType.Int, true, null, null, Accessibility.ReadWrite,
+                "PlannedWorkingMinutes", DataType.Integer, true, null, null, Accessibility.AllowFullAccess,
                 false, true, null);
 
             AddPropertyType("93B15B9E-BC3F-4FE6-9610-AFEA5EF12779",
-                "PlannedBreakStartTime", DataType.TimeSpan, true, null, null, Accessibility.ReadWrite,
+                "PlannedBreakStartTime", DataType.Duration, true, null, null, Accessibility.AllowFullAccess,
                 false, true, null);
 
             AddPropertyType("62CF80BD-6F1D-4174-BAEF-D1CF79047CD1",
-                "PlannedBreakEndTime", DataType.TimeSpan, true, null, null, Accessibility.ReadWrite,
+                "PlannedBreakEndTime", DataType.Duration, true, null, null, Accessibility.AllowFullAccess,
                 false, true, null);
 
             // Note: this property must be registerd at the end, because base constructor 

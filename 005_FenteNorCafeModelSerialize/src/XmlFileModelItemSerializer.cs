@@ -261,7 +261,7 @@ namespace FenteNor.Cafe.Model.Serialize
                 ICafeFileInfo fileInfo = GetFileInfo(parentProperty);
                 if (fileInfo != null && fileInfo.Exists)
                 {
-                    Log.Write(LogImportance.Medium, "Loading file: '" + (fileInfo != null ? fileInfo.FullName : "") + "'.");
+                    Log.Write(LogImportance.Info, "Loading file: '" + (fileInfo != null ? fileInfo.FullName : "") + "'.");
                     ModelItemPropertyType propertyType = parentProperty.PropertyType as ModelItemPropertyType;
                     IModel model = propertyType.Model;
                     // With AutoLockItems the file is read through a lock stream that stays open
@@ -301,7 +301,7 @@ namespace FenteNor.Cafe.Model.Serialize
                 }
                 else
                 {
-                    Log.Write(LogImportance.Medium, "File not found: '" + (fileInfo != null ? fileInfo.FullName : "") + "'.");
+                    Log.Write(LogImportance.Info, "File not found: '" + (fileInfo != null ? fileInfo.FullName : "") + "'.");
                 }
             }
             Log.WriteLeave(System.Reflection.MethodInfo.GetCurrentMethod(), wle);

@@ -15,7 +15,7 @@ namespace FenteNor.Cafe.Model.Serialize
       : base(propertyType, persistenceName, parent, subModelItemSerializer)
     {
       // Enums are read and written as "int" elements, whatever the property's own data type.
-      this.SourceDataType = DataType.Int;
+      this.SourceDataType = DataType.Integer;
     }
 
     protected override object ProcessValueAfterRead(object value)

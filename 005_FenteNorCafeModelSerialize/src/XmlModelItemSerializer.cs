@@ -29,7 +29,7 @@ namespace FenteNor.Cafe.Model.Serialize
         /// simple-element value serializer is used. Returns the serializer so callers can adjust it
         /// further.
         /// </summary>
-        protected IModelPropertySerializer AddXmlModelPropertySerializer(string propertyTypeId, string sourcePropertyName, Type propertySerializerType = null, Boolean saveDefaultValue = false, DataType xmlDataType = DataType.Unknown)
+        protected IModelPropertySerializer AddXmlModelPropertySerializer(string propertyTypeId, string sourcePropertyName, Type propertySerializerType = null, Boolean saveDefaultValue = false, DataType xmlDataType = DataType.Unspecified)
         {
             if (propertySerializerType == null)
             {

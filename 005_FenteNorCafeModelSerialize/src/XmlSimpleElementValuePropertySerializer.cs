@@ -30,22 +30,22 @@ namespace FenteNor.Cafe.Model.Serialize
       if (xmlDateTypeNameMap == null)
       {
         xmlDateTypeNameMap = new Dictionary<DataType, string>();
-        xmlDateTypeNameMap.Add(DataType.Bool, "Boolean");
+        xmlDateTypeNameMap.Add(DataType.Boolean, "Boolean");
         // Several data types share one XML name, so reading back yields only the broad type
         // ("int", "date", "dateTime", "string"), never Short or the nullable and small variants.
         xmlDateTypeNameMap.Add(DataType.Double, "r4");
-        xmlDateTypeNameMap.Add(DataType.Int, "int");
-        xmlDateTypeNameMap.Add(DataType.NullableInt, "int");
+        xmlDateTypeNameMap.Add(DataType.Integer, "int");
+        xmlDateTypeNameMap.Add(DataType.IntegerNullable, "int");
         xmlDateTypeNameMap.Add(DataType.Date, "date");
-        xmlDateTypeNameMap.Add(DataType.NullableDate, "date");
+        xmlDateTypeNameMap.Add(DataType.DateNullable, "date");
         xmlDateTypeNameMap.Add(DataType.DateTime, "dateTime");
-        xmlDateTypeNameMap.Add(DataType.NullableDateTime, "dateTime");
+        xmlDateTypeNameMap.Add(DataType.DateTimeNullable, "dateTime");
         xmlDateTypeNameMap.Add(DataType.SmallDate, "dateTime");
         xmlDateTypeNameMap.Add(DataType.SmallNullableDateTime, "dateTime");
         xmlDateTypeNameMap.Add(DataType.Short, "int");
         xmlDateTypeNameMap.Add(DataType.String, "string");
-        xmlDateTypeNameMap.Add(DataType.String2, "string");
-        xmlDateTypeNameMap.Add(DataType.NullableTime, "time");
+        xmlDateTypeNameMap.Add(DataType.StringNullable, "string");
+        xmlDateTypeNameMap.Add(DataType.TimeNullable, "time");
       }
     }
 
@@ -68,7 +68,7 @@ namespace FenteNor.Cafe.Model.Serialize
         string value = element.InnerText;
         object objectValue = null;
 
-        DataType dataType = DataType.Undefined;
+        DataType dataType = DataType.Unspecified;
         DataType targetDataType = propertyType.DataType;
 
         // Only these seven type names are accepted; any other value, including a missing
@@ -76,7 +76,7 @@ namespace FenteNor.Cafe.Model.Serialize
         if(dataTypeString == "string")
           dataType = DataType.String;
         else if (dataTypeString == "Boolean")
-          dataType = DataType.Bool;
+          dataType = DataType.Boolean;
         else if (dataTypeString == "date")
           dataType = DataType.Date;
         else if(dataTypeString == "dateTime")
@@ -84,17 +84,17 @@ namespace FenteNor.Cafe.Model.Serialize
         else if(dataTypeString == "r4")
           dataType = DataType.Double;
         else if(dataTypeString == "int")
-          dataType = DataType.Int;
+          dataType = DataType.Integer;
         else if (dataTypeString == "time")
-          dataType = DataType.NullableTime;
+          dataType = DataType.TimeNullable;
         else
           throw new ModelException(5, dataTypeString);
         
         // Converts from the type named in the XML to the property's own data type, so a stored
         // "int" can still load into a Short property.
-        objectValue = CafeConvert.ToTechnicalDataType(value, TechnicalDataType.String, TechnicalDataType.Object, dataType, targetDataType);
+        objectValue = CafeConvert.ToTechnicalDataType(value, TechnicalDataType.XmlString, TechnicalDataType.Object, dataType, targetDataType);
 
-        if((targetDataType == DataType.String || targetDataType == DataType.String2) && objectValue != null && SaveDefaultValue)
+        if((targetDataType == DataType.String || targetDataType == DataType.StringNullable) && objectValue != null && SaveDefaultValue)
         {
           if(objectValue.Equals(""))
           {
@@ -154,7 +154,7 @@ namespace FenteNor.Cafe.Model.Serialize
           // converted before it is written.
           DataType xmlDataType = this.SourceDataType;
 
-          if(xmlDataType == DataType.Undefined)
+          if(xmlDataType == DataType.Unspecified)
             xmlDataType = dataType;
 
           if(element == null)
@@ -219,17 +219,17 @@ namespace FenteNor.Cafe.Model.Serialize
 
         switch(dataType)
         {
-        case DataType.Bool:
+        case DataType.Boolean:
           isIgnorable = (property.Value == null || (bool)property.Value == (bool)propertyType.DefaultValue);
           break;
         case DataType.Date:
-        case DataType.NullableDate:
+        case DataType.DateNullable:
           isIgnorable = (property.Value == null || (DateTime)property.Value == (DateTime)propertyType.DefaultValue);
           break;
         case DataType.DateTime:
           isIgnorable = property.Value == null || (DateTime)property.Value == (DateTime)propertyType.DefaultValue;
           break;
-        case DataType.NullableDateTime:
+        case DataType.DateTimeNullable:
           isIgnorable = (property.Value == null || (DateTime?)property.Value == (DateTime?)propertyType.DefaultValue);
           break;
         case DataType.SmallDate:
@@ -246,21 +246,21 @@ namespace FenteNor.Cafe.Model.Serialize
         case DataType.Short:
           isIgnorable = property.Value == null || (Int32)property.Value == (Int32)propertyType.DefaultValue;
           break;
-        case DataType.Int:
+        case DataType.Integer:
           isIgnorable = property.Value == null || (Int32)property.Value == (Int32)propertyType.DefaultValue;
           break;
-        case DataType.NullableInt:
+        case DataType.IntegerNullable:
           isIgnorable = (property.Value == null || (Int32?)property.Value == (Int32?)propertyType.DefaultValue);
           break;
         case DataType.String:
           // For String only an empty string is ignorable; null is still written.
           isIgnorable = (property.Value as string == "");
           break;
-        case DataType.String2:
+        case DataType.StringNullable:
           // For String2 only null is ignorable; an empty string is still written.
           isIgnorable = property.Value == null;
           break;
-        case DataType.NullableTime:
+        case DataType.TimeNullable:
           isIgnorable = property.Value == null || (TimeSpan)property.Value == (TimeSpan)propertyType.DefaultValue;
           break;
         default:

@@ -25,12 +25,12 @@ namespace FenteNor.Latte.Model.Serialize
 			: base(modelItemType)
 		{
 			// m_DayDescriptors
-			this.AddXmlModelPropertySerializer("C9E7033A-C611-4213-B6E0-3E1B7329C92B", "year", typeof(XmlSimpleAttributeValuePropertySerializer), false, DataType.Persistent);
+			this.AddXmlModelPropertySerializer("C9E7033A-C611-4213-B6E0-3E1B7329C92B", "year", typeof(XmlSimpleAttributeValuePropertySerializer), false, DataType.Unspecified);
 			// Version and product markers are written as attributes on the root "Calendar"
 			// element.
-			this.AddXmlModelPropertySerializer("5A0D92F6-3A9E-406D-A704-6A26CAE41DEA", "tipVersion", typeof(XmlSimpleAttributeValuePropertySerializer), false, DataType.Persistent);
-			this.AddXmlModelPropertySerializer("BA3A9399-2119-424E-96FA-6F39BE4FF7B6", "productCode", typeof(XmlSimpleAttributeValuePropertySerializer), false, DataType.Persistent);
-			this.AddXmlModelPropertySerializer("3BF21D78-1199-4CA1-84AB-D12C9E11ABDA", "tipMinCompatibleVersion", typeof(XmlSimpleAttributeValuePropertySerializer), false, DataType.Persistent);
+			this.AddXmlModelPropertySerializer("5A0D92F6-3A9E-406D-A704-6A26CAE41DEA", "tipVersion", typeof(XmlSimpleAttributeValuePropertySerializer), false, DataType.Unspecified);
+			this.AddXmlModelPropertySerializer("BA3A9399-2119-424E-96FA-6F39BE4FF7B6", "productCode", typeof(XmlSimpleAttributeValuePropertySerializer), false, DataType.Unspecified);
+			this.AddXmlModelPropertySerializer("3BF21D78-1199-4CA1-84AB-D12C9E11ABDA", "tipMinCompatibleVersion", typeof(XmlSimpleAttributeValuePropertySerializer), false, DataType.Unspecified);
 			// Days are a list map of ICalendarDay items, each written by CalendarDayXmlSerializer.
 			this.AddXmlModelItemListMapPropertySerializer("19283A3F-5E5E-46C3-B910-7EB30C555C08", "Days", "Day", typeof(ICalendarDay), typeof(CalendarDayXmlSerializer), true, false);
 

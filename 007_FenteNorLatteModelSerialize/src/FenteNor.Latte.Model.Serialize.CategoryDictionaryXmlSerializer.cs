@@ -27,9 +27,9 @@ namespace FenteNor.Latte.Model.Serialize
 			: base(modelItemType)
 		{
 			// m_LeaveTypeDictionary
-			this.AddXmlModelPropertySerializer("0D7B5EEC-8416-49E1-A767-67C378A367CF", "tipVersion", typeof(XmlSimpleAttributeValuePropertySerializer), false, DataType.Persistent);
-			this.AddXmlModelPropertySerializer("E02B654B-4476-4FAB-8910-A2752FD3D6AF", "productCode", typeof(XmlSimpleAttributeValuePropertySerializer), false, DataType.Persistent);
-			this.AddXmlModelPropertySerializer("9D59FCED-A4FA-4C7A-B0D4-7EE5167F2C7C", "tipMinCompatibleVersion", typeof(XmlSimpleAttributeValuePropertySerializer), false, DataType.Persistent);
+			this.AddXmlModelPropertySerializer("0D7B5EEC-8416-49E1-A767-67C378A367CF", "tipVersion", typeof(XmlSimpleAttributeValuePropertySerializer), false, DataType.Unspecified);
+			this.AddXmlModelPropertySerializer("E02B654B-4476-4FAB-8910-A2752FD3D6AF", "productCode", typeof(XmlSimpleAttributeValuePropertySerializer), false, DataType.Unspecified);
+			this.AddXmlModelPropertySerializer("9D59FCED-A4FA-4C7A-B0D4-7EE5167F2C7C", "tipMinCompatibleVersion", typeof(XmlSimpleAttributeValuePropertySerializer), false, DataType.Unspecified);
 			// Each list is written as a container element with one child per item, for example
 			// "WorkTypes" holding "WorkType" elements.
 			this.AddXmlModelItemListMapPropertySerializer("6078775E-FF5D-4CD6-8FC1-DD28170ECCEB", "WorkTypes", "WorkType", typeof(IWorkType), typeof(WorkTypeXmlSerializer), false, false);

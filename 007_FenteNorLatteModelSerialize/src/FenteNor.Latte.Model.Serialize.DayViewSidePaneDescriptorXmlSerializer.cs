@@ -26,8 +26,8 @@ namespace FenteNor.Latte.Model.Serialize
 			: base(modelItemType)
 		{
 			// m_SidePaneDescriptor
-			this.AddXmlModelPropertySerializer("862A15EE-4776-4E70-850C-45F15F4EC95B", "tipVersion", typeof(XmlSimpleAttributeValuePropertySerializer), false, DataType.Persistent);
-			this.AddXmlModelPropertySerializer("62D633CD-4A87-400D-9D58-D991851E1DA5", "productCode", typeof(XmlSimpleAttributeValuePropertySerializer), false, DataType.Persistent);
+			this.AddXmlModelPropertySerializer("862A15EE-4776-4E70-850C-45F15F4EC95B", "tipVersion", typeof(XmlSimpleAttributeValuePropertySerializer), false, DataType.Unspecified);
+			this.AddXmlModelPropertySerializer("62D633CD-4A87-400D-9D58-D991851E1DA5", "productCode", typeof(XmlSimpleAttributeValuePropertySerializer), false, DataType.Unspecified);
 			// LastWriteTimeUtc comes from the file through FilePropertySerializer, not from an XML
 			// node.
 			this.AddModelPropertySerializer("5BDA4B89-D2C5-486C-A45C-B5996AA153A4", "LastWriteTimeUtc", typeof(FilePropertySerializer), true);

@@ -27,8 +27,8 @@ namespace FenteNor.Latte.Model.Serialize
 			: base(modelItemType)
 		{
 			// m_DraftItemRepository
-			this.AddXmlModelPropertySerializer("21623483-2FB3-42EE-9543-EA1BA343DA8B", "tipVersion", typeof(XmlSimpleAttributeValuePropertySerializer), false, DataType.Persistent);
-			this.AddXmlModelPropertySerializer("20A5C120-1E53-4D28-BA8B-690CF13F15A0", "productCode", typeof(XmlSimpleAttributeValuePropertySerializer), false, DataType.Persistent);
+			this.AddXmlModelPropertySerializer("21623483-2FB3-42EE-9543-EA1BA343DA8B", "tipVersion", typeof(XmlSimpleAttributeValuePropertySerializer), false, DataType.Unspecified);
+			this.AddXmlModelPropertySerializer("20A5C120-1E53-4D28-BA8B-690CF13F15A0", "productCode", typeof(XmlSimpleAttributeValuePropertySerializer), false, DataType.Unspecified);
 			// Recurring jobs are written as "RecJob" elements by ActivityXmlSerializer.
 			this.AddXmlModelItemListMapPropertySerializer("C8DE89D7-2546-4F9D-8FE7-F1331F9E80FE", "RecJobs", "RecJob", typeof(IActivity), typeof(ActivityXmlSerializer), false, false);
 			this.AddXmlModelItemListMapPropertySerializer("8CDCDB4E-8FD5-4A5E-9579-86DED3F93A5D", "FavoriteActivities", "FavoriteActivity", typeof(IFavoriteActivity), typeof(FavoriteActivityXmlSerializer), false, false);

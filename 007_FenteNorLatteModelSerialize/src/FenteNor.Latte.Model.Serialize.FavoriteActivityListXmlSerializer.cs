@@ -26,8 +26,8 @@ namespace FenteNor.Latte.Model.Serialize
 			: base(modelItemType)
 		{
 			// m_FavoriteActivityCollection
-			this.AddXmlModelPropertySerializer("E81008B4-AD8B-4F1B-A613-E44F451589EB", "tipVersion", typeof(XmlSimpleAttributeValuePropertySerializer), false, DataType.Persistent);
-			this.AddXmlModelPropertySerializer("2CBD567F-2EF2-4022-A2AE-DB9E538D23ED", "productCode", typeof(XmlSimpleAttributeValuePropertySerializer), false, DataType.Persistent);
+			this.AddXmlModelPropertySerializer("E81008B4-AD8B-4F1B-A613-E44F451589EB", "tipVersion", typeof(XmlSimpleAttributeValuePropertySerializer), false, DataType.Unspecified);
+			this.AddXmlModelPropertySerializer("2CBD567F-2EF2-4022-A2AE-DB9E538D23ED", "productCode", typeof(XmlSimpleAttributeValuePropertySerializer), false, DataType.Unspecified);
 			this.AddModelPropertySerializer("E3C9901D-8534-4E9B-B512-688D4A58EAD2", "LastWriteTimeUtc", typeof(FilePropertySerializer), true);
 			this.AddXmlModelItemListMapPropertySerializer("9102D519-C24F-4D41-9CE6-2AB6FA67AE96", "RecJobs", "RecJob", typeof(IFavoriteActivity), typeof(FavoriteActivityXmlSerializer), false, false);
 		}

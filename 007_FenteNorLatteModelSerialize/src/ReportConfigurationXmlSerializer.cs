@@ -25,8 +25,8 @@ namespace FenteNor.Latte.Model.Serialize
             // exactly as it is to match the property it serializes.
             base.AddXmlModelItemListMapPropertySerializer("{A2F47DB-75B8-43D6-B80A-156A4466BDFA", "GroupDescriptors", "GroupDescriptor", typeof(IReportUserGroup), typeof(ReportUserGroupXmlLinqSerializer), false, false);
             // The version and product code are written as plain attributes of the root node.
-            base.AddXmlModelPropertySerializer("78597AFE-3883-4DEC-B5EE-73BE21E05566", "tipVersion", typeof(XmlSimpleAttributeValuePropertySerializer), false, DataType.Text);
-            base.AddXmlModelPropertySerializer("408919D8-1891-4656-BC4B-A123D8415CDD", "productCode", typeof(XmlSimpleAttributeValuePropertySerializer), false, DataType.Text);
+            base.AddXmlModelPropertySerializer("78597AFE-3883-4DEC-B5EE-73BE21E05566", "tipVersion", typeof(XmlSimpleAttributeValuePropertySerializer), false, DataType.String);
+            base.AddXmlModelPropertySerializer("408919D8-1891-4656-BC4B-A123D8415CDD", "productCode", typeof(XmlSimpleAttributeValuePropertySerializer), false, DataType.String);
             //EndOfPropertyDescription
 
         }

@@ -22,9 +22,9 @@ namespace FenteNor.Latte.Model.Serialize
             : base(modelItemType)
         {
             //CompletePropertyDescription
-            base.AddXmlModelPropertySerializer("303DF114-DE20-4938-B11E-45388033D135", "tipVersion", typeof(XmlSimpleAttributeValuePropertySerializer), false, DataType.Text);
-            base.AddXmlModelPropertySerializer("62F7FD9E-157A-42EF-A3F8-8CCA7C9FF874", "productCode", typeof(XmlSimpleAttributeValuePropertySerializer), false, DataType.Text);
-            base.AddXmlModelPropertySerializer("B8AAFE49-2FE5-470E-9276-4320BE0C5A9F", "tipMinCompatibleVersion", typeof(XmlSimpleAttributeValuePropertySerializer), false, DataType.Text);
+            base.AddXmlModelPropertySerializer("303DF114-DE20-4938-B11E-45388033D135", "tipVersion", typeof(XmlSimpleAttributeValuePropertySerializer), false, DataType.String);
+            base.AddXmlModelPropertySerializer("62F7FD9E-157A-42EF-A3F8-8CCA7C9FF874", "productCode", typeof(XmlSimpleAttributeValuePropertySerializer), false, DataType.String);
+            base.AddXmlModelPropertySerializer("B8AAFE49-2FE5-470E-9276-4320BE0C5A9F", "tipMinCompatibleVersion", typeof(XmlSimpleAttributeValuePropertySerializer), false, DataType.String);
             // LastWriteTimeUtc is read through the file property serializer, so it reflects the
             // file on disk.
             base.AddModelPropertySerializer("665329FF-6901-45B1-8B10-E8D490F898D2", "LastWriteTimeUtc", typeof(FilePropertySerializer), true);

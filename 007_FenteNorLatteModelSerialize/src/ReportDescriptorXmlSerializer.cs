@@ -17,12 +17,12 @@ namespace FenteNor.Latte.Model.Serialize
             : base(modelItemType)
         {
             //CompletePropertyDescription
-            base.AddXmlModelPropertySerializer("C9E7033A-C611-4213-B6E0-3E1B7329C92B", "Id", null, false, DataType.Text);
-            base.AddXmlModelPropertySerializer("059F2926-96A5-4764-B888-D21E5D9EAA74", "Title", null, false, DataType.Text);
+            base.AddXmlModelPropertySerializer("C9E7033A-C611-4213-B6E0-3E1B7329C92B", "Id", null, false, DataType.String);
+            base.AddXmlModelPropertySerializer("059F2926-96A5-4764-B888-D21E5D9EAA74", "Title", null, false, DataType.String);
             // UserGroupId holds a group Id as text, which matches the Id of a GroupDescriptor in
             // the report configuration.
-            base.AddXmlModelPropertySerializer("3D1F2C7E-1A58-4637-93E7-34169F61FCCB", "UserGroupId", null, false, DataType.Text);
-            base.AddXmlModelPropertySerializer("355F5EE9-EAC6-4BC9-B111-2D1DA23020F4", "IconName", null, false, DataType.Text);
+            base.AddXmlModelPropertySerializer("3D1F2C7E-1A58-4637-93E7-34169F61FCCB", "UserGroupId", null, false, DataType.String);
+            base.AddXmlModelPropertySerializer("355F5EE9-EAC6-4BC9-B111-2D1DA23020F4", "IconName", null, false, DataType.String);
             //EndOfPropertyDescription
         }
 

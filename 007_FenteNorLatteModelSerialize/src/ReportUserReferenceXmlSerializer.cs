@@ -17,7 +17,7 @@ namespace FenteNor.Latte.Model.Serialize
             : base(modelItemType)
         {
             //CompletePropertyDescription
-            base.AddXmlModelPropertySerializer("C9E7033A-C611-4213-B6E0-3E1B7329C92B", "Id", null, false, DataType.Text);
+            base.AddXmlModelPropertySerializer("C9E7033A-C611-4213-B6E0-3E1B7329C92B", "Id", null, false, DataType.String);
             //EndOfPropertyDescription
         }
     }

@@ -20,8 +20,8 @@ namespace FenteNor.Latte.Model.Serialize
             : base(modelItemType)
         {
             //CompletePropertyDescription
-            base.AddXmlModelPropertySerializer("0E270EF9-B0E7-455B-B52B-829D1FAE7F45", "tipVersion", typeof(XmlSimpleAttributeValuePropertySerializer), false, DataType.Text);
-            base.AddXmlModelPropertySerializer("6F9A27E9-101C-431C-A051-042EAC7AB29A", "productCode", typeof(XmlSimpleAttributeValuePropertySerializer), false, DataType.Text);
+            base.AddXmlModelPropertySerializer("0E270EF9-B0E7-455B-B52B-829D1FAE7F45", "tipVersion", typeof(XmlSimpleAttributeValuePropertySerializer), false, DataType.String);
+            base.AddXmlModelPropertySerializer("6F9A27E9-101C-431C-A051-042EAC7AB29A", "productCode", typeof(XmlSimpleAttributeValuePropertySerializer), false, DataType.String);
             base.AddModelPropertySerializer("20C695C5-0AC2-4E40-AF63-7D6F32409AB4", "LastWriteTimeUtc", typeof(FilePropertySerializer), true);
             // This is the only list in these files registered with both flags true; each tab has
             // its own favourites file, chosen in ReportDescriptorListXmlSerializer.

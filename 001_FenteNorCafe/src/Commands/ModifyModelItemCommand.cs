@@ -16,24 +16,23 @@ namespace FenteNor.Cafe.Commands
 			
 			// Deep copy taken at construction time, so the item must already exist under itemId;
 			// it is the state Unexecute restores.
-			modelItemOld = (T)(object)listMapItem[id].CreateCopy(CopyMode.Deep);
+			modelItemOld = (T)(object)listMapItem[id].CreateCopy(CopyMode.OptionWorkingCopy);
 			modelItemNew = item;
 		}
 		
 		/// <summary>
-		/// Empty strings and nulls in the new item are skipped, so such fields keep their current
-		/// values rather than being cleared.
+		/// Every property of the new item is taken over, empty strings and nulls included.
 		/// </summary>
 		public override void Execute()
 		{
 			(listMapItem[id] as IModelObject).UpdateFrom(
-				(IModelObject)modelItemNew, UpdateMode.IgnoreEmptyString | UpdateMode.IgnoreNull);
+				(IModelObject)modelItemNew, UpdateMode.Unspecified);
 		}
 
 		public override void Unexecute()
 		{
 			(listMapItem[id] as IModelObject).UpdateFrom(
-				(IModelObject)modelItemOld, UpdateMode.IgnoreEmptyString | UpdateMode.IgnoreNull);
+				(IModelObject)modelItemOld, UpdateMode.Unspecified);
 		}
 	}
 }

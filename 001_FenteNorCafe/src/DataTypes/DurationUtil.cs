@@ -33,22 +33,22 @@ namespace FenteNor.Cafe.DataTypes
             }
             // Days
             int days = 0;
-            if (durationFormat.HasFlag(DurationFormat.Days))
+            if (durationFormat.HasFlag(DurationFormat.IncludePersonDays))
             {
                 // Rounding up at the day level only applies when days are the smallest unit shown.
                 // Adding a whole or half day minus one second before the truncating division acts
                 // as a ceiling. For example, with an 8-hour day (480 minutes), the whole-day step
                 // adds 28799 s, so one second of work shows as one day.
-                if (durationFormat.HasFlag(DurationFormat.RoundingUpAtSignificant) &&
-                    !durationFormat.HasFlag(DurationFormat.Hours) &&
-                    !durationFormat.HasFlag(DurationFormat.PersonDayZeroDays)
+                if (durationFormat.HasFlag(DurationFormat.RoundNextBiggerUnit) &&
+                    !durationFormat.HasFlag(DurationFormat.IncludeHours) &&
+                    !durationFormat.HasFlag(DurationFormat.RoundOff)
                 )
                 {
-                    if (durationFormat.HasFlag(DurationFormat.PersonDayHoleHalf))
+                    if (durationFormat.HasFlag(DurationFormat.Round))
                     {
                         totalSeconds += (personDayInMinutes * 30) - 1;
                     }
-                    else if (durationFormat.HasFlag(DurationFormat.PersonDayHoleHour))
+                    else if (durationFormat.HasFlag(DurationFormat.RoundUp))
                     {
                         totalSeconds += (personDayInMinutes * 60) - 1;
                     }
@@ -61,29 +61,29 @@ namespace FenteNor.Cafe.DataTypes
             // Hours
             int hours = 0;
             int hoursRounded = 0;
-            if (durationFormat.HasFlag(DurationFormat.Hours))
+            if (durationFormat.HasFlag(DurationFormat.IncludeHours))
             {
-                if (!durationFormat.HasFlag(DurationFormat.Minutes))
+                if (!durationFormat.HasFlag(DurationFormat.IncludeMinutes))
                 {
                     // Hours are the smallest unit here, so the offset added is one rounding step
                     // minus one second, and the truncation below then rounds up. For example, a
                     // 480-minute day with PersonDayDivisible25 and PersonDayHoleHour adds 28800 /
                     // 4 - 1 = 7199 s, a two-hour step.
-                    if (durationFormat.HasFlag(DurationFormat.PersonDayHoleHalf))
+                    if (durationFormat.HasFlag(DurationFormat.Round))
                     {
-                        if (durationFormat.HasFlag(DurationFormat.PersonDayDivisible10))
+                        if (durationFormat.HasFlag(DurationFormat.RoundNextTenthInterval))
                         {
                             totalSeconds += ((personDayInMinutes * 60) / 20) - 1;
                         }
-                        else if (durationFormat.HasFlag(DurationFormat.PersonDayDivisible25))
+                        else if (durationFormat.HasFlag(DurationFormat.RoundNextQuarterInterval))
                         {
                             totalSeconds += ((personDayInMinutes * 60) / 8) - 1;
                         }
-                        else if (durationFormat.HasFlag(DurationFormat.PersonDayDivisible50))
+                        else if (durationFormat.HasFlag(DurationFormat.RoundNextHalfInterval))
                         {
                             totalSeconds += ((personDayInMinutes * 60) / 4) - 1;
                         }
-                        else if (durationFormat.HasFlag(DurationFormat.Decimals))
+                        else if (durationFormat.HasFlag(DurationFormat.MetricTime))
                         {
                             totalSeconds += ((personDayInMinutes * 60) / 200) - 1;
                         }
@@ -92,21 +92,21 @@ namespace FenteNor.Cafe.DataTypes
                             totalSeconds += 1800 - 1;
                         }
                     }
-                    else if (durationFormat.HasFlag(DurationFormat.PersonDayHoleHour))
+                    else if (durationFormat.HasFlag(DurationFormat.RoundUp))
                     {
-                        if (durationFormat.HasFlag(DurationFormat.PersonDayDivisible10))
+                        if (durationFormat.HasFlag(DurationFormat.RoundNextTenthInterval))
                         {
                             totalSeconds += ((personDayInMinutes * 60) / 10) - 1;
                         }
-                        else if (durationFormat.HasFlag(DurationFormat.PersonDayDivisible25))
+                        else if (durationFormat.HasFlag(DurationFormat.RoundNextQuarterInterval))
                         {
                             totalSeconds += ((personDayInMinutes * 60) / 4) - 1;
                         }
-                        else if (durationFormat.HasFlag(DurationFormat.PersonDayDivisible50))
+                        else if (durationFormat.HasFlag(DurationFormat.RoundNextHalfInterval))
                         {
                             totalSeconds += ((personDayInMinutes * 60) / 2) - 1;
                         }
-                        else if (durationFormat.HasFlag(DurationFormat.Decimals))
+                        else if (durationFormat.HasFlag(DurationFormat.MetricTime))
                         {
                             totalSeconds += ((personDayInMinutes * 60) / 100) - 1;
                         }
@@ -115,32 +115,32 @@ namespace FenteNor.Cafe.DataTypes
                             totalSeconds += 3600 - 1;
                         }
                     }
-                    else if (durationFormat.HasFlag(DurationFormat.PersonDayZeroDays) && !durationFormat.HasFlag(DurationFormat.Decimals))
+                    else if (durationFormat.HasFlag(DurationFormat.RoundOff) && !durationFormat.HasFlag(DurationFormat.MetricTime))
                     {
                         // Drops the minutes and seconds of the original span, so the hours are cut
                         // off rather than rounded up.
                         totalSeconds -= (timeSpan.Minutes * 60) + timeSpan.Seconds;
                     }
                 }
-                if (durationFormat.HasFlag(DurationFormat.Minutes) || 
-                    durationFormat.HasFlag(DurationFormat.RoundingUpAtSignificant)
+                if (durationFormat.HasFlag(DurationFormat.IncludeMinutes) || 
+                    durationFormat.HasFlag(DurationFormat.RoundNextBiggerUnit)
                 )
                 {
                     hoursRounded = totalSeconds / 3600;
                 }
-                else if (durationFormat.HasFlag(DurationFormat.PersonDayDivisible10))
+                else if (durationFormat.HasFlag(DurationFormat.RoundNextTenthInterval))
                 {
                     int devisionSize = personDayInMinutes / 10;
                     // Truncates the minutes down to a multiple of one tenth of a person-day, then
                     // converts them to whole hours.
                     hoursRounded = (totalSeconds / 60 / devisionSize * devisionSize) / 60;
                 }
-                else if (durationFormat.HasFlag(DurationFormat.PersonDayDivisible25))
+                else if (durationFormat.HasFlag(DurationFormat.RoundNextQuarterInterval))
                 {
                     int devisionSize = personDayInMinutes / 4;
                     hoursRounded = (totalSeconds / 60 / devisionSize * devisionSize) / 60;
                 }
-                else if (durationFormat.HasFlag(DurationFormat.PersonDayDivisible50))
+                else if (durationFormat.HasFlag(DurationFormat.RoundNextHalfInterval))
                 {
                     int devisionSize = personDayInMinutes / 2;
                     hoursRounded = (totalSeconds / 60 / devisionSize * devisionSize) / 60;
@@ -148,16 +148,16 @@ namespace FenteNor.Cafe.DataTypes
                 // A remainder that rounded up to a full person-day turns into one more day and
                 // zero hours.
                 if (personDayInMinutes == (hoursRounded * 60) &&
-                    durationFormat.HasFlag(DurationFormat.Days)
+                    durationFormat.HasFlag(DurationFormat.IncludePersonDays)
                 )
                 {
                     hoursRounded = 0;
                     days++;
                 }
                 // Decimals
-                if (!durationFormat.HasFlag(DurationFormat.Minutes) &&
-                    durationFormat.HasFlag(DurationFormat.Decimals) &&
-                    durationFormat.HasFlag(DurationFormat.Days)
+                if (!durationFormat.HasFlag(DurationFormat.IncludeMinutes) &&
+                    durationFormat.HasFlag(DurationFormat.MetricTime) &&
+                    durationFormat.HasFlag(DurationFormat.IncludePersonDays)
                 )
                 {
                     // In decimal mode the hours become hundredths of a person-day. For example, 4
@@ -165,19 +165,19 @@ namespace FenteNor.Cafe.DataTypes
                     // personDayInMinutes / 60 is in whole hours, so a day that is not a whole
                     // number of hours loses precision, and a day shorter than 60 minutes divides
                     // by zero.
-                    if (durationFormat.HasFlag(DurationFormat.RoundingUpAtSignificant))
+                    if (durationFormat.HasFlag(DurationFormat.RoundNextBiggerUnit))
                     {
                         hours = totalSeconds / 36 / (personDayInMinutes / 60);
                     }
-                    else if (durationFormat.HasFlag(DurationFormat.PersonDayDivisible10))
+                    else if (durationFormat.HasFlag(DurationFormat.RoundNextTenthInterval))
                     {
                         hours = ((totalSeconds * 100) / 3600) / (personDayInMinutes / 60) / 10 * 10;
                     }
-                    else if (durationFormat.HasFlag(DurationFormat.PersonDayDivisible25))
+                    else if (durationFormat.HasFlag(DurationFormat.RoundNextQuarterInterval))
                     {
                         hours = ((totalSeconds * 100) / 3600) / (personDayInMinutes / 60) / 25 * 25;
                     }
-                    else if (durationFormat.HasFlag(DurationFormat.PersonDayDivisible50))
+                    else if (durationFormat.HasFlag(DurationFormat.RoundNextHalfInterval))
                     {
                         hours = ((totalSeconds * 100) / 3600) / (personDayInMinutes / 60) / 50 * 50;
                     }
@@ -199,24 +199,24 @@ namespace FenteNor.Cafe.DataTypes
             // Minutes
             int minutes = 0;
             int minutesRounded = 0;
-            if (durationFormat.HasFlag(DurationFormat.Minutes))
+            if (durationFormat.HasFlag(DurationFormat.IncludeMinutes))
             {
-                if (!durationFormat.HasFlag(DurationFormat.Seconds))
+                if (!durationFormat.HasFlag(DurationFormat.IncludeSeconds))
                 {
                     // These are the same round-up offsets as for hours, scaled to one hour: a
                     // tenth of an hour is 360 s, a quarter is 900 s and a half is 1800 s, and the
                     // half-step variants use half of those values.
-                    if (durationFormat.HasFlag(DurationFormat.PersonDayHoleHalf))
+                    if (durationFormat.HasFlag(DurationFormat.Round))
                     {
-                        if (durationFormat.HasFlag(DurationFormat.PersonDayDivisible10))
+                        if (durationFormat.HasFlag(DurationFormat.RoundNextTenthInterval))
                         {
                             totalSeconds += 180 - 1;
                         }
-                        else if (durationFormat.HasFlag(DurationFormat.PersonDayDivisible25))
+                        else if (durationFormat.HasFlag(DurationFormat.RoundNextQuarterInterval))
                         {
                             totalSeconds += 450 - 1;
                         }
-                        else if (durationFormat.HasFlag(DurationFormat.PersonDayDivisible50))
+                        else if (durationFormat.HasFlag(DurationFormat.RoundNextHalfInterval))
                         {
                             totalSeconds += 900 - 1;
                         }
@@ -225,17 +225,17 @@ namespace FenteNor.Cafe.DataTypes
                             totalSeconds += 30 - 1;
                         }
                     }
-                    else if (durationFormat.HasFlag(DurationFormat.PersonDayHoleHour))
+                    else if (durationFormat.HasFlag(DurationFormat.RoundUp))
                     {
-                        if (durationFormat.HasFlag(DurationFormat.PersonDayDivisible10))
+                        if (durationFormat.HasFlag(DurationFormat.RoundNextTenthInterval))
                         {
                             totalSeconds += 360 - 1;
                         }
-                        else if (durationFormat.HasFlag(DurationFormat.PersonDayDivisible25))
+                        else if (durationFormat.HasFlag(DurationFormat.RoundNextQuarterInterval))
                         {
                             totalSeconds += 900 - 1;
                         }
-                        else if (durationFormat.HasFlag(DurationFormat.PersonDayDivisible50))
+                        else if (durationFormat.HasFlag(DurationFormat.RoundNextHalfInterval))
                         {
                             totalSeconds += 1800 - 1;
                         }
@@ -244,40 +244,40 @@ namespace FenteNor.Cafe.DataTypes
                             totalSeconds += 60 - 1;
                         }
                     }
-                    else if (durationFormat.HasFlag(DurationFormat.PersonDayZeroDays) && !durationFormat.HasFlag(DurationFormat.Decimals))
+                    else if (durationFormat.HasFlag(DurationFormat.RoundOff) && !durationFormat.HasFlag(DurationFormat.MetricTime))
                     {
                         totalSeconds -= timeSpan.Seconds;
                     }
                 }
-                if (durationFormat.HasFlag(DurationFormat.Seconds) || 
-                    durationFormat.HasFlag(DurationFormat.RoundingUpAtSignificant)
+                if (durationFormat.HasFlag(DurationFormat.IncludeSeconds) || 
+                    durationFormat.HasFlag(DurationFormat.RoundNextBiggerUnit)
                 )
                 {
                     minutesRounded = totalSeconds / 60;
                 }
-                else if (durationFormat.HasFlag(DurationFormat.PersonDayDivisible10))
+                else if (durationFormat.HasFlag(DurationFormat.RoundNextTenthInterval))
                 {
                     // Steps of 6, 15 and 30 minutes are tenths, quarters and halves of an hour.
                     minutesRounded = (totalSeconds / 60 / 6 * 6);
                 }
-                else if (durationFormat.HasFlag(DurationFormat.PersonDayDivisible25))
+                else if (durationFormat.HasFlag(DurationFormat.RoundNextQuarterInterval))
                 {
                     minutesRounded = (totalSeconds / 60 / 15 * 15);
                 }
-                else if (durationFormat.HasFlag(DurationFormat.PersonDayDivisible50))
+                else if (durationFormat.HasFlag(DurationFormat.RoundNextHalfInterval))
                 {
                     minutesRounded = (totalSeconds / 60 / 30 * 30);
                 }
                 // If the minutes rounded up to 60, they carry into the hours, and that can carry
                 // again into the days.
                 if (60 == minutesRounded &&
-                    durationFormat.HasFlag(DurationFormat.Hours)
+                    durationFormat.HasFlag(DurationFormat.IncludeHours)
                 )
                 {
                     minutesRounded = 0;
                     hoursRounded = ++hours;
                     if (personDayInMinutes == (hoursRounded * 60) &&
-                        durationFormat.HasFlag(DurationFormat.Days)
+                        durationFormat.HasFlag(DurationFormat.IncludePersonDays)
                     )
                     {
                         hoursRounded = hours = 0;
@@ -285,25 +285,25 @@ namespace FenteNor.Cafe.DataTypes
                     }
                 }
                 // Decimals
-                if (!durationFormat.HasFlag(DurationFormat.Seconds) &&
-                    durationFormat.HasFlag(DurationFormat.Decimals) &&
-                    durationFormat.HasFlag(DurationFormat.Hours)
+                if (!durationFormat.HasFlag(DurationFormat.IncludeSeconds) &&
+                    durationFormat.HasFlag(DurationFormat.MetricTime) &&
+                    durationFormat.HasFlag(DurationFormat.IncludeHours)
                 )
                 {
-                    if (durationFormat.HasFlag(DurationFormat.RoundingUpAtSignificant))
+                    if (durationFormat.HasFlag(DurationFormat.RoundNextBiggerUnit))
                     {
                         // Hundredths of an hour: 36 s is one hundredth of 3600 s.
                         minutes = totalSeconds / 36;
                     }
-                    else if (durationFormat.HasFlag(DurationFormat.PersonDayDivisible10))
+                    else if (durationFormat.HasFlag(DurationFormat.RoundNextTenthInterval))
                     {
                         minutes = ((totalSeconds / 36) / 10) * 10;
                     }
-                    else if (durationFormat.HasFlag(DurationFormat.PersonDayDivisible25))
+                    else if (durationFormat.HasFlag(DurationFormat.RoundNextQuarterInterval))
                     {
                         minutes = ((totalSeconds / 36) / 25) * 25;
                     }
-                    else if (durationFormat.HasFlag(DurationFormat.PersonDayDivisible50))
+                    else if (durationFormat.HasFlag(DurationFormat.RoundNextHalfInterval))
                     {
                         minutes = ((totalSeconds / 36) / 50) * 50;
                     }
@@ -320,77 +320,77 @@ namespace FenteNor.Cafe.DataTypes
             }
             // Seconds
             int seconds = 0;
-            if (durationFormat.HasFlag(DurationFormat.Seconds))
+            if (durationFormat.HasFlag(DurationFormat.IncludeSeconds))
             {
-                if (!durationFormat.HasFlag(DurationFormat.PersonDayZeroDays) 
-                    && !durationFormat.HasFlag(DurationFormat.RoundingUpAtSignificant)
+                if (!durationFormat.HasFlag(DurationFormat.RoundOff) 
+                    && !durationFormat.HasFlag(DurationFormat.RoundNextBiggerUnit)
                 )
                 {
                     // These are round-up offsets for seconds in steps of 6, 15 and 30. The values
                     // are truncated halves or wholes of the step, not always the step minus one.
-                    if (durationFormat.HasFlag(DurationFormat.PersonDayHoleHalf))
+                    if (durationFormat.HasFlag(DurationFormat.Round))
                     {
-                        if (durationFormat.HasFlag(DurationFormat.PersonDayDivisible10))
+                        if (durationFormat.HasFlag(DurationFormat.RoundNextTenthInterval))
                         {
                             totalSeconds += 2;
                         }
-                        else if (durationFormat.HasFlag(DurationFormat.PersonDayDivisible25))
+                        else if (durationFormat.HasFlag(DurationFormat.RoundNextQuarterInterval))
                         {
                             totalSeconds += 7;
                         }
-                        else if (durationFormat.HasFlag(DurationFormat.PersonDayDivisible50))
+                        else if (durationFormat.HasFlag(DurationFormat.RoundNextHalfInterval))
                         {
                             totalSeconds += 14;
                         }
                     }
-                    else if (durationFormat.HasFlag(DurationFormat.PersonDayHoleHour))
+                    else if (durationFormat.HasFlag(DurationFormat.RoundUp))
                     {
-                        if (durationFormat.HasFlag(DurationFormat.PersonDayDivisible10))
+                        if (durationFormat.HasFlag(DurationFormat.RoundNextTenthInterval))
                         {
                             totalSeconds += 5;
                         }
-                        else if (durationFormat.HasFlag(DurationFormat.PersonDayDivisible25))
+                        else if (durationFormat.HasFlag(DurationFormat.RoundNextQuarterInterval))
                         {
                             totalSeconds += 14;
                         }
-                        else if (durationFormat.HasFlag(DurationFormat.PersonDayDivisible50))
+                        else if (durationFormat.HasFlag(DurationFormat.RoundNextHalfInterval))
                         {
                             totalSeconds += 29;
                         }
                     }
                 }
-                if (durationFormat.HasFlag(DurationFormat.RoundingUpAtSignificant))
+                if (durationFormat.HasFlag(DurationFormat.RoundNextBiggerUnit))
                 {
                     seconds = totalSeconds;
                 }
-                else if (durationFormat.HasFlag(DurationFormat.PersonDayDivisible10))
+                else if (durationFormat.HasFlag(DurationFormat.RoundNextTenthInterval))
                 {
                     seconds = (totalSeconds / 6 * 6);
                 }
-                else if (durationFormat.HasFlag(DurationFormat.PersonDayDivisible25))
+                else if (durationFormat.HasFlag(DurationFormat.RoundNextQuarterInterval))
                 {
                     seconds = (totalSeconds / 15 * 15);
                 }
-                else if (durationFormat.HasFlag(DurationFormat.PersonDayDivisible50))
+                else if (durationFormat.HasFlag(DurationFormat.RoundNextHalfInterval))
                 {
                     seconds = (totalSeconds / 30 * 30);
                 }
                 // If the seconds reached 60, they carry into the minutes, then into the hours and
                 // the days.
                 if (60 == seconds &&
-                    durationFormat.HasFlag(DurationFormat.Minutes)
+                    durationFormat.HasFlag(DurationFormat.IncludeMinutes)
                 )
                 {
                     seconds = 0;
                     minutesRounded = ++minutes;
                     if (60 == minutesRounded &&
-                        durationFormat.HasFlag(DurationFormat.Hours)
+                        durationFormat.HasFlag(DurationFormat.IncludeHours)
                     )
                     {
                         minutesRounded = minutes = 0;
                         hoursRounded = ++hours;
                         if (personDayInMinutes == (hoursRounded * 60) &&
-                            durationFormat.HasFlag(DurationFormat.Days)
+                            durationFormat.HasFlag(DurationFormat.IncludePersonDays)
                         )
                         {
                             hoursRounded = hours = 0;
@@ -399,25 +399,25 @@ namespace FenteNor.Cafe.DataTypes
                     }
                 }
                 // Decimals
-                if (durationFormat.HasFlag(DurationFormat.Decimals) &&
-                    durationFormat.HasFlag(DurationFormat.Minutes)
+                if (durationFormat.HasFlag(DurationFormat.MetricTime) &&
+                    durationFormat.HasFlag(DurationFormat.IncludeMinutes)
                 )
                 {
-                    if (durationFormat.HasFlag(DurationFormat.RoundingUpAtSignificant))
+                    if (durationFormat.HasFlag(DurationFormat.RoundNextBiggerUnit))
                     {
                         // In decimal mode the seconds become hundredths of a minute. For example,
                         // 45 s gives 75.
                         totalSeconds = ((totalSeconds * 100) / 60);
                     }
-                    else if (durationFormat.HasFlag(DurationFormat.PersonDayDivisible10))
+                    else if (durationFormat.HasFlag(DurationFormat.RoundNextTenthInterval))
                     {
                         totalSeconds = (((totalSeconds * 100) / 60) / 10) * 10;
                     }
-                    else if (durationFormat.HasFlag(DurationFormat.PersonDayDivisible25))
+                    else if (durationFormat.HasFlag(DurationFormat.RoundNextQuarterInterval))
                     {
                         totalSeconds = (((totalSeconds * 100) / 60) / 25) * 25;
                     }
-                    else if (durationFormat.HasFlag(DurationFormat.PersonDayDivisible50))
+                    else if (durationFormat.HasFlag(DurationFormat.RoundNextHalfInterval))
                     {
                         totalSeconds = (((totalSeconds * 100) / 60) / 50) * 50;
                     }
@@ -433,27 +433,27 @@ namespace FenteNor.Cafe.DataTypes
                 }
             }
             // Compile display
-            if (durationFormat.HasFlag(DurationFormat.Days))
+            if (durationFormat.HasFlag(DurationFormat.IncludePersonDays))
             {
                 // The day part is shown unless the text has labeled units, includes hours and the
                 // day count is zero. In that case the text starts with the hours.
                 if (0 < days
-                    || !durationFormat.HasFlag(DurationFormat.PersonDayAndTime)
-                    || !durationFormat.HasFlag(DurationFormat.Hours)
-                    || (durationFormat.HasFlag(DurationFormat.Decimals) &&
-                        !durationFormat.HasFlag(DurationFormat.Minutes)
+                    || !durationFormat.HasFlag(DurationFormat.DisplayUnit)
+                    || !durationFormat.HasFlag(DurationFormat.IncludeHours)
+                    || (durationFormat.HasFlag(DurationFormat.MetricTime) &&
+                        !durationFormat.HasFlag(DurationFormat.IncludeMinutes)
                     )
                 )
                 {
                     string dayFormat = days.ToString();
                     durationDisplayText = dayFormat;
-                    if (durationFormat.HasFlag(DurationFormat.PersonDayAndTime))
+                    if (durationFormat.HasFlag(DurationFormat.DisplayUnit))
                     {
                         // In decimal-day mode the person-day unit follows the fractional part, not
                         // the whole days.
-                        if (!durationFormat.HasFlag(DurationFormat.Decimals) ||
-                            !durationFormat.HasFlag(DurationFormat.Hours) ||
-                             durationFormat.HasFlag(DurationFormat.Minutes)
+                        if (!durationFormat.HasFlag(DurationFormat.MetricTime) ||
+                            !durationFormat.HasFlag(DurationFormat.IncludeHours) ||
+                             durationFormat.HasFlag(DurationFormat.IncludeMinutes)
                         )
                         {
                             durationDisplayText += (" " + personDayUnitText);
@@ -464,27 +464,27 @@ namespace FenteNor.Cafe.DataTypes
             string hoursDecimalPart = "";
             string hoursTimePart;
             string hoursTimePartUnit = "";
-            if (durationFormat.HasFlag(DurationFormat.Hours))
+            if (durationFormat.HasFlag(DurationFormat.IncludeHours))
             {
                 // The hours are left out only when they are zero and a labeled unit that comes
                 // first has been dropped, so for example "0 h, 5 min" becomes "5 min".
                 if (("" != durationDisplayText) ||
                      0 < hours ||
-                     !durationFormat.HasFlag(DurationFormat.PersonDayAndTime) ||
-                     !durationFormat.HasFlag(DurationFormat.Minutes) ||
-                    (durationFormat.HasFlag(DurationFormat.Decimals) &&
-                    !durationFormat.HasFlag(DurationFormat.Seconds))
+                     !durationFormat.HasFlag(DurationFormat.DisplayUnit) ||
+                     !durationFormat.HasFlag(DurationFormat.IncludeMinutes) ||
+                    (durationFormat.HasFlag(DurationFormat.MetricTime) &&
+                    !durationFormat.HasFlag(DurationFormat.IncludeSeconds))
                 )
                 {
                     if ("" != durationDisplayText)
                     {
-                        if (durationFormat.HasFlag(DurationFormat.Decimals) &&
-                            !durationFormat.HasFlag(DurationFormat.Minutes)
+                        if (durationFormat.HasFlag(DurationFormat.MetricTime) &&
+                            !durationFormat.HasFlag(DurationFormat.IncludeMinutes)
                         )
                         {
                             hoursDecimalPart = GetDecimalSeparator();
                         }
-                        else if (durationFormat.HasFlag(DurationFormat.PersonDayAndTime))
+                        else if (durationFormat.HasFlag(DurationFormat.DisplayUnit))
                         {
                             hoursDecimalPart = ", ";
                         }
@@ -493,32 +493,32 @@ namespace FenteNor.Cafe.DataTypes
                             hoursDecimalPart = ":";
                         }
                     }
-                    if (durationFormat.HasFlag(DurationFormat.PersonDayAndTime))
+                    if (durationFormat.HasFlag(DurationFormat.DisplayUnit))
                     {
-                        if (durationFormat.HasFlag(DurationFormat.Decimals) &&
-                            durationFormat.HasFlag(DurationFormat.Days) &&
-                            !durationFormat.HasFlag(DurationFormat.Minutes)
+                        if (durationFormat.HasFlag(DurationFormat.MetricTime) &&
+                            durationFormat.HasFlag(DurationFormat.IncludePersonDays) &&
+                            !durationFormat.HasFlag(DurationFormat.IncludeMinutes)
                         )
                         {
                             hoursTimePartUnit = " " + personDayUnitText;
                         }
-                        else if (!durationFormat.HasFlag(DurationFormat.Decimals) ||
-                                 !durationFormat.HasFlag(DurationFormat.Minutes) ||
-                                  durationFormat.HasFlag(DurationFormat.Seconds)
+                        else if (!durationFormat.HasFlag(DurationFormat.MetricTime) ||
+                                 !durationFormat.HasFlag(DurationFormat.IncludeMinutes) ||
+                                  durationFormat.HasFlag(DurationFormat.IncludeSeconds)
                         )
                         {
                             hoursTimePartUnit = " h";
                         }
                     }
-                    if (!durationFormat.HasFlag(DurationFormat.Days) ||
+                    if (!durationFormat.HasFlag(DurationFormat.IncludePersonDays) ||
                         (
                             (
-                                durationFormat.HasFlag(DurationFormat.PersonDayAndTime) &&
-                                durationFormat.HasFlag(DurationFormat.Decimals) &&
-                                durationFormat.HasFlag(DurationFormat.Minutes)
+                                durationFormat.HasFlag(DurationFormat.DisplayUnit) &&
+                                durationFormat.HasFlag(DurationFormat.MetricTime) &&
+                                durationFormat.HasFlag(DurationFormat.IncludeMinutes)
                             ) || (
-                                durationFormat.HasFlag(DurationFormat.PersonDayAndTime) &&
-                                !durationFormat.HasFlag(DurationFormat.Decimals)
+                                durationFormat.HasFlag(DurationFormat.DisplayUnit) &&
+                                !durationFormat.HasFlag(DurationFormat.MetricTime)
                             )
                         )
                     )
@@ -537,26 +537,26 @@ namespace FenteNor.Cafe.DataTypes
             string minutesDecimalPart = "";
             string minutesTimePart;
             string minutesTimePartUnit = "";
-            if (durationFormat.HasFlag(DurationFormat.Minutes))
+            if (durationFormat.HasFlag(DurationFormat.IncludeMinutes))
             {
                 // This applies the same leading-zero suppression rule as the hours, one unit
                 // lower.
                 if (("" != durationDisplayText) || 
                     0 < minutes || 
-                    !durationFormat.HasFlag(DurationFormat.PersonDayAndTime) ||
-                    !durationFormat.HasFlag(DurationFormat.Seconds) ||
-                    durationFormat.HasFlag(DurationFormat.Decimals)
+                    !durationFormat.HasFlag(DurationFormat.DisplayUnit) ||
+                    !durationFormat.HasFlag(DurationFormat.IncludeSeconds) ||
+                    durationFormat.HasFlag(DurationFormat.MetricTime)
                 )
                 {
                     if ("" != durationDisplayText)
                     {
-                        if (durationFormat.HasFlag(DurationFormat.Decimals) &&
-                            !durationFormat.HasFlag(DurationFormat.Seconds)
+                        if (durationFormat.HasFlag(DurationFormat.MetricTime) &&
+                            !durationFormat.HasFlag(DurationFormat.IncludeSeconds)
                         )
                         {
                             minutesDecimalPart = GetDecimalSeparator();
                         }
-                        else if (durationFormat.HasFlag(DurationFormat.PersonDayAndTime))
+                        else if (durationFormat.HasFlag(DurationFormat.DisplayUnit))
                         {
                             minutesDecimalPart = ", ";
                         }
@@ -565,32 +565,32 @@ namespace FenteNor.Cafe.DataTypes
                             minutesDecimalPart = ":";
                         }
                     }
-                    if (durationFormat.HasFlag(DurationFormat.PersonDayAndTime))
+                    if (durationFormat.HasFlag(DurationFormat.DisplayUnit))
                     {
-                        if (durationFormat.HasFlag(DurationFormat.Decimals) &&
-                            durationFormat.HasFlag(DurationFormat.Hours) &&
-                            !durationFormat.HasFlag(DurationFormat.Seconds)
+                        if (durationFormat.HasFlag(DurationFormat.MetricTime) &&
+                            durationFormat.HasFlag(DurationFormat.IncludeHours) &&
+                            !durationFormat.HasFlag(DurationFormat.IncludeSeconds)
                         )
                         {
                             minutesTimePartUnit = " h";
                         }
-                        else if (!durationFormat.HasFlag(DurationFormat.Decimals) ||
-                                 !durationFormat.HasFlag(DurationFormat.Seconds)
+                        else if (!durationFormat.HasFlag(DurationFormat.MetricTime) ||
+                                 !durationFormat.HasFlag(DurationFormat.IncludeSeconds)
                         )
                         {
                             minutesTimePartUnit = " min";
                         }
                     }
-                    if (!durationFormat.HasFlag(DurationFormat.Hours) ||
+                    if (!durationFormat.HasFlag(DurationFormat.IncludeHours) ||
                         (
                             (
-                                durationFormat.HasFlag(DurationFormat.PersonDayAndTime) &&
-                                durationFormat.HasFlag(DurationFormat.Decimals) &&
-                                durationFormat.HasFlag(DurationFormat.Seconds)
+                                durationFormat.HasFlag(DurationFormat.DisplayUnit) &&
+                                durationFormat.HasFlag(DurationFormat.MetricTime) &&
+                                durationFormat.HasFlag(DurationFormat.IncludeSeconds)
                             ) ||
                             (
-                                durationFormat.HasFlag(DurationFormat.PersonDayAndTime) &&
-                                !durationFormat.HasFlag(DurationFormat.Decimals)
+                                durationFormat.HasFlag(DurationFormat.DisplayUnit) &&
+                                !durationFormat.HasFlag(DurationFormat.MetricTime)
                             )
                         )
                     )
@@ -607,15 +607,15 @@ namespace FenteNor.Cafe.DataTypes
             string secondsDecimalPart = "";
             string secondsTimePart;
             string secondsTimePartUnit = "";
-            if (durationFormat.HasFlag(DurationFormat.Seconds))
+            if (durationFormat.HasFlag(DurationFormat.IncludeSeconds))
             {
                 if ("" != durationDisplayText)
                 {
-                    if (durationFormat.HasFlag(DurationFormat.Decimals))
+                    if (durationFormat.HasFlag(DurationFormat.MetricTime))
                     {
                         secondsDecimalPart = GetDecimalSeparator();
                     }
-                    else if (durationFormat.HasFlag(DurationFormat.PersonDayAndTime))
+                    else if (durationFormat.HasFlag(DurationFormat.DisplayUnit))
                     {
                         secondsDecimalPart = ", ";
                     }
@@ -624,10 +624,10 @@ namespace FenteNor.Cafe.DataTypes
                         secondsDecimalPart = ":";
                     }
                 }
-                if (durationFormat.HasFlag(DurationFormat.PersonDayAndTime))
+                if (durationFormat.HasFlag(DurationFormat.DisplayUnit))
                 {
-                    if (durationFormat.HasFlag(DurationFormat.Decimals) &&
-                        durationFormat.HasFlag(DurationFormat.Minutes)
+                    if (durationFormat.HasFlag(DurationFormat.MetricTime) &&
+                        durationFormat.HasFlag(DurationFormat.IncludeMinutes)
                     )
                     {
                         secondsTimePartUnit = " min";
@@ -637,10 +637,10 @@ namespace FenteNor.Cafe.DataTypes
                         secondsTimePartUnit = " s";
                     }
                 }
-                if (!durationFormat.HasFlag(DurationFormat.Minutes) ||
+                if (!durationFormat.HasFlag(DurationFormat.IncludeMinutes) ||
                     (
-                        durationFormat.HasFlag(DurationFormat.PersonDayAndTime) &&
-                        !durationFormat.HasFlag(DurationFormat.Decimals)
+                        durationFormat.HasFlag(DurationFormat.DisplayUnit) &&
+                        !durationFormat.HasFlag(DurationFormat.MetricTime)
                     )
                 )
                 {
@@ -661,8 +661,8 @@ namespace FenteNor.Cafe.DataTypes
                 // In decimal mode only the smallest shown unit holds a decimal fraction.
                 // hasInitialResult marks that unit, and its value is converted back at one unit
                 // lower.
-                bool hasInitialResult = durationFormat.HasFlag(DurationFormat.Decimals);
-                if (durationFormat.HasFlag(DurationFormat.Seconds))
+                bool hasInitialResult = durationFormat.HasFlag(DurationFormat.MetricTime);
+                if (durationFormat.HasFlag(DurationFormat.IncludeSeconds))
                 {
                     if (hasInitialResult)
                     {
@@ -675,7 +675,7 @@ namespace FenteNor.Cafe.DataTypes
                     }
                 }
                 int second = 0;
-                if (durationFormat.HasFlag(DurationFormat.Minutes))
+                if (durationFormat.HasFlag(DurationFormat.IncludeMinutes))
                 {
                     if (hasInitialResult)
                     {
@@ -688,7 +688,7 @@ namespace FenteNor.Cafe.DataTypes
                     }
                 }
                 int minute = 0;
-                if (durationFormat.HasFlag(DurationFormat.Hours))
+                if (durationFormat.HasFlag(DurationFormat.IncludeHours))
                 {
                     if (hasInitialResult)
                     {
@@ -704,7 +704,7 @@ namespace FenteNor.Cafe.DataTypes
                 // holds minutes, and "millisecond" holds seconds. This matches the 0, hours,
                 // minutes, seconds order of the constructor. Days are added as person-day minutes.
                 timeSpan = new TimeSpan(0, minute,
-                    second + ((durationFormat.HasFlag(DurationFormat.Days)) ? (days * personDayInMinutes) : 0),
+                    second + ((durationFormat.HasFlag(DurationFormat.IncludePersonDays)) ? (days * personDayInMinutes) : 0),
                     millisecond);
 
                 if (hasNegativeSign)
@@ -719,10 +719,10 @@ namespace FenteNor.Cafe.DataTypes
                 // negative duration that rounds to zero shows no "-0".
                 TimeSpan roundedTimeSpan = new TimeSpan(
                     0,
-                    ((durationFormat.HasFlag(DurationFormat.Hours)) ? hoursRounded : 0),
-                    ((durationFormat.HasFlag(DurationFormat.Days)) ? (days * personDayInMinutes) : 0) +
-                      ((durationFormat.HasFlag(DurationFormat.Minutes)) ? minutesRounded : 0),
-                    ((durationFormat.HasFlag(DurationFormat.Seconds)) ? seconds : 0)
+                    ((durationFormat.HasFlag(DurationFormat.IncludeHours)) ? hoursRounded : 0),
+                    ((durationFormat.HasFlag(DurationFormat.IncludePersonDays)) ? (days * personDayInMinutes) : 0) +
+                      ((durationFormat.HasFlag(DurationFormat.IncludeMinutes)) ? minutesRounded : 0),
+                    ((durationFormat.HasFlag(DurationFormat.IncludeSeconds)) ? seconds : 0)
                 );
                 if (0 != roundedTimeSpan.TotalSeconds)
                 {

@@ -9,7 +9,7 @@ namespace FenteNor.Cafe.DataTypes
     /// </summary>
     public static class TimeUtil
     {
-        public static string ToDisplayText(TimeSpan time, TimeFormat timeFormat)
+        public static string ToDisplayText(this TimeSpan time, TimeFormat timeFormat)
         {
             // Adds the span to today's date, so spans of 24 hours or more roll over into the next
             // day and only the time of day is shown.
@@ -25,26 +25,26 @@ namespace FenteNor.Cafe.DataTypes
             if (dateTime.HasValue)
             {
                 DateTime timeValue = dateTime.Value;
-                if (TimeFormat.Undefined == timeFormat)
+                if (TimeFormat.Unspecified == timeFormat)
                 {
-                    timeFormat = TimeFormat.Time;
+                    timeFormat = TimeFormat.OptionStandard;
                 }
-                if (timeFormat.HasFlag(TimeFormat.LongTime))
+                if (timeFormat.HasFlag(TimeFormat.SystemLong))
                 {
                     timeDisplayText = timeValue.ToLongTimeString();
                 }
                 else
                 {
-                    if (timeFormat.HasFlag(TimeFormat.Time))
+                    if (timeFormat.HasFlag(TimeFormat.OptionStandard))
                     {
                         timeDisplayText = timeValue.ToShortTimeString();
                     }
                     else
                     {
                         string hoursFormat = "";
-                        if (timeFormat.HasFlag(TimeFormat.Hours))
+                        if (timeFormat.HasFlag(TimeFormat.TwentyFourHours))
                         {
-                            if (timeFormat.HasFlag(TimeFormat.LeadingZero))
+                            if (timeFormat.HasFlag(TimeFormat.ShowLeadingZero))
                             {
                                 hoursFormat = "HH";
                             }
@@ -55,7 +55,7 @@ namespace FenteNor.Cafe.DataTypes
                         }
                         else
                         {
-                            if (timeFormat.HasFlag(TimeFormat.LeadingZero))
+                            if (timeFormat.HasFlag(TimeFormat.ShowLeadingZero))
                             {
                                 hoursFormat = "hh";
                             }
@@ -68,19 +68,19 @@ namespace FenteNor.Cafe.DataTypes
                         // Minutes take precedence, so when both Minutes and Seconds are set, the
                         // seconds are not shown. When neither is set, the format is empty and
                         // ToString("") gives the culture's default date and time.
-                        if (timeFormat.HasFlag(TimeFormat.Minutes))
+                        if (timeFormat.HasFlag(TimeFormat.IncludeHoursMinutes))
                         {
                             format = hoursFormat + ":" + "mm";
                         }
                         else
                         {
-                            if (timeFormat.HasFlag(TimeFormat.Seconds))
+                            if (timeFormat.HasFlag(TimeFormat.IncludeHoursMinutesSeconds))
                             {
                                 format = hoursFormat + ":" + "mm" + ":" + "ss";
                             }
                         }
                         timeDisplayText = timeValue.ToString(format);
-                        if (timeFormat.HasFlag(TimeFormat.AmPm))
+                        if (timeFormat.HasFlag(TimeFormat.TwelveHoursAmPm))
                         {
                             DateTimeFormatInfo formatInfo = CultureInfo.CurrentCulture.DateTimeFormat;
                             if (timeValue.Hour < 12)

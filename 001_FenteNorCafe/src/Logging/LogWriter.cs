@@ -105,11 +105,11 @@ namespace FenteNor.Cafe.Logging
         [DebuggerStepThrough()]
         public Int32 Write(
             String message,
-            LogImportance logImportance = LogImportance.Information,
-            LogIndentChangeKind logIndentChangeKind = LogIndentChangeKind.None,
+            LogImportance logImportance = LogImportance.Info,
+            LogIndentChangeKind logIndentChangeKind = LogIndentChangeKind.Unchanged,
             Int32 indentLevel = -1,
             Exception exception = null,
-            LogMessageFormat logMessageFormat = LogMessageFormat.StandardFlagSet
+            LogMessageFormat logMessageFormat = LogMessageFormat.OptionDefault
         )
         {
             // Stays 0 when the entry is filtered out, so the return value equals the thread's
@@ -144,17 +144,17 @@ namespace FenteNor.Cafe.Logging
                     // An indentLevel of -1 means none was given, and Specify is then ignored. The
                     // level returned is read before this step, so callers get the level from
                     // before Specify, Increase and Decrease.
-                    if (logIndentChangeKind.HasFlag(LogIndentChangeKind.Specify) && (-1 != indentLevel))
+                    if (logIndentChangeKind.HasFlag(LogIndentChangeKind.Set) && (-1 != indentLevel))
                     {
                         // Only these two importances apply a specified level; any other importance
                         // ignores Specify.
-                        if (logImportance == LogImportance.CaughtException)
+                        if (logImportance == LogImportance.ExceptionCaught)
                         {
                             // A caught exception is logged one level deeper than the given level.
                             // For example, a given level of 3 is written at 4.
                             CurrentLogThreadInfo.IndentLevel = indentLevel + 1;
                         }
-                        else if (logImportance == LogImportance.MethodSuccessInformation)
+                        else if (logImportance == LogImportance.Leave)
                         {
                             CurrentLogThreadInfo.IndentLevel = indentLevel;
                         }
@@ -187,7 +187,7 @@ namespace FenteNor.Cafe.Logging
                     AppendStackTrace(exception, logMessageFormat);
 
                     // Add EOL if format command
-                    if (logMessageFormat.HasFlag(LogMessageFormat.EOL))
+                    if (logMessageFormat.HasFlag(LogMessageFormat.NewLine))
                     {
                         // Without the EOL flag the next entry continues on the same line.
                         AppendText("\r\n");
@@ -197,14 +197,14 @@ namespace FenteNor.Cafe.Logging
                     streamWriter.Flush();
 
                     // Changing indent level according the LogIndentChangeKind
-                    if (logIndentChangeKind.HasFlag(LogIndentChangeKind.Increase))
+                    if (logIndentChangeKind.HasFlag(LogIndentChangeKind.Increment))
                     {
                         // Indent changes take effect after the entry is written. An entry with
                         // Increase stays at the outer level and only the following entries are
                         // nested. If both Increase and Decrease are set, they cancel out.
                         logThreadInfo.IndentLevel = logThreadInfo.IndentLevel + 1;
                     }
-                    if (logIndentChangeKind.HasFlag(LogIndentChangeKind.Decrease))
+                    if (logIndentChangeKind.HasFlag(LogIndentChangeKind.Decrement))
                     {
                         logThreadInfo.IndentLevel = logThreadInfo.IndentLevel - 1;
                     }
@@ -354,15 +354,15 @@ namespace FenteNor.Cafe.Logging
             // Append helper follows the same pattern.
             Boolean allreadyPrepended = prependSpace;
 
-            if (logMessageFormat.HasFlag(LogMessageFormat.DateAndTime))
+            if (logMessageFormat.HasFlag(LogMessageFormat.DateTime))
             {
                 if (prependSpace)
                 {
                     streamWriter.Write(" ");
                 }
-                streamWriter.Write(DateUtil.ToDisplayText(DateTime.Today, DateFormat.ISODate, null));
+                streamWriter.Write(DateUtil.ToDisplayText(DateTime.Today, DateFormat.Sortable, null));
                 streamWriter.Write(" ");
-                streamWriter.Write(TimeUtil.ToDisplayText(DateTime.Now, TimeFormat.TimeWithLongSecondsAndMilliseconds));
+                streamWriter.Write(TimeUtil.ToDisplayText(DateTime.Now, TimeFormat.OptionFull));
 
                 allreadyPrepended = true;
             }
@@ -380,7 +380,7 @@ namespace FenteNor.Cafe.Logging
         {
             Boolean allreadyPrepended = prependSpace;
 
-            if (logMessageFormat.HasFlag(LogMessageFormat.Thread))
+            if (logMessageFormat.HasFlag(LogMessageFormat.ThreadId))
             {
                 if (prependSpace)
                 {
@@ -430,7 +430,7 @@ namespace FenteNor.Cafe.Logging
         {
             Boolean allreadyPrepended = prependSpace;
 
-            if (logMessageFormat.HasFlag(LogMessageFormat.LogImportance))
+            if (logMessageFormat.HasFlag(LogMessageFormat.Importance))
             {
                 if (prependSpace)
                 {
@@ -438,31 +438,31 @@ namespace FenteNor.Cafe.Logging
                 }
                 switch (logImportance)
                 {
-                    case LogImportance.CommunicationProtocol:
+                    case LogImportance.Protocol:
                         streamWriter.Write("PROTOCOL");
                         break;
-                    case LogImportance.CaughtException:
+                    case LogImportance.ExceptionCaught:
                         streamWriter.Write("ERROR (EXCEPTION CAUGHT)");
                         break;
-                    case LogImportance.ThrowingException:
+                    case LogImportance.ExceptionRethrown:
                         streamWriter.Write("ERROR (EXCEPTION RETHROWN)");
                         break;
-                    case LogImportance.CaughtInternalError:
+                    case LogImportance.Error:
                         streamWriter.Write("ERROR (INTERNAL)");
                         break;
-                    case LogImportance.ErrorMessage:
+                    case LogImportance.UserError:
                         streamWriter.Write("ERROR");
                         break;
-                    case LogImportance.InternalWarning:
+                    case LogImportance.Warning:
                         streamWriter.Write("WARNING (INTERNAL)");
                         break;
-                    case LogImportance.Warning:
+                    case LogImportance.UserWarning:
                         streamWriter.Write("WARNING");
                         break;
-                    case LogImportance.MethodCallInformation:
+                    case LogImportance.Enter:
                         streamWriter.Write("ENTER");
                         break;
-                    case LogImportance.MethodSuccessInformation:
+                    case LogImportance.Leave:
                         streamWriter.Write("LEAVE");
                         break;
                     case LogImportance.Input:
@@ -471,10 +471,10 @@ namespace FenteNor.Cafe.Logging
                     case LogImportance.Output:
                         streamWriter.Write("OUTPUT");
                         break;
-                    case LogImportance.Information:
+                    case LogImportance.Info:
                         streamWriter.Write("INFO");
                         break;
-                    case LogImportance.Trac:
+                    case LogImportance.Verbose:
                         streamWriter.Write("VERBOSE");
                         break;
                 }
@@ -543,7 +543,7 @@ namespace FenteNor.Cafe.Logging
             Boolean allreadyPrepended = prependSpace;
 
             // The exception message stays on the same line as the entry text.
-            if (null != exception && (null != exception.Message) && logMessageFormat.HasFlag(LogMessageFormat.ExceptionMessage))
+            if (null != exception && (null != exception.Message) && logMessageFormat.HasFlag(LogMessageFormat.Exception))
             {
                 if (prependSpace)
                 {
@@ -596,30 +596,30 @@ namespace FenteNor.Cafe.Logging
             // importance not listed here is never written.
             switch (logImportance)
             {
-                case LogImportance.CommunicationProtocol:
-                    enabled = this.LogLevel.HasFlag(LogLevel.CommunicationProtocol);
+                case LogImportance.Protocol:
+                    enabled = this.LogLevel.HasFlag(LogLevel.Protocol);
                     break;
-                case LogImportance.CaughtException:
-                case LogImportance.ThrowingException:
-                case LogImportance.CaughtInternalError:
-                case LogImportance.ErrorMessage:
-                    enabled = this.LogLevel.HasFlag(LogLevel.Error);
+                case LogImportance.ExceptionCaught:
+                case LogImportance.ExceptionRethrown:
+                case LogImportance.Error:
+                case LogImportance.UserError:
+                    enabled = this.LogLevel.HasFlag(LogLevel.Errors);
                     break;
-                case LogImportance.InternalWarning:
                 case LogImportance.Warning:
-                    enabled = this.LogLevel.HasFlag(LogLevel.Warning);
+                case LogImportance.UserWarning:
+                    enabled = this.LogLevel.HasFlag(LogLevel.Warnings);
                     break;
-                case LogImportance.MethodCallInformation:
-                case LogImportance.MethodSuccessInformation:
+                case LogImportance.Enter:
+                case LogImportance.Leave:
                 case LogImportance.Input:
                 case LogImportance.Output:
-                    enabled = this.LogLevel.HasFlag(LogLevel.Debug);
+                    enabled = this.LogLevel.HasFlag(LogLevel.EnterLeave);
                     break;
-                case LogImportance.Information:
-                    enabled = this.LogLevel.HasFlag(LogLevel.Informational);
+                case LogImportance.Info:
+                    enabled = this.LogLevel.HasFlag(LogLevel.Info);
                     break;
-                case LogImportance.Trac:
-                    enabled = this.LogLevel.HasFlag(LogLevel.Trac);
+                case LogImportance.Verbose:
+                    enabled = this.LogLevel.HasFlag(LogLevel.Verbose);
                     break;
             }
 

@@ -12,7 +12,7 @@ namespace FenteNor.Cafe.Model
 	public abstract class AbstractModel : ModelItem, IModelInternal
 	{
 		private IPlatformProvider platformProvider;
-		private ValidationMode validationMode = ValidationMode.Relaxed;
+		private ValidationMode validationMode = ValidationMode.None;
 		private bool autoLockItems;
 
 		private bool roundModificationDatesToSeconds = true;

@@ -64,7 +64,7 @@ namespace FenteNor.Cafe.Model
 
 			// generally add the Id property type
 			AddIdPropertyType("C9E7033A-C611-4213-B6E0-3E1B7329C92B", "Id", false, true,
-				Accessibility.AnyAll & ~(Accessibility.AnyConnectedWrite | Accessibility.AnyUnconnectedWrite));
+				Accessibility.AllowFullAccess & ~(Accessibility.AllowWriteAfterConnect | Accessibility.AllowWriteAfterCommit));
 		}
 
 		/// <summary>
@@ -81,7 +81,7 @@ namespace FenteNor.Cafe.Model
 			// write flags cleared, so Id values are readable but not writable through Value when
 			// those checks apply.
 			AddIdPropertyType("C9E7033A-C611-4213-B6E0-3E1B7329C92B", "Id", false, true,
-				Accessibility.AnyAll & ~(Accessibility.AnyConnectedWrite | Accessibility.AnyUnconnectedWrite));
+				Accessibility.AllowFullAccess & ~(Accessibility.AllowWriteAfterConnect | Accessibility.AllowWriteAfterCommit));
 		}
 
 		/// <summary>
@@ -359,7 +359,7 @@ namespace FenteNor.Cafe.Model
 		/// A new model value property type instance.
 		/// </returns>
 		protected IModelPropertyType AddPropertyType(string id, DataType dataType = DataType.String, bool persistent = true,
-			object defaultValue = null, object initialValue = null, Accessibility accessibility = Accessibility.AnyAll, bool isTechnical = false,
+			object defaultValue = null, object initialValue = null, Accessibility accessibility = Accessibility.AllowFullAccess, bool isTechnical = false,
 			IModelPropertyValidator validator = null)
 		{
 			// Uses the id as display name; the overload taking a name lets the two differ.
@@ -434,7 +434,7 @@ namespace FenteNor.Cafe.Model
 		/// A new model value property type instance.
 		/// </returns>
 		protected IModelPropertyType AddPropertyType(string id, string name, DataType dataType = DataType.String, bool persistent = true,
-			object defaultValue = null, object initialValue = null, Accessibility accessibility = Accessibility.AnyAll, bool isTechnical = false,
+			object defaultValue = null, object initialValue = null, Accessibility accessibility = Accessibility.AllowFullAccess, bool isTechnical = false,
 			bool isSynchronizable = true, IModelPropertyValidator validator = null)
 		{
 			// Same as the id-only overload, plus an explicit name and IsSynchronizable.
@@ -504,7 +504,7 @@ namespace FenteNor.Cafe.Model
 		/// A new id model property type instance.
 		/// </returns>
 		protected IModelPropertyType AddIdPropertyType(string id, string name = null, bool isReferencing = false, bool persistent = true,
-			Accessibility accessibility = Accessibility.AnyAll, Type nativePropertyType = null, IModelPropertyValidator validator = null)
+			Accessibility accessibility = Accessibility.AllowFullAccess, Type nativePropertyType = null, IModelPropertyValidator validator = null)
 		{
 			// With no native type given, properties are created as ModelIdValueProperty.
 			if (nativePropertyType == null)
@@ -563,7 +563,7 @@ namespace FenteNor.Cafe.Model
 			// patch in locally stuff
 			result.Name = name;
 			result.IsSynchronizable = false;
-			result.Accessibility = Accessibility.AnyAll;
+			result.Accessibility = Accessibility.AllowFullAccess;
 
 			// add it to the property
 			this.PropertyTypes[id] = result;
@@ -599,7 +599,7 @@ namespace FenteNor.Cafe.Model
 
 			// patch in locally stuff
 			result.Name = name;
-			result.Accessibility = Accessibility.AnyAll;
+			result.Accessibility = Accessibility.AllowFullAccess;
 
 			// add it to the property
 			this.PropertyTypes[id] = result;
@@ -652,7 +652,7 @@ namespace FenteNor.Cafe.Model
 				// to (enumType)0.
 				result.DefaultValue = Enum.ToObject(enumType, 0);
 			}
-			result.Accessibility = Accessibility.AnyAll;
+			result.Accessibility = Accessibility.AllowFullAccess;
 
 			// add it to the property
 			this.PropertyTypes[id] = result;
@@ -689,7 +689,7 @@ namespace FenteNor.Cafe.Model
 			result.Name = name;
 			// Reference value property types are never synchronizable.
 			result.IsSynchronizable = false;
-			result.Accessibility = Accessibility.AnyAll;
+			result.Accessibility = Accessibility.AllowFullAccess;
 
 			// add it to the property
 			this.PropertyTypes[id] = result;
@@ -723,7 +723,7 @@ namespace FenteNor.Cafe.Model
 			result.Name = name;
 			// Derived value property types are never synchronizable and take no persistent flag.
 			result.IsSynchronizable = false;
-			result.Accessibility = Accessibility.AnyAll;
+			result.Accessibility = Accessibility.AllowFullAccess;
 			result.Validator = validator;
 
 			// add it to the property
@@ -751,7 +751,7 @@ namespace FenteNor.Cafe.Model
 			// patch in locally stuff
 			result.Name = name;
 			// Accessibility is fixed at AnyAll; no validator is assigned.
-			result.Accessibility = Accessibility.AnyAll;
+			result.Accessibility = Accessibility.AllowFullAccess;
 
 			// add it to the property
 			this.PropertyTypes[id] = result;
@@ -788,7 +788,7 @@ namespace FenteNor.Cafe.Model
 		{
 			// patch in given stuff
 			IModelPropertyTypeInternal result = new ModelItemPropertyType(id, DataType.ModelItem,
-				persistent ? PersistenceMode.Owned : PersistenceMode.NotPersistent, typeof(ModelItemProperty), subItemType);
+				persistent ? PersistenceMode.Owned : PersistenceMode.Transient, typeof(ModelItemProperty), subItemType);
 
 			// patch in parent objects
 			result.ParentObject = this;
@@ -796,7 +796,7 @@ namespace FenteNor.Cafe.Model
 			// patch in locally defined stuff
 			result.Name = name;
 			// Uses persistence mode Owned when persistent, otherwise NotPersistent.
-			result.Accessibility = Accessibility.AnyAll;
+			result.Accessibility = Accessibility.AllowFullAccess;
 			// With createWithParent false, InitializeProperties skips this property type when
 			// instances are created.
 			result.CreateWithParent = createWithParent;
@@ -870,7 +870,7 @@ namespace FenteNor.Cafe.Model
 
 			// patch in locally defined stuff
 			result.Name = name;
-			result.Accessibility = Accessibility.AnyAll;
+			result.Accessibility = Accessibility.AllowFullAccess;
 			result.Validator = validator;
 			// This back link lets the list-map item type's Model resolve through the property
 			// type.

@@ -187,12 +187,12 @@ namespace FenteNor.Cafe.Model
 					IModel model = i_propType.Model;
 					// Validation runs only when the model's mode includes NoValidationInInputMode
 					// and a validator exists; otherwise the value is assigned unchecked.
-					if (model.ValidationMode.HasFlag(FenteNor.Cafe.Model.Validation.ValidationMode.NoValidationInInputMode) && i_propType.Validator != null)
+					if (model.ValidationMode.HasFlag(FenteNor.Cafe.Model.Validation.ValidationMode.CheckAssignments) && i_propType.Validator != null)
 					{
 						// The third argument requests only a conformity check when the mode
 						// includes NoValidationButConformityCheck.
 						validationResult = i_propType.Validator.Validate(value, this,
-							model.ValidationMode.HasFlag(FenteNor.Cafe.Model.Validation.ValidationMode.NoValidationButConformityCheck));
+							model.ValidationMode.HasFlag(FenteNor.Cafe.Model.Validation.ValidationMode.ThrowExceptions));
 					}
 
 					// only assign things if the validation allows it
@@ -323,7 +323,7 @@ namespace FenteNor.Cafe.Model
 
 			// Read access is checked only for unconnected properties, against the connected-read
 			// flag.
-			bool readAccessGranted = (int)(this.PropertyType.Accessibility & Accessibility.AnyConnectedRead) != 0;
+			bool readAccessGranted = (int)(this.PropertyType.Accessibility & Accessibility.AllowWriteBeforeConnect) != 0;
 			if (!connected && !readAccessGranted)
 			{
 				reason = 1;
@@ -331,7 +331,7 @@ namespace FenteNor.Cafe.Model
 
 			if (reason == 0)
 			{
-				bool connectedWriteAccessGranted = (int)(this.PropertyType.Accessibility & Accessibility.AnyConnectedWrite) != 0;
+				bool connectedWriteAccessGranted = (int)(this.PropertyType.Accessibility & Accessibility.AllowWriteAfterConnect) != 0;
 				if (connected && !connectedWriteAccessGranted)
 				{
 					reason = 2;
@@ -340,7 +340,7 @@ namespace FenteNor.Cafe.Model
 
 			if (reason == 0)
 			{
-				bool unconnectedWriteAccessGranted = (int)(this.PropertyType.Accessibility & Accessibility.AnyUnconnectedWrite) != 0;
+				bool unconnectedWriteAccessGranted = (int)(this.PropertyType.Accessibility & Accessibility.AllowWriteAfterCommit) != 0;
 				// Unconnected write access is required only once the property has been committed.
 				if (!this.NeverCommitted && !unconnectedWriteAccessGranted)
 				{
@@ -348,7 +348,7 @@ namespace FenteNor.Cafe.Model
 				}
 			}
 
-			bool setterAllowance = (int)(this.PropertyType.Accessibility & Accessibility.Initialisation) != 0;
+			bool setterAllowance = (int)(this.PropertyType.Accessibility & Accessibility.AllowWriteWhenNull) != 0;
 			if (valueOld == null && !setterAllowance)
 			{
 				setReason = 13;
@@ -394,12 +394,12 @@ namespace FenteNor.Cafe.Model
 		public virtual IModelObject CreateCopy(CopyMode copyMode)
 		{
 			// create instance
-			AbstractModelProperty copy = this.PropertyType.CreateInstance(null, copyMode == CopyMode.TechnicalEverything
+			AbstractModelProperty copy = this.PropertyType.CreateInstance(null, copyMode == CopyMode.OptionWorkingCopy
 				? this.NeverCommitted
 				: true) as AbstractModelProperty;
 
 			// check if also the technical aspects should be copied
-			bool copyTechnical = copyMode.HasFlag(CopyMode.TechnicalPart);
+			bool copyTechnical = copyMode.HasFlag(CopyMode.IncludeInternalAttributes);
 			// Without the technical part, the copy keeps the state from CreateInstance and is only
 			// marked loaded; the value is not copied in this base class.
 			if (copyTechnical)
@@ -449,7 +449,7 @@ namespace FenteNor.Cafe.Model
 			}
 
 			// check if the technical parts shall also be compared
-			bool compareTechnical = compareMode.HasFlag(CompareMode.TechnicalPart);
+			bool compareTechnical = compareMode.HasFlag(CompareMode.IncludeInternalAttributes);
 			if (result)
 			{
 				if (compareTechnical)
@@ -480,7 +480,7 @@ namespace FenteNor.Cafe.Model
 		public virtual void UpdateFrom(IModelObject modelObject, UpdateMode updateMode)
 		{
 			// check whether to update the technical parts or not
-			bool updateTechnical = updateMode.HasFlag(UpdateMode.TechnicalPart);
+			bool updateTechnical = updateMode.HasFlag(UpdateMode.IncludeInternalAttributes);
 			if (modelObject != null)
 			{
 				if (updateTechnical)

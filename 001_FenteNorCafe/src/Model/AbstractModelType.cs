@@ -19,8 +19,8 @@ namespace FenteNor.Cafe.Model {
 
         private void Init() {
             // Technical lists hold references to items, so the lists themselves are not persisted.
-            AddListMapModelItemPropertyType("E756C3D2-1A66-45A6-8D99-1075B2A4542B", "LockedItems", new ModelItemType(null, typeof(IModelItem)), PersistenceMode.Technical, PersistenceMode.Reference);
-            AddListMapModelItemPropertyType("8455FD36-B013-4003-957F-87B00164D326", "LockFailedItems", new ModelItemType(null, typeof(IModelItem)), PersistenceMode.Technical, PersistenceMode.Reference);
+            AddListMapModelItemPropertyType("E756C3D2-1A66-45A6-8D99-1075B2A4542B", "LockedItems", new ModelItemType(null, typeof(IModelItem)), PersistenceMode.Transient, PersistenceMode.Reference);
+            AddListMapModelItemPropertyType("8455FD36-B013-4003-957F-87B00164D326", "LockFailedItems", new ModelItemType(null, typeof(IModelItem)), PersistenceMode.Transient, PersistenceMode.Reference);
         }
 
         #endregion

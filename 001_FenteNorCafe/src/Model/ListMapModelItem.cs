@@ -9,7 +9,7 @@ namespace FenteNor.Cafe.Model
 	/// <summary>
 	/// Represents a list map model item that handles itself as a list in which every item is guaranteed to have a unique id.
 	/// </summary>
-    public class ListMapModelItem<T> : ModelItem, IListMapModelItemInternal
+    public class ListMapModelItem<T> : ModelItem, IListMapModelItemInternal, IListMapModelItem<T>
 		where T : IModelItem
     {
 		//---- fields --------------------------------------------------------------------------------------------------

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using FenteNor.Cafe.DataTypes;
 using FenteNor.Cafe.Model.Serialize;
 using FenteNor.Cafe.Platform;
 
@@ -34,12 +35,12 @@ namespace FenteNor.Cafe.Model
 		{
 			ListMapModelItemProperty copy = base.CreateCopy(copyMode) as ListMapModelItemProperty;
 
-			// Each suppress flag is true when the copy mode lacks the matching Keep flag; a
+			// Each suppress flag is true when the copy mode has the matching Exclude flag; a
 			// condition below is skipped only when the property fails its test and the flag is
 			// set.
-			bool suppressIfTechnical		= ! copyMode.HasFlag(CopyMode.KeepNonWritableNonSynchronizableProperties);
-			bool suppressIfNonSynchroniz	= ! copyMode.HasFlag(CopyMode.KeepProperties);
-			bool suppressIfNotLoaded		= ! copyMode.HasFlag(CopyMode.KeepUnloadedItems);
+			bool suppressIfTechnical		= copyMode.HasFlag(CopyMode.ExcludeTechnicalProperties);
+			bool suppressIfNonSynchroniz	= copyMode.HasFlag(CopyMode.ExcludeNonSynchronizableProperties);
+			bool suppressIfNotLoaded		= copyMode.HasFlag(CopyMode.ExcludeNonLoadedProperties);
 
 			// isTechnical holds the negation of PropertyType.IsTechnical, so it is true for a
 			// property that is not technical.
@@ -103,9 +104,9 @@ namespace FenteNor.Cafe.Model
 			base.UpdateFrom(modelObject, updateMode);
 			IModelItemInternal itemIntern = this.Value as IModelItemInternal;
 
-			bool suppressIfTechnical		= ! updateMode.HasFlag(UpdateMode.TakeOverWritableNonSynchronizableProperties);
-			bool suppressIfNonSynchroniz	= ! updateMode.HasFlag(UpdateMode.TakeOverProperties);
-			bool suppressIfNotLoaded		= ! updateMode.HasFlag(UpdateMode.TakeOverLoadedItems);
+			bool suppressIfTechnical		= updateMode.HasFlag(UpdateMode.ExcludeTechnicalProperties);
+			bool suppressIfNonSynchroniz	= updateMode.HasFlag(UpdateMode.ExcludeNonSynchronizableProperties);
+			bool suppressIfNotLoaded		= updateMode.HasFlag(UpdateMode.ExcludeNonLoadedProperties);
 
 			bool isTechnical				= ! PropertyType.IsTechnical;
 			bool synchronizable				= PropertyType.IsSynchronizable;
@@ -337,7 +338,7 @@ namespace FenteNor.Cafe.Model
 			{
 				// We load
 
-				if (PropertyType.PersistenceMode == PersistenceMode.ModelPart)
+				if (PropertyType.PersistenceMode == PersistenceMode.Owned)
 				{
 					IModelPropertySerializer propertySerializer = PropertyType.PropertySerializer;
 
@@ -356,7 +357,7 @@ namespace FenteNor.Cafe.Model
 						Modified = false;
 					}
 				}
-				else if (PropertyType.PersistenceMode == PersistenceMode.Technical)
+				else if (PropertyType.PersistenceMode == PersistenceMode.Transient)
 				{
 					// Try to get initial values
 

@@ -77,8 +77,8 @@ namespace FenteNor.Cafe.Model
         {
             // The ids here must match those read by ListModelItem's IsSelected and IsLastItem
             // accessors.
-            this.AddPropertyType("F79B47DD-9264-4FA8-A2FB-49D66A78477F", "IsSelected", DataType.Boolean, translate: false);
-			this.AddPropertyType("76F1AC12-E7C7-407E-9AA0-497FA42C45ED", "IsLastItem", DataType.Boolean, translate: false);
+            this.AddPropertyType("F79B47DD-9264-4FA8-A2FB-49D66A78477F", "IsSelected", DataType.Boolean);
+			this.AddPropertyType("76F1AC12-E7C7-407E-9AA0-497FA42C45ED", "IsLastItem", DataType.Boolean);
         }
 	}
 }

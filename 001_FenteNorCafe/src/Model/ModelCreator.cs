@@ -96,9 +96,9 @@ namespace FenteNor.Cafe.Model
 
         protected virtual IModelItemPropertyInternal CreateModelProperty(IModelItemTypeInternal modelType)
         {
-            // The root property type is registry-based and file-persisted, and it holds its values
+            // The root property type is file-persisted, and it holds its values
             // as ModelItemProperty with the given item type.
-            IModelPropertyTypeInternal modelPropertyType = new ModelItemPropertyType(modelPropertyId, TechnicalDataType.Registry, PersistenceMode.File, typeof(ModelItemProperty), modelType);
+            IModelPropertyTypeInternal modelPropertyType = new ModelItemPropertyType(modelPropertyId, DataType.ModelItem, PersistenceMode.Persistent, typeof(ModelItemProperty), modelType);
             // The serializer delegates item handling to the item type's own ItemSerializer.
             ModelItemPropertySerializer propertySerializer = new ModelItemPropertySerializer(modelPropertyType, modelPropertyName, null, modelType.ItemSerializer);
             // The property type and its serializer refer to each other, so the back-link is set

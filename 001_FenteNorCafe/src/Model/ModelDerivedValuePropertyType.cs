@@ -10,7 +10,7 @@ namespace FenteNor.Cafe.Model
     /// </summary>
     public class ModelDerivedValuePropertyType : ModelPropertyType
     {
-        public ModelDerivedValuePropertyType(String id, DataType dataType) : base(id, dataType, PersistenceMode.None, typeof(ModelDerivedValueProperty)) {}
+        public ModelDerivedValuePropertyType(String id, DataType dataType) : base(id, dataType, PersistenceMode.Derived, typeof(ModelDerivedValueProperty)) {}
 
 		public override IModelProperty CreateInstance(IModelItem parentItem, Boolean neverCommitted)
 		{

@@ -1,5 +1,6 @@
 using System;
 using FenteNor.Cafe.Model;
+using FenteNor.Cafe.Model.Serialize;
 
 namespace FenteNor.Cafe.Model
 {
@@ -20,7 +21,7 @@ namespace FenteNor.Cafe.Model
 
 			// Only a defining, non-referencing id gets a fresh guid on ForceNewDefiningId, so a
 			// copy can have a new identity while references stay as they were.
-			if (copyMode.HasFlag(CopyMode.ForceNewDefiningId) && propertyType.IsDefining && !propertyType.IsReferencing)
+			if (copyMode.HasFlag(CopyMode.PerformNewDefiningIds) && propertyType.IsDefining && !propertyType.IsReferencing)
 			{
 				IModelInternal model = propertyType.Model as IModelInternal;
 
@@ -41,7 +42,7 @@ namespace FenteNor.Cafe.Model
 			ModelIdValuePropertyType propertyType = PropertyType as ModelIdValuePropertyType;
 			// With IgnoreDefiningIds, defining ids are left out of the comparison, so the base
 			// result stands; referencing ids are always compared.
-			if (!compareMode.HasFlag(CompareMode.IgnoreDefiningIds) || !propertyType.IsDefining || propertyType.IsReferencing)
+			if (!compareMode.HasFlag(CompareMode.ExcludeDefiningIds) || !propertyType.IsDefining || propertyType.IsReferencing)
 			{
 				IModelPropertyInternal other = modelObject as IModelPropertyInternal;
 				Object thisValue = this.Value;
@@ -59,7 +60,7 @@ namespace FenteNor.Cafe.Model
 			base.UpdateFrom(modelObject, updateMode);
 
 			ModelIdValuePropertyType propertyType = PropertyType as ModelIdValuePropertyType;
-			if (!updateMode.HasFlag(UpdateMode.IgnoreDefiningIds) || !propertyType.IsDefining)
+			if (!updateMode.HasFlag(UpdateMode.ExcludeDefiningIds) || !propertyType.IsDefining)
 			{
 				// The source value is taken only where overwrite protection allows writes, checked
 				// against the current value.

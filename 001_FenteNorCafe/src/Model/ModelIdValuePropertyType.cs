@@ -44,8 +44,8 @@ namespace FenteNor.Cafe.Model
 		)
 			: base(
 				id
-				, DataType.ReferenceGuid
-				, (persistent) ? PersistenceMode.Persistent : PersistenceMode.Ram
+				, DataType.StringNullable
+				, (persistent) ? PersistenceMode.Persistent : PersistenceMode.Transient
 				, nativePropertyType
 			) {
 			IsReferencing = isReferencing;

@@ -46,6 +46,20 @@ namespace FenteNor.Cafe.Model
         void HandleListMapModelItemSort(IListMapModelItemInternal listMapModelItem);
     }
 
+    /// <summary>
+    /// Internal view of a list map model item, as its owning item and property handle it.
+    /// </summary>
+    public interface IListMapModelItemInternal : IListMapModelItem, IModelItemInternal
+    {
+    }
+
+    /// <summary>
+    /// Marks an item that lives inside an <see cref="ISimpleContainerModelItem"/>.
+    /// </summary>
+    public interface ISimpleSubModelItem : IModelItem
+    {
+    }
+
     public interface IModelItemListMapInternal
     {
         IEnumerable<IModelItem> ListAsEnumeration { get; }

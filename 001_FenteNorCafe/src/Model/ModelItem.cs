@@ -153,7 +153,7 @@ namespace FenteNor.Cafe.Model
                         var propertyType = property.PropertyType;
 
                         // Only lists needs extra checking, items are handled in IModelItem.Modified
-                        if (propertyType.PersistenceMode == PersistenceMode.List
+                        if (propertyType.PersistenceMode == PersistenceMode.Owned
                             && keyValue.Value.ModifiedRecursive)
                         {
                             collectionModified = true;
@@ -175,7 +175,7 @@ namespace FenteNor.Cafe.Model
         {
             // Only a working copy keeps the source's NeverCommitted value. Copy and Duplicate
             // always produce items treated as never committed.
-            Boolean neverCommitted = copyMode == CopyMode.WorkingCopy ? this.NeverCommitted : true;
+            Boolean neverCommitted = copyMode == CopyMode.OptionWorkingCopy ? this.NeverCommitted : true;
 
             // First we create a new instance of the item type 
             ModelItem item = ItemType.CreateInstance(neverCommitted) as ModelItem;
@@ -195,7 +195,7 @@ namespace FenteNor.Cafe.Model
 
             // Without IncludeStats, Connected stays false. Together with Loaded set true, this
             // means EnsureLoaded never tries to load the copy.
-            if (copyMode.HasFlag(CopyMode.IncludeStats))
+            if (copyMode.HasFlag(CopyMode.IncludeInternalAttributes))
             {
                 // We copy the parent object
                 item.ParentObject = this.ParentObject;
@@ -218,18 +218,18 @@ namespace FenteNor.Cafe.Model
             }
 
             // From the copy mode we determine the CopyKind
-            if (copyMode == CopyMode.Copy)
+            if (copyMode == CopyMode.OptionCopy)
             {
                 // These tests compare the whole mode value with ==. If CopyMode values are
                 // combined, for example WorkingCopy with IncludeStats, none of them matches and
                 // CopyKind keeps the value from CreateInstance.
                 item.CopyKind = CopyKind.Copy;
             }
-            else if (copyMode == CopyMode.Duplicate)
+            else if (copyMode == CopyMode.OptionDuplicate)
             {
                 item.CopyKind = CopyKind.Duplicate;
             }
-            else if (copyMode == CopyMode.WorkingCopy)
+            else if (copyMode == CopyMode.OptionWorkingCopy)
             {
                 item.CopyKind = CopyKind.WorkingCopy;
             }
@@ -267,12 +267,12 @@ namespace FenteNor.Cafe.Model
                     {
                         var property = keyValue.Value;
 
-                        // CompareMode.ImportantEvents: Only check properties which are not technical
-                        // CompareMode.Synchronizable: Only check properties which are marked to be Synchronizable
-                        // CompareMode.Loaded: Only check Loaded properties
-                        Boolean check1 = !compareMode.HasFlag(CompareMode.ImportantEvents);
-                        Boolean check2 = !compareMode.HasFlag(CompareMode.Synchronizable);
-                        Boolean check3 = !compareMode.HasFlag(CompareMode.Loaded);
+                        // CompareMode.ExcludeTechnicalProperties: Only check properties which are not technical
+                        // CompareMode.ExcludeNonSynchronizableProperties: Only check properties which are marked to be Synchronizable
+                        // CompareMode.ExcludeNonLoadedProperties: Only check Loaded properties
+                        Boolean check1 = !compareMode.HasFlag(CompareMode.ExcludeTechnicalProperties);
+                        Boolean check2 = !compareMode.HasFlag(CompareMode.ExcludeNonSynchronizableProperties);
+                        Boolean check3 = !compareMode.HasFlag(CompareMode.ExcludeNonLoadedProperties);
                         // The Loaded filter looks at this item's property. UpdateFrom looks at the
                         // source's property instead.
                         Boolean isNotTechnical = !property.PropertyType.IsTechnical;
@@ -290,8 +290,8 @@ namespace FenteNor.Cafe.Model
                                 if (isLoaded || check3)
                                 {
                                     // Maps and cache properties are not used for comparison
-                                    if (property.PropertyType.PersistenceMode != PersistenceMode.Map &&
-                                        property.PropertyType.PersistenceMode != PersistenceMode.Cache)
+                                    if (property.PropertyType.PersistenceMode != PersistenceMode.Derived &&
+                                        property.PropertyType.PersistenceMode != PersistenceMode.Transient)
                                     {
                                         // Get the compare object property; a missing property means the objects differ
                                         IModelPropertyInternal compareObjectProperty = null;
@@ -315,7 +315,7 @@ namespace FenteNor.Cafe.Model
             if (equal)
             {
                 // Only do this check if specified to do so
-                if (compareMode.HasFlag(CompareMode.State))
+                if (compareMode.HasFlag(CompareMode.IncludeInternalAttributes))
                 {
                     // The State flag requires modelObject to be a ModelItem. Loaded, CopyKind,
                     // ParentObject and PersistenceObject are not part of this comparison.
@@ -356,12 +356,12 @@ namespace FenteNor.Cafe.Model
 
                     if (null != compareObjectProperty)
                     {
-                        // UpdateMode.ImportantEvents: Only update properties which are not technical
-                        // UpdateMode.Synchronizable: Only update properties which are marked to be Synchronizable
-                        // UpdateMode.Loaded: Only update Loaded properties
-                        Boolean update1 = !updateMode.HasFlag(UpdateMode.ImportantEvents);
-                        Boolean update2 = !updateMode.HasFlag(UpdateMode.Synchronizable);
-                        Boolean update3 = !updateMode.HasFlag(UpdateMode.Loaded);
+                        // UpdateMode.ExcludeTechnicalProperties: Only update properties which are not technical
+                        // UpdateMode.ExcludeNonSynchronizableProperties: Only update properties which are marked to be Synchronizable
+                        // UpdateMode.ExcludeNonLoadedProperties: Only update Loaded properties
+                        Boolean update1 = !updateMode.HasFlag(UpdateMode.ExcludeTechnicalProperties);
+                        Boolean update2 = !updateMode.HasFlag(UpdateMode.ExcludeNonSynchronizableProperties);
+                        Boolean update3 = !updateMode.HasFlag(UpdateMode.ExcludeNonLoadedProperties);
                         Boolean isNotTechnical = !property.PropertyType.IsTechnical;
                         Boolean isSynchronizable = property.PropertyType.IsSynchronizable;
                         // The Loaded filter uses the source's property. Only values the source has
@@ -391,7 +391,7 @@ namespace FenteNor.Cafe.Model
                 // State is copied even when the properties were skipped above. The State flag
                 // requires modelObject to be a ModelItem. Loaded, CopyKind, ParentObject and
                 // PersistenceObject are not copied.
-                var atomicItemUpdate = updateMode.HasFlag(UpdateMode.State);
+                var atomicItemUpdate = updateMode.HasFlag(UpdateMode.IncludeInternalAttributes);
                 if (null != modelObject)
                 {
                     if (atomicItemUpdate)
@@ -991,8 +991,8 @@ namespace FenteNor.Cafe.Model
                 ModelItemPropertyType itemPropertyType = property.PropertyType as ModelItemPropertyType;
                 // Only SingleModelItem and MapModelItem properties produce an item; any other data
                 // type returns null.
-                Boolean isItemProperty = itemPropertyType.DataType == DataType.SingleModelItem;
-                Boolean isItemMapProperty = itemPropertyType.DataType == DataType.MapModelItem;
+                Boolean isItemProperty = itemPropertyType.DataType == DataType.ModelItem;
+                Boolean isItemMapProperty = itemPropertyType.DataType == DataType.ListMapModelItem;
 
                 if (isItemProperty || isItemMapProperty)
                 {

@@ -27,7 +27,7 @@ namespace FenteNor.Cafe.Model
 		{
 			ModelItemListMapProperty<T> copy = base.CreateCopy(copyMode) as ModelItemListMapProperty<T>;
 
-			var isUpwards = copyMode.HasFlag(CopyMode.Upwards);
+			var isUpwards = copyMode.HasFlag(CopyMode.ExcludeNonLoadedProperties);
 
 			// Upward copies skip loading, so an unloaded list is copied as empty.
 			if (!isUpwards)
@@ -367,7 +367,7 @@ namespace FenteNor.Cafe.Model
 				{
 					// Only the ModelItemList data type loads from storage; other persistent list
 					// types are marked loaded without loading.
-					if (DataType.ModelItemList == PropertyType.DataType)
+					if (DataType.ModelItemListMap == PropertyType.DataType)
 					{
 						var itemType = (PropertyType as ModelItemPropertyType).ItemType;
 						var flushableItemType = (itemType.ItemSerializer as IModelItemSerializerInternal);

@@ -33,7 +33,7 @@ namespace FenteNor.Cafe.Model {
             ModelItemProperty copy = base.CreateCopy(copyMode) as ModelItemProperty;
             // A Reference copy shares unloaded state and never triggers a load. Any other mode
             // loads first so the nested item is present to copy.
-            bool copyIfLoaded = !copyMode.HasFlag(CopyMode.Reference);
+            bool copyIfLoaded = !copyMode.HasFlag(CopyMode.ExcludeNonLoadedProperties);
 
             if(copyIfLoaded) {
                 EnsureLoaded();
@@ -86,9 +86,9 @@ namespace FenteNor.Cafe.Model {
 
             IModelItemInternal itemValue = this.Value as IModelItemInternal;
 
-            bool copyIfNotTechnical = !updateMode.HasFlag(UpdateMode.Clone);
-            bool copyIfSynchronizable = !updateMode.HasFlag(UpdateMode.DeepReference);
-            bool copyIfLoaded = !updateMode.HasFlag(UpdateMode.Reference);
+            bool copyIfNotTechnical = !updateMode.HasFlag(UpdateMode.ExcludeTechnicalProperties);
+            bool copyIfSynchronizable = !updateMode.HasFlag(UpdateMode.ExcludeNonSynchronizableProperties);
+            bool copyIfLoaded = !updateMode.HasFlag(UpdateMode.ExcludeNonLoadedProperties);
 
             // True when the property type is not technical, despite the name.
             bool valueIsTechnical = !this.PropertyType.IsTechnical;
@@ -128,7 +128,7 @@ namespace FenteNor.Cafe.Model {
         public override bool Unload() {
             bool result = false;
 
-            if(this.Loaded && (this.PropertyType.PersistenceMode == PersistenceMode.PerItem)) {
+            if(this.Loaded && (this.PropertyType.PersistenceMode == PersistenceMode.Persistent)) {
                 this.ValueInternal = null;
                 this.Loaded = false;
                 this.Modified = false;
@@ -295,7 +295,7 @@ namespace FenteNor.Cafe.Model {
         /// </summary>
         public override void EnsureLoaded() {
             if(!this.Loaded) {
-                if ((this.PropertyType.PersistenceMode == PersistenceMode.PerItem) && (!this.NeverCommitted) && (this.PropertyType.DataType == DataType.ModelItem)) {
+                if ((this.PropertyType.PersistenceMode == PersistenceMode.Persistent) && (!this.NeverCommitted) && (this.PropertyType.DataType == DataType.ModelItem)) {
                     ModelItemPropertyType itemPropertyType = this.PropertyType as ModelItemPropertyType;
                     IModelItemSerializerInternal itemSerializer = itemPropertyType.ItemType.ItemSerializer as IModelItemSerializerInternal;
                     PersistenceObject persistenceObject = itemSerializer.LoadPersistenceObject(this);

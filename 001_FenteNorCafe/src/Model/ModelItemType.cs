@@ -60,7 +60,7 @@ namespace FenteNor.Cafe.Model
 				{
 					// All property types of this meta type become technical, so they are never
 					// serialized as model parts.
-					entry.Value.PersistenceMode = PersistenceMode.Technical;
+					entry.Value.PersistenceMode = PersistenceMode.Transient;
 				}
 
                 ModelItemType.modelItemType = modelItemTypeInst;
@@ -88,10 +88,10 @@ namespace FenteNor.Cafe.Model
         { 
             // A ModelItemMap is build on topt of a ModelItemList.
 			IModelPropertyTypeInternal propertyType = 
-				new ModelItemListMapPropertyType<T>("7F28E8C6-611B-4626-A524-D9A091AE348E", DataType.ModelItemList, itemPersistenceMode, subItemType);
-			((IModelObjectInternal)propertyType).ParentObject = this;
+				new ModelItemListMapPropertyType<T>("7F28E8C6-611B-4626-A524-D9A091AE348E", DataType.ModelItemListMap, itemPersistenceMode, subItemType);
+			((INamedModelObjectInternal)propertyType).ParentObject = this;
 			propertyType.Name = "ItemListMap";
-			propertyType.Accessibility = Accessibility.Read | Accessibility.Write | Accessibility.SynchronizeIn | Accessibility.SynchronizeOut | Accessibility.MasterWrite;
+			propertyType.Accessibility = Accessibility.AllowRead | (Accessibility.AllowWriteBeforeConnect | Accessibility.AllowWriteAfterConnect | Accessibility.AllowWriteAfterCommit) | Accessibility.SynchronizeIn | Accessibility.SynchronizeOut | Accessibility.MasterWrite;
             // The items load together with the owning item rather than on separate demand.
             propertyType.LoadWithParent = true;
             

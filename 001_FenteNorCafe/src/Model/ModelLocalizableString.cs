@@ -83,7 +83,7 @@ namespace FenteNor.Cafe.Model {
 
             // An equal source changes nothing and leaves Modified as it is. An empty or null
             // source clears the existing text.
-            if (otherLocalizableString != null && !this.CompareTo(otherLocalizableString, CompareMode.Normal)) {
+            if (otherLocalizableString != null && !this.CompareTo(otherLocalizableString, CompareMode.Unspecified)) {
                 if (otherLocalizableString.Dictionary != null && 0 < otherLocalizableString.Dictionary.Count) {
                     if (this.Dictionary != null) {
                         this.Dictionary.Clear();

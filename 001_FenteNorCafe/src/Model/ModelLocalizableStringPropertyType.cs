@@ -9,7 +9,7 @@ namespace FenteNor.Cafe.Model {
         #region Initialization
 
         public ModelLocalizableStringPropertyType(string id, bool persistent)
-            : base(id, DataType.ModelLocalizableString, persistent ? PersistenceMode.PerItem : PersistenceMode.Technical, typeof(ModelObjectProperty)) {
+            : base(id, DataType.LocalizableString, persistent ? PersistenceMode.Persistent : PersistenceMode.Transient, typeof(ModelObjectProperty)) {
         }
 
         #endregion

@@ -19,9 +19,9 @@ namespace FenteNor.Cafe.Model {
         public override IModelObject CreateCopy(CopyMode copyMode) {
             IModelPropertyInternal copy = base.CreateCopy(copyMode) as IModelPropertyInternal;
 
-            bool copyIfNotTechnical = !copyMode.HasFlag(CopyMode.Clone);
-            bool copyIfSynchronizable = !copyMode.HasFlag(CopyMode.DeepReference);
-            bool copyIfLoaded = !copyMode.HasFlag(CopyMode.Reference);
+            bool copyIfNotTechnical = !copyMode.HasFlag(CopyMode.ExcludeTechnicalProperties);
+            bool copyIfSynchronizable = !copyMode.HasFlag(CopyMode.ExcludeNonSynchronizableProperties);
+            bool copyIfLoaded = !copyMode.HasFlag(CopyMode.ExcludeNonLoadedProperties);
 
             bool valueIsTechnical = !this.PropertyType.IsTechnical;
             bool valueIsSynchronizable = this.PropertyType.IsSynchronizable;
@@ -88,7 +88,7 @@ namespace FenteNor.Cafe.Model {
         public override bool Unload() {
             bool result = false;
 
-            if (this.Loaded && (this.PropertyType.PersistenceMode == PersistenceMode.PerItem)) {
+            if (this.Loaded && (this.PropertyType.PersistenceMode == PersistenceMode.Persistent)) {
                 IModelObject modelObject = this.ValueInternal as IModelObject;
                 // The object is unloaded but kept, so the same instance is filled again on the
                 // next load.
@@ -136,7 +136,7 @@ namespace FenteNor.Cafe.Model {
 
         public override void EnsureLoaded() {
             if(!this.Loaded) {
-                if((this.PropertyType.PersistenceMode == PersistenceMode.PerItem) && (!this.NeverCommitted) && (this.PropertyType.PropertySerializer != null)) {
+                if((this.PropertyType.PersistenceMode == PersistenceMode.Persistent) && (!this.NeverCommitted) && (this.PropertyType.PropertySerializer != null)) {
                     IModelPropertySerializerInternal serializer = this.PropertyType.PropertySerializer as IModelPropertySerializerInternal;
                     serializer.Load(this);
                     this.Modified = false;

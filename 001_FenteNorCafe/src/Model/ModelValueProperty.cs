@@ -17,9 +17,9 @@ namespace FenteNor.Cafe.Model {
         public override IModelObject CreateCopy(CopyMode copyMode) {
             ModelValueProperty copy = base.CreateCopy(copyMode) as ModelValueProperty;
 
-            bool copyIfNotTechnical = !copyMode.HasFlag(CopyMode.Clone);
-            bool copyIfSynchronizable = !copyMode.HasFlag(CopyMode.DeepReference);
-            bool copyIfLoaded = !copyMode.HasFlag(CopyMode.Reference);
+            bool copyIfNotTechnical = !copyMode.HasFlag(CopyMode.ExcludeTechnicalProperties);
+            bool copyIfSynchronizable = !copyMode.HasFlag(CopyMode.ExcludeNonSynchronizableProperties);
+            bool copyIfLoaded = !copyMode.HasFlag(CopyMode.ExcludeNonLoadedProperties);
 
             bool valueIsTechnical = !this.PropertyType.IsTechnical;
             bool valueIsSynchronizable = this.PropertyType.IsSynchronizable;
@@ -66,7 +66,7 @@ namespace FenteNor.Cafe.Model {
         public override bool Unload() {
             bool result = false;
 
-            if(this.Loaded && (this.PropertyType.PersistenceMode == PersistenceMode.PerItem)) {
+            if(this.Loaded && (this.PropertyType.PersistenceMode == PersistenceMode.Persistent)) {
                 // Reset to the type default rather than null, so readers of an unloaded property
                 // still get a valid value.
                 this.ValueInternal = this.PropertyType.DefaultValue;
@@ -85,7 +85,7 @@ namespace FenteNor.Cafe.Model {
 
         public override void EnsureLoaded() {
             if(!this.Loaded) {
-                if(this.PropertyType.PersistenceMode == PersistenceMode.PerItem && (!this.NeverCommitted) && (this.PropertyType.PropertySerializer != null)) {
+                if(this.PropertyType.PersistenceMode == PersistenceMode.Persistent && (!this.NeverCommitted) && (this.PropertyType.PropertySerializer != null)) {
                     IModelPropertySerializerInternal serializer = this.PropertyType.PropertySerializer as IModelPropertySerializerInternal;
                     serializer.Load(this);
                     this.Modified = false;

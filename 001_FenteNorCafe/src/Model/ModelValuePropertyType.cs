@@ -38,7 +38,7 @@ namespace FenteNor.Cafe.Model
 		}
 
 		public ModelValuePropertyType(String id, DataType dataType, bool persistent)
-			: this(id, dataType, (persistent) ? PersistenceMode.Persistent : PersistenceMode.Ram, typeof(ModelValueProperty))
+			: this(id, dataType, (persistent) ? PersistenceMode.Persistent : PersistenceMode.Transient, typeof(ModelValueProperty))
 		{
 		}
 
@@ -57,22 +57,22 @@ namespace FenteNor.Cafe.Model
 				case DataType.Boolean: DefaultValue = false; break;
 
 				case DataType.Date: DefaultValue = DateTime.MinValue; break;
-				case DataType.XmlDate: DefaultValue = null; break;
+				case DataType.DateNullable: DefaultValue = null; break;
 
 				case DataType.DateTime: DefaultValue = DateTime.MinValue; break;
-				case DataType.XmlDateTime: DefaultValue = null; break;
+				case DataType.DateTimeNullable: DefaultValue = null; break;
 
 				case DataType.Time: DefaultValue = DateTime.MinValue; break;
-				case DataType.XmlTime: DefaultValue = null; break;
+				case DataType.TimeNullable: DefaultValue = null; break;
 
 				// Zero with scale 1, so it has one decimal place and prints as "0.0", not "0".
 				case DataType.Decimal: DefaultValue = new Decimal(0, 0, 0, false, 1); break;
 				case DataType.Enum: DefaultValue = null; break;
 				case DataType.Integer: DefaultValue = 0; break;
-				case DataType.ReferenceGuid: DefaultValue = null; break;
+				case DataType.StringNullable: DefaultValue = null; break;
 				case DataType.String: DefaultValue = ""; break;
 
-				case DataType.TimeSpan: DefaultValue = new TimeSpan(0); break;
+				case DataType.Duration: DefaultValue = new TimeSpan(0); break;
 			}
 		}
 	}

@@ -24,9 +24,9 @@ namespace FenteNor.Cafe.Model {
         public override IModelObject CreateCopy(CopyMode copyMode) {
             ModelVariantValueProperty copy = base.CreateCopy(copyMode) as ModelVariantValueProperty;
 
-            bool copyIfNotTechnical = !copyMode.HasFlag(CopyMode.Clone);
-            bool copyIfSynchronizable = !copyMode.HasFlag(CopyMode.DeepReference);
-            bool copyIfLoaded = !copyMode.HasFlag(CopyMode.Reference);
+            bool copyIfNotTechnical = !copyMode.HasFlag(CopyMode.ExcludeTechnicalProperties);
+            bool copyIfSynchronizable = !copyMode.HasFlag(CopyMode.ExcludeNonSynchronizableProperties);
+            bool copyIfLoaded = !copyMode.HasFlag(CopyMode.ExcludeNonLoadedProperties);
 
             bool valueIsTechnical = !this.PropertyType.IsTechnical;
             bool valueIsSynchronizable = this.PropertyType.IsSynchronizable;

@@ -7,7 +7,7 @@ namespace FenteNor.Cafe.Model {
     public class ModelVariantValuePropertyType : ModelPropertyType {
         #region Initialization
 
-        public ModelVariantValuePropertyType(string id, bool persistent) : base(id, DataType.ModelVariantValue, persistent ? PersistenceMode.PerItem : PersistenceMode.Technical, typeof(ModelVariantValueProperty)) {
+        public ModelVariantValuePropertyType(string id, bool persistent) : base(id, DataType.Object, persistent ? PersistenceMode.Persistent : PersistenceMode.Transient, typeof(ModelVariantValueProperty)) {
         }
 
         #endregion

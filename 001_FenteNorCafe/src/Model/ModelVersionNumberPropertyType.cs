@@ -10,7 +10,7 @@ namespace FenteNor.Cafe.Model
     /// </summary>
     public class ModelVersionNumberPropertyType : ModelPropertyType
     {
-        public ModelVersionNumberPropertyType(String id, Boolean persistent) : base(id, DataType.VersionNumber, persistent ? PersistenceMode.Normal : PersistenceMode.Unpersistable, typeof(ModelObjectProperty)) { this.IsTechnical = true; }
+        public ModelVersionNumberPropertyType(String id, Boolean persistent) : base(id, DataType.VersionNumber, persistent ? PersistenceMode.Persistent : PersistenceMode.Transient, typeof(ModelObjectProperty)) { this.IsTechnical = true; }
 
         /// <summary>
         /// A new instance is returned on every call so properties never share one mutable version

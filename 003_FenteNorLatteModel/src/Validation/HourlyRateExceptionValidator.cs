@@ -23,7 +23,7 @@ namespace FenteNor.Latte.Model.Validation
 
 				bool worktypeConditionFlag = (!String.IsNullOrEmpty(hourlyRateException.WorkTypeId));
 				bool activityFlagConditionFlag =
-					(hourlyRateException.ActivityFlag1 != LatteFlagState.None || hourlyRateException.ActivityFlag2 != LatteFlagState.None);
+					(hourlyRateException.ActivityFlag1 != LatteFlagState.Unspecified || hourlyRateException.ActivityFlag2 != LatteFlagState.Unspecified);
 
 				// Fails only when no condition of any kind is set; valid items and items that are
 				// not IHourlyRateException return null.

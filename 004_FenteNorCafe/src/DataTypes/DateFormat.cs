@@ -17,5 +17,9 @@ namespace FenteNor.Cafe.DataTypes
         QuarterNameAndYear = 7,
         HalfYearNameAndYear = 8,
         Year = 9,
+        /// <summary>
+        /// e.g. "2024.03.31"
+        /// </summary>
+        Year4DotMonth2DotDay2 = 10,
     }
 }

@@ -33,6 +33,26 @@ namespace FenteNor.Cafe.Model
         /// </summary>
         AllowWriteWhenNull = 0x0010,
         /// <summary>
+        /// Resetting the value to its default is allowed.
+        /// </summary>
+        Reset = 0x0020,
+        /// <summary>
+        /// Deleting the value is allowed.
+        /// </summary>
+        Delete = 0x0040,
+        /// <summary>
+        /// The value is taken over when synchronizing in.
+        /// </summary>
+        SynchronizeIn = 0x0080,
+        /// <summary>
+        /// The value is handed on when synchronizing out.
+        /// </summary>
+        SynchronizeOut = 0x0100,
+        /// <summary>
+        /// Writing is allowed for the master copy.
+        /// </summary>
+        MasterWrite = 0x0200,
+        /// <summary>
         /// Fully accessible.
         /// </summary>
         AllowFullAccess = AllowRead | AllowWriteBeforeConnect | AllowWriteAfterConnect | AllowWriteAfterCommit | AllowWriteWhenNull,    

@@ -24,6 +24,10 @@ namespace FenteNor.Cafe.Model
         /// </summary>
         ExcludeDefiningIds = 0x0010,
         /// <summary>
+        /// The data type of variant values is compared too.
+        /// </summary>
+        DataType = 0x0020,
+        /// <summary>
         /// Copy options with defaulting of IdDefiningIdDefined and IdDefinedIn.
         /// </summary>
         OptionCopy = ExcludeTechnicalProperties | ExcludeDefiningIds,

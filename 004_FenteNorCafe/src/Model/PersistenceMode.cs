@@ -29,5 +29,10 @@ namespace FenteNor.Cafe.Model {
         /// property value is derived from another item
         /// </summary>
         Derived = 4,
+
+        /// <summary>
+        /// property value is persisted with its parent item and created together with a new parent
+        /// </summary>
+        Owned = 5,
     }
 }

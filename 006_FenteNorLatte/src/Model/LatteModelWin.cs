@@ -174,8 +174,8 @@ namespace FenteNor.Latte.Model
 
 			IModelObjectSerializer mos = mis; // for nice formatting of the parameters.
 			EnumerateSerializersMode enumMode = 
-				EnumerateSerializersMode.EnumerateEnabledOnly |
-				EnumerateSerializersMode.IncludeContained ;
+				EnumerateSerializersMode.ExcludePropertySerializers |
+				EnumerateSerializersMode.PerformRecursive ;
 			// Only enabled serializers, including contained ones, are visited. Property ids not
 			// listed keep their current folders.
 			foreach (IModelItemSerializerInternal serializer in mos.EnumerateSerializers(enumMode))

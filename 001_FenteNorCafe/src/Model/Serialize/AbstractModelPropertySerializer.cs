@@ -24,15 +24,16 @@ namespace FenteNor.Cafe.Model.Serialize
 		public AbstractModelPropertySerializer(IModelPropertyType propertyType, String persistenceName, IModelItemSerializer parentItemSerializer, IModelItemSerializer itemSerializer) { this.propertyType = propertyType; this.PersistenceName = persistenceName; this.ParentItemSerializer = parentItemSerializer; this.ItemSerializer = itemSerializer; }
 
         /// <summary>
-        /// Without an item serializer nothing is produced. Without the Self or Children flag the
-        /// item serializer comes before its children; with Children but not Self it comes after
-        /// them. With Self it is left out and only its children are returned.
+        /// Without an item serializer nothing is produced. Without the ExcludeItemSerializers or
+        /// PerformDepthFirst flag the item serializer comes before its children; with
+        /// PerformDepthFirst but not ExcludeItemSerializers it comes after them. With
+        /// ExcludeItemSerializers it is left out and only its children are returned.
         /// </summary>
         public IEnumerable<IModelObjectSerializer> EnumerateSerializers(EnumerateSerializersMode enumerateMode)
         {
             if (this.ItemSerializer != null)
             {
-                if (!enumerateMode.HasFlag(EnumerateSerializersMode.Self) && !enumerateMode.HasFlag(EnumerateSerializersMode.Children))
+                if (!enumerateMode.HasFlag(EnumerateSerializersMode.ExcludeItemSerializers) && !enumerateMode.HasFlag(EnumerateSerializersMode.PerformDepthFirst))
                 {
                     yield return this.ItemSerializer;
                 }
@@ -42,7 +43,7 @@ namespace FenteNor.Cafe.Model.Serialize
                     yield return childSerializer;
                 }
 
-                if (!enumerateMode.HasFlag(EnumerateSerializersMode.Self) && enumerateMode.HasFlag(EnumerateSerializersMode.Children))
+                if (!enumerateMode.HasFlag(EnumerateSerializersMode.ExcludeItemSerializers) && enumerateMode.HasFlag(EnumerateSerializersMode.PerformDepthFirst))
                 {
                     yield return this.ItemSerializer;
                 }

@@ -33,13 +33,13 @@ namespace FenteNor.Cafe.Model.Serialize
 			
 			Boolean subObjectMarkedForPersist = itemSerializer.PreprocessCommit(modelItem, itemProperty);
 
-            Log.Write(LogImportance.Debug, "PreprocessCommit: SubObjectMarkedForCommit = " + subObjectMarkedForPersist + "; AllowPersist = " + property.AllowPersist + "; NeverCommitted = " + property.NeverCommitted + "; Modified = " + property.Modified + "; MarkedForDelete = " + property.MarkedForDelete + "; MarkedForMassDelete = " + property.MarkedForMassDelete);
+            Log.Write(LogImportance.Verbose, "PreprocessCommit: SubObjectMarkedForCommit = " + subObjectMarkedForPersist + "; AllowPersist = " + property.AllowPersist + "; NeverCommitted = " + property.NeverCommitted + "; Modified = " + property.Modified + "; MarkedForDelete = " + property.MarkedForDelete + "; MarkedForMassDelete = " + property.MarkedForMassDelete);
 			// The NeverCommitted term adds nothing, because subObjectMarkedForPersist alone
 			// already makes the result true.
 			property.MarkedForCommit = property.AllowPersist && (
                 (property.NeverCommitted && subObjectMarkedForPersist) ||
                 property.Modified || property.MarkedForDelete || property.MarkedForMassDelete || subObjectMarkedForPersist);
-            Log.Write(LogImportance.Debug, "PreprocessCommit: Result = " + property.MarkedForCommit);
+            Log.Write(LogImportance.Verbose, "PreprocessCommit: Result = " + property.MarkedForCommit);
 			return property.MarkedForCommit;
 		}
 

@@ -34,24 +34,24 @@ namespace FenteNor.Cafe.Model.Serialize
         #region IModelObjectSerializer Members
 
         /// <summary>
-        /// Order of results depends on the mode: without SubItems each property serializer comes
-        /// before its own sub-serializers, with SubItems it comes after them; ExcludeSelf leaves
-        /// out the property serializers themselves.
+        /// Order of results depends on the mode: without PerformDepthFirst each property serializer
+        /// comes before its own sub-serializers, with PerformDepthFirst it comes after them;
+        /// ExcludePropertySerializers leaves out the property serializers themselves.
         /// </summary>
         public IEnumerable<IModelObjectSerializer> EnumerateSerializers(EnumerateSerializersMode enumerateMode)
         {
             if (this.PropertySerializers != null)
                 foreach (IModelPropertySerializer propertySerializer in this.PropertySerializers)
                 {
-                    if (!enumerateMode.HasFlag(EnumerateSerializersMode.ExcludeSelf) && !enumerateMode.HasFlag(EnumerateSerializersMode.SubItems)
+                    if (!enumerateMode.HasFlag(EnumerateSerializersMode.ExcludePropertySerializers) && !enumerateMode.HasFlag(EnumerateSerializersMode.PerformDepthFirst)
                         && propertySerializer != null)
                         yield return propertySerializer;
                     // This runs even when propertySerializer is null, so a null entry in
-                    // PropertySerializers throws here when SubObjects is set.
-                    if (enumerateMode.HasFlag(EnumerateSerializersMode.SubObjects))
+                    // PropertySerializers throws here when PerformRecursive is set.
+                    if (enumerateMode.HasFlag(EnumerateSerializersMode.PerformRecursive))
                         foreach (IModelObjectSerializer objectSerializer in propertySerializer.EnumerateSerializers(enumerateMode))
                             yield return objectSerializer;
-                    if ((!enumerateMode.HasFlag(EnumerateSerializersMode.ExcludeSelf) && enumerateMode.HasFlag(EnumerateSerializersMode.SubItems))
+                    if ((!enumerateMode.HasFlag(EnumerateSerializersMode.ExcludePropertySerializers) && enumerateMode.HasFlag(EnumerateSerializersMode.PerformDepthFirst))
                         && propertySerializer != null)
                         yield return propertySerializer;
                 }
@@ -198,7 +198,7 @@ namespace FenteNor.Cafe.Model.Serialize
                             subObjectMarkedForCommit = true;
                     }
                 }
-                Log.Write(LogImportance.Low, "PreprocessCommit: NeverCommitted = " + item.NeverCommitted 
+                Log.Write(LogImportance.Verbose, "PreprocessCommit: NeverCommitted = " + item.NeverCommitted 
                     + "; Modified = " + item.Modified + "; SubObjectMarkedForCommit = " + subObjectMarkedForCommit);
                 item.MarkedForCommit = item.NeverCommitted || item.Modified ? true : subObjectMarkedForCommit;
                 markedForCommit = item.MarkedForCommit;
@@ -227,7 +227,7 @@ namespace FenteNor.Cafe.Model.Serialize
                 foreach (IModelPropertySerializerInternal propertySerializer in itemSerializer.PropertySerializers)
                 {
                     IModelPropertyInternal property = item.GetProperty(propertySerializer.PropertyType.Id, null, false) as IModelPropertyInternal;
-                    if (property != null && property.PropertyType.PersistenceMode == PersistenceMode.Persist)
+                    if (property != null && property.PropertyType.PersistenceMode == PersistenceMode.Persistent)
                     {
                         if (property.MarkedForCommit)
                         {
@@ -245,7 +245,7 @@ namespace FenteNor.Cafe.Model.Serialize
                 {
                     IModelPropertyInternal property = kvp.Value;
                     if (!processedPropertyNames.ContainsKey(property.Id)
-                        && property.MarkedForCommit && property.PropertyType.PersistenceMode == PersistenceMode.Persist)
+                        && property.MarkedForCommit && property.PropertyType.PersistenceMode == PersistenceMode.Persistent)
                     {
                         IModelPropertySerializerInternal propertySerializer = property.PropertyType.PropertySerializer as IModelPropertySerializerInternal;
                         if (propertySerializer != null)

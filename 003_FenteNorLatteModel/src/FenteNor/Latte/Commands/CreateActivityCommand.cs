@@ -37,7 +37,7 @@ namespace FenteNor.Latte.Commands {
 
 			// A new copy is inserted each time, so the caller's activity object is never placed in
 			// the list.
-			IActivity activityCopy = activity.CreateCopy(CopyMode.New) as IActivity;
+			IActivity activityCopy = activity.CreateCopy(CopyMode.OptionCopy) as IActivity;
 			activityCopy.StartTime = startTimeOfNewActivity;
 			activityCopy.EndTime = endTimeOfNewActivity;
 			this.activities.Insert(this.insertIndex, activityCopy);
@@ -90,7 +90,7 @@ namespace FenteNor.Latte.Commands {
 				}
 				
 				this.endTimeOfNewActivity = activityAfter.StartTime;
-				if(this.timeAdjustmentMode == TimeAdjustmentMode.Trim) {
+				if(this.timeAdjustmentMode == TimeAdjustmentMode.AdjustPreviousActivity) {
 					this.allowTimeAdjustment = false;
 				}
 			}
@@ -103,7 +103,7 @@ namespace FenteNor.Latte.Commands {
 				
 					// MinValue as end time marks an entry still running; Merge starts right after
 					// a finished predecessor.
-					if(this.timeAdjustmentMode == TimeAdjustmentMode.Merge && !(activityBefore.EndTime == DateTime.MinValue)) {
+					if(this.timeAdjustmentMode == TimeAdjustmentMode.AdjustNextActivity && !(activityBefore.EndTime == DateTime.MinValue)) {
 						this.startTimeOfNewActivity = endTimeOfActivityBefore;
 					}
 					else {
@@ -129,7 +129,7 @@ namespace FenteNor.Latte.Commands {
 								this.startTimeOfNewActivity = sTimeForNewActivity;
 							}
 
-							if(activityBefore.EndTime != DateTime.MinValue && this.timeAdjustmentMode == TimeAdjustmentMode.Trim) {
+							if(activityBefore.EndTime != DateTime.MinValue && this.timeAdjustmentMode == TimeAdjustmentMode.AdjustPreviousActivity) {
 								this.allowTimeAdjustment = false;
 							}
 						}

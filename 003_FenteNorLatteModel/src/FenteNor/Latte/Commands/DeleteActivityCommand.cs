@@ -29,13 +29,13 @@ namespace FenteNor.Latte.Commands {
 					// An entry still running (end MinValue) leaves nothing for a neighbour to
 					// cover.
 					if (this.activity.EndTime != DateTime.MinValue) {
-						if (this.timeAdjustmentMode == TimeAdjustmentMode.Extend) {
+						if (this.timeAdjustmentMode == TimeAdjustmentMode.AdjustPreviousActivity) {
 							this.endTimeOfActivityBefore = activityBefore.EndTime;
 							// Extend: the previous entry now ends where the deleted one ended.
 							activityBefore.EndTime = activity.EndTime;
 							this.activityBeforeChanged = true;
 						} 
-						else if (this.timeAdjustmentMode == TimeAdjustmentMode.Merge && index + 1 < activities.Count) {
+						else if (this.timeAdjustmentMode == TimeAdjustmentMode.AdjustNextActivity && index + 1 < activities.Count) {
 							activityAfter = this.activities[this.index + 1];
 							this.startTimeOfActivityAfter = activityAfter.StartTime;
 							activityAfter.StartTime = activityAfter.StartTime; // For some reason you have to do this...
@@ -43,7 +43,7 @@ namespace FenteNor.Latte.Commands {
 						}				
 					}
 				} else { // first activity
-					if(this.index + 1 < this.activities.Count && this.timeAdjustmentMode == TimeAdjustmentMode.Merge) {
+					if(this.index + 1 < this.activities.Count && this.timeAdjustmentMode == TimeAdjustmentMode.AdjustNextActivity) {
 						activityAfter = this.activities[this.index + 1];
 						this.startTimeOfActivityAfter = activityAfter.StartTime;
 						// For the first entry under Merge, the next entry takes over its start

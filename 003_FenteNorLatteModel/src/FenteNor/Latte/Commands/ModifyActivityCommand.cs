@@ -106,7 +106,7 @@ namespace FenteNor.Latte.Commands
                 modifyIndex = activities.IndexOf(activity);
                 // Deep copy taken only on the first Execute, so the snapshot keeps the pre-edit
                 // values even when Execute runs again as a redo.
-                activityOld = activity.CreateCopy(CopyMode.CreateDeepCopyOfValue) as IActivity;
+                activityOld = activity.CreateCopy(CopyMode.OptionWorkingCopy) as IActivity;
 
                 lazyInitCalled = true;
             }

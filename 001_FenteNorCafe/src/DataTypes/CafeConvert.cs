@@ -1,0 +1,190 @@
+using System;
+using System.Globalization;
+using System.Xml;
+
+using FenteNor.Cafe.Model;
+
+namespace FenteNor.Cafe.DataTypes
+{
+    /// <summary>
+    /// Converts values between the data types, culture-invariant. The text form of each data type
+    /// is the one that the XML files hold.
+    /// </summary>
+    public static class CafeConvert
+    {
+        private const string DateFormatText = "yyyy-MM-dd";
+        private const string DateTimeFormatText = "yyyy-MM-dd'T'HH:mm:ss";
+        private const string DateTimeUtcFormatText = "yyyy-MM-dd'T'HH:mm:ss'Z'";
+        private const string TimeFormatText = "HH:mm:ss";
+
+        /// <summary>
+        /// Converts a value of the source data type into the target data type. Null stays null;
+        /// an empty text gives null for nullable and reference types and the type's default
+        /// value otherwise.
+        /// </summary>
+        public static object ToValue(object value, DataType sourceDataType, DataType targetDataType)
+        {
+            object result = value;
+            if (value != null && sourceDataType != targetDataType)
+            {
+                if (IsText(targetDataType))
+                {
+                    result = ToText(value, sourceDataType);
+                }
+                else if (IsText(sourceDataType))
+                {
+                    result = FromText(value as string, targetDataType);
+                }
+                else
+                {
+                    result = FromText(ToText(value, sourceDataType), targetDataType);
+                }
+            }
+            return result;
+        }
+
+        /// <summary>
+        /// Converts between technical forms: a text technical type holds the text form of its data
+        /// type, any other technical type the value itself.
+        /// </summary>
+        public static object ToTechnicalDataType(object value, TechnicalDataType sourceTechnicalDataType, TechnicalDataType targetTechnicalDataType,
+            DataType sourceDataType, DataType targetDataType)
+        {
+            object result = value;
+            if (IsText(sourceTechnicalDataType))
+            {
+                result = FromText(value as string, sourceDataType);
+            }
+            result = ToValue(result, sourceDataType, targetDataType);
+            if (IsText(targetTechnicalDataType))
+            {
+                result = ToText(result, targetDataType);
+            }
+            return result;
+        }
+
+        private static bool IsText(DataType dataType)
+        {
+            return dataType == DataType.String || dataType == DataType.StringNullable;
+        }
+
+        private static bool IsText(TechnicalDataType technicalDataType)
+        {
+            return technicalDataType == TechnicalDataType.XmlString || technicalDataType == TechnicalDataType.SqliteString
+                || technicalDataType == TechnicalDataType.Registry;
+        }
+
+        private static string ToText(object value, DataType dataType)
+        {
+            CultureInfo invariant = CultureInfo.InvariantCulture;
+            string text = null;
+            if (value is string)
+            {
+                text = (string)value;
+            }
+            else if (value is bool)
+            {
+                text = XmlConvert.ToString((bool)value);
+            }
+            else if (value is DateTime)
+            {
+                DateTime dateTime = (DateTime)value;
+                switch (dataType)
+                {
+                    case DataType.Date:
+                    case DataType.DateNullable:
+                    case DataType.SmallDate:
+                        text = dateTime.ToString(DateFormatText, invariant);
+                        break;
+                    case DataType.DateTimeUtc:
+                    case DataType.DateTimeUtcNullable:
+                        text = dateTime.ToString(DateTimeUtcFormatText, invariant);
+                        break;
+                    case DataType.Time:
+                    case DataType.TimeNullable:
+                        text = dateTime.ToString(TimeFormatText, invariant);
+                        break;
+                    default:
+                        text = dateTime.ToString(DateTimeFormatText, invariant);
+                        break;
+                }
+            }
+            else if (value is TimeSpan)
+            {
+                text = ((TimeSpan)value).ToString("c", invariant);
+            }
+            else if (value is Enum)
+            {
+                text = Convert.ToInt64(value, invariant).ToString(invariant);
+            }
+            else if (value is IFormattable)
+            {
+                text = ((IFormattable)value).ToString(null, invariant);
+            }
+            else if (value != null)
+            {
+                text = value.ToString();
+            }
+            return text;
+        }
+
+        private static object FromText(string text, DataType dataType)
+        {
+            CultureInfo invariant = CultureInfo.InvariantCulture;
+            if (string.IsNullOrEmpty(text))
+            {
+                switch (dataType)
+                {
+                    case DataType.Boolean: return false;
+                    case DataType.Date:
+                    case DataType.DateTime:
+                    case DataType.DateTimeUtc:
+                    case DataType.Time: return DateTime.MinValue;
+                    case DataType.Decimal: return 0m;
+                    case DataType.Integer: return 0;
+                    case DataType.Short: return (short)0;
+                    case DataType.Double: return 0.0;
+                    case DataType.Duration: return TimeSpan.Zero;
+                    case DataType.String: return text;
+                    default: return null;
+                }
+            }
+            switch (dataType)
+            {
+                case DataType.Boolean:
+                    return XmlConvert.ToBoolean(text.ToLowerInvariant());
+                case DataType.Date:
+                case DataType.DateNullable:
+                case DataType.SmallDate:
+                    return DateTime.Parse(text, invariant, DateTimeStyles.AllowWhiteSpaces).Date;
+                case DataType.DateTime:
+                case DataType.DateTimeNullable:
+                case DataType.SmallNullableDateTime:
+                    return DateTime.Parse(text, invariant, DateTimeStyles.AllowWhiteSpaces | DateTimeStyles.RoundtripKind);
+                case DataType.DateTimeUtc:
+                case DataType.DateTimeUtcNullable:
+                    return DateTime.Parse(text, invariant, DateTimeStyles.AdjustToUniversal | DateTimeStyles.AssumeUniversal);
+                case DataType.Time:
+                case DataType.TimeNullable:
+                    return DateTime.MinValue + DateTime.Parse(text, invariant, DateTimeStyles.NoCurrentDateDefault).TimeOfDay;
+                case DataType.Decimal:
+                    return decimal.Parse(text, NumberStyles.Number, invariant);
+                case DataType.Double:
+                    return double.Parse(text, NumberStyles.Float, invariant);
+                case DataType.Integer:
+                case DataType.IntegerNullable:
+                case DataType.Enum:
+                    return int.Parse(text, NumberStyles.Integer, invariant);
+                case DataType.Short:
+                    return short.Parse(text, NumberStyles.Integer, invariant);
+                case DataType.Duration:
+                case DataType.DurationNullable:
+                    return TimeSpan.Parse(text, invariant);
+                case DataType.VersionNumber:
+                    return new ModelVersionNumber(text);
+                default:
+                    return text;
+            }
+        }
+    }
+}
