@@ -501,7 +501,7 @@ namespace FenteNor.Latte.Model
             if ( flagIndex < 0 || 2 <= flagIndex )
             {
                 throw new ModelException(
-                    ExceptionType.logicError,
+                    CafeModelErrorCodes.IndexOutOfRange,
                     flagIndex,
                     MethodBase.GetCurrentMethod().Name );
             }
@@ -538,7 +538,7 @@ namespace FenteNor.Latte.Model
             if ( flagIndex < 0 || 2 <= flagIndex )
             {
                 throw new ModelException(
-                    ExceptionType.logicError,
+                    CafeModelErrorCodes.IndexOutOfRange,
                     flagIndex,
                     MethodBase.GetCurrentMethod().Name );
             }
@@ -769,9 +769,9 @@ namespace FenteNor.Latte.Model
                 this.FixedCostQuantityUnit = null;
                 break;
 
-            case ActivityEntryType.FixedCost :
+            case ActivityEntryType.Duration :
 
-                // Fixed-cost entries also drop their fixed-cost fields here, so only the remaining
+                // Duration entries drop their times and fixed-cost fields, so only the remaining
                 // fields, such as DurationSeconds, survive.
                 this.StartTime = null;
                 this.EndTime = null;
@@ -781,10 +781,10 @@ namespace FenteNor.Latte.Model
                 this.FixedCostQuantityUnit = null;
                 break;
 
-            case ActivityEntryType.WorkAmount :
+            case ActivityEntryType.FixedCost :
 
-                // Work-amount entries keep the fixed-cost fields and drop the time fields.
-                // Duration is cleared through the work-amount branch of SetDerivedPropertyValue.
+                // Fixed-cost entries keep the fixed-cost fields and drop the time fields.
+                // Duration is cleared through the fixed-cost branch of SetDerivedPropertyValue.
                 this.StartTime = null;
                 this.EndTime = null;
                 this.Duration = null;
@@ -969,9 +969,9 @@ namespace FenteNor.Latte.Model
                     IUserPreferences userPreferences =
                         model.UserPreferences;
 
-                    // TimeFormat.single is used only when the model has no user preferences.
+                    // TimeFormat.OptionStandard is used only when the model has no user preferences.
                     TimeFormat timeFormat =
-                        TimeFormat.single;
+                        TimeFormat.OptionStandard;
 
                     if ( userPreferences != null )
                     {
@@ -993,7 +993,7 @@ namespace FenteNor.Latte.Model
                         model.UserPreferences;
 
                     TimeFormat timeFormat =
-                        TimeFormat.single;
+                        TimeFormat.OptionStandard;
 
                     if ( userPreferences != null )
                     {
@@ -1343,9 +1343,9 @@ namespace FenteNor.Latte.Model
 
                         this.DurationSeconds = null;
                     }
-                    else if ( ActivityEntryType.FixedCost == entryType )
+                    else if ( ActivityEntryType.Duration == entryType )
                     {
-                        // For fixed-cost entries, the duration is held only as seconds, and the
+                        // For duration entries, the duration is held only as seconds, and the
                         // start and end times are always cleared afterwards.
                         if ( duration.HasValue )
                         {
@@ -1361,9 +1361,9 @@ namespace FenteNor.Latte.Model
                         this.StartTime = null;
                         this.EndTime = null;
                     }
-                    else if ( ActivityEntryType.WorkAmount == entryType )
+                    else if ( ActivityEntryType.FixedCost == entryType )
                     {
-                        // For work-amount entries, the duration is held either as an end time
+                        // For fixed-cost entries, the duration is held either as an end time
                         // relative to an existing start or as seconds. The two forms are never set
                         // together.
                         if ( duration.HasValue )

@@ -30,7 +30,7 @@ namespace FenteNor.Latte.Model
     public IActivityDay CreateOrGetActivityDay(string id, bool createIfNull = false)
     {
       // The string id is read as an ECMA date-time.
-      DateTime date = (DateTime)CafeConvert.ToTechnicalDataType(id, TechnicalDataType.EcmaDateTime, TechnicalDataType.DotNetDateTime, DataType.DateTime, DataType.DateTime);
+      DateTime date = (DateTime)CafeConvert.ToTechnicalDataType(id, TechnicalDataType.XmlString, TechnicalDataType.Object, DataType.DateTime, DataType.DateTime);
       return CreateOrGetActivityDay(date, createIfNull);
     }
 

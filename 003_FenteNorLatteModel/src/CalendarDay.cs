@@ -5,6 +5,7 @@ using FenteNor.Cafe.Model;
 using FenteNor.Cafe.DataTypes;
 using FenteNor.Cafe.Model.Exceptions;
 using System.Reflection;
+using FenteNor.Latte.Model.Constants;
 
 namespace FenteNor.Latte.Model
 {
@@ -23,53 +24,53 @@ namespace FenteNor.Latte.Model
         ///////////////////////////////////////////////////////////////////////////////
         // Plain Properties
 
-        public DateTime Date { get { return (DateTime) this.GetPropertyValue(LatteModelGuid.CalendarDay.Properties.Date); } }
-        public Int32 DayOfYear { get { return (Int32)this.GetPropertyValue(LatteModelGuid.CalendarDay.Properties.DayOfYear); } set { this.SetPropertyValue(LatteModelGuid.CalendarDay.Properties.DayOfYear, value); } }
-        public string Comment { get { return (string)this.GetPropertyValue(LatteModelGuid.CalendarDay.Properties.Comment); } set { this.SetPropertyValue(LatteModelGuid.CalendarDay.Properties.Comment, value); } }
-        public Boolean IsHoliday { get { return (Boolean)this.GetPropertyValue(LatteModelGuid.CalendarDay.Properties.IsHoliday); } set { this.SetPropertyValue(LatteModelGuid.CalendarDay.Properties.IsHoliday, value); } }
-        public virtual IModelLocalizableString HolidayNames { get { return this.GetPropertyValue(LatteModelGuid.CalendarDay.Properties.HolidayNames) as IModelLocalizableString; } set { this.SetPropertyValue(LatteModelGuid.CalendarDay.Properties.HolidayNames, value); } }
+        public DateTime Date { get { return (DateTime) this.GetPropertyValue(CalendarDayConstants.IdDate); } }
+        public Int32 DayOfYear { get { return (Int32)this.GetPropertyValue(CalendarDayConstants.IdDayOfYear); } set { this.SetPropertyValue(CalendarDayConstants.IdDayOfYear, value); } }
+        public string Comment { get { return (string)this.GetPropertyValue(CalendarDayConstants.IdComment); } set { this.SetPropertyValue(CalendarDayConstants.IdComment, value); } }
+        public Boolean IsHoliday { get { return (Boolean)this.GetPropertyValue(CalendarDayConstants.IdIsHoliday); } set { this.SetPropertyValue(CalendarDayConstants.IdIsHoliday, value); } }
+        public virtual IModelLocalizableString HolidayNames { get { return this.GetPropertyValue(CalendarDayConstants.IdHolidayNames) as IModelLocalizableString; } set { this.SetPropertyValue(CalendarDayConstants.IdHolidayNames, value); } }
         /// <summary>
         /// Picks the holiday name for the model's current language. With no localization provider,
         /// the language passed is null. Returns null when the day has no holiday names.
         /// </summary>
         public virtual string HolidayName { get { string s = null; IModelLocalizableString names = this.HolidayNames; if (names != null) { ILatteModel model = (this.ItemType as IModelItemTypeInternal).Model as ILatteModel;  ILatteLocalizationProvider localization = model.LocalizationProvider; string language = (localization != null) ? localization.LanguageCode : null; s = names.GetString(language, true); } return s; } }
-        public virtual IModelLocalizableString HolidayDescriptions { get { return this.GetPropertyValue(LatteModelGuid.CalendarDay.Properties.HolidayDescriptions) as IModelLocalizableString; } set { this.SetPropertyValue(LatteModelGuid.CalendarDay.Properties.HolidayDescriptions, value); } }
+        public virtual IModelLocalizableString HolidayDescriptions { get { return this.GetPropertyValue(CalendarDayConstants.IdHolidayDescriptions) as IModelLocalizableString; } set { this.SetPropertyValue(CalendarDayConstants.IdHolidayDescriptions, value); } }
         /// <summary>
         /// Same lookup as HolidayName, but over the descriptions.
         /// </summary>
         public virtual string HolidayDescription { get { string s = null; IModelLocalizableString description = this.HolidayDescriptions; if (description != null) { ILatteModel model = (this.ItemType as IModelItemTypeInternal).Model as ILatteModel;  ILatteLocalizationProvider localization = model.LocalizationProvider; string language = (localization != null) ? localization.LanguageCode : null; s = description.GetString(language, true); } return s; } }
-        public TipDayDurationUnit HolidayDurationUnit { get { return (TipDayDurationUnit) this.GetPropertyValue(LatteModelGuid.CalendarDay.Properties.HolidayDurationUnit); } set { this.SetPropertyValue(LatteModelGuid.CalendarDay.Properties.HolidayDurationUnit, value); } }
-        public Int32 HolidayDuration { get { return (Int32)this.GetPropertyValue(LatteModelGuid.CalendarDay.Properties.HolidayDuration); } set { this.SetPropertyValue(LatteModelGuid.CalendarDay.Properties.HolidayDuration, value); } }
-        public Boolean IsLeaveDay { get { return (Boolean)this.GetPropertyValue(LatteModelGuid.CalendarDay.Properties.IsLeaveDay); } set { this.SetPropertyValue(LatteModelGuid.CalendarDay.Properties.IsLeaveDay, value); } }
-        public String LeaveTypeId { get { return (string)this.GetPropertyValue(LatteModelGuid.CalendarDay.Properties.LeaveTypeId); } set { this.SetPropertyValue(LatteModelGuid.CalendarDay.Properties.LeaveTypeId, value); } }
+        public TipDayDurationUnit HolidayDurationUnit { get { return (TipDayDurationUnit) this.GetPropertyValue(CalendarDayConstants.IdHolidayDurationUnit); } set { this.SetPropertyValue(CalendarDayConstants.IdHolidayDurationUnit, value); } }
+        public Int32 HolidayDuration { get { return (Int32)this.GetPropertyValue(CalendarDayConstants.IdHolidayDuration); } set { this.SetPropertyValue(CalendarDayConstants.IdHolidayDuration, value); } }
+        public Boolean IsLeaveDay { get { return (Boolean)this.GetPropertyValue(CalendarDayConstants.IdIsLeaveDay); } set { this.SetPropertyValue(CalendarDayConstants.IdIsLeaveDay, value); } }
+        public String LeaveTypeId { get { return (string)this.GetPropertyValue(CalendarDayConstants.IdLeaveTypeId); } set { this.SetPropertyValue(CalendarDayConstants.IdLeaveTypeId, value); } }
         /// <summary>
         /// Resolves the item referenced by LeaveTypeId. Setting null clears the id, which also
         /// makes IsLeaveDay read false.
         /// </summary>
-        public ILeaveType LeaveType { get { ModelIdValueProperty idValueProperty = this.GetProperty(LatteModelGuid.CalendarDay.Properties.LeaveTypeId) as ModelIdValueProperty; return (idValueProperty.ReferencedItem as ILeaveType); } set { LeaveTypeId = (value != null) ? value.Id : null; } }
-        public Int32 AnnualLeaveYear { get { return (Int32)this.GetPropertyValue(LatteModelGuid.CalendarDay.Properties.AnnualLeaveYear); } set { this.SetPropertyValue(LatteModelGuid.CalendarDay.Properties.AnnualLeaveYear, value); } }
-        public string LeaveComment { get { return (string)this.GetPropertyValue(LatteModelGuid.CalendarDay.Properties.LeaveComment); } set { this.SetPropertyValue(LatteModelGuid.CalendarDay.Properties.LeaveComment, value); } }
-        public TipDayDurationUnit LeaveDayDurationUnit { get { return (TipDayDurationUnit) this.GetPropertyValue(LatteModelGuid.CalendarDay.Properties.LeaveDayDurationUnit); } set { this.SetPropertyValue(LatteModelGuid.CalendarDay.Properties.LeaveDayDurationUnit, value); } }
-        public Int32 LeaveDayDuration { get { return (Int32)this.GetPropertyValue(LatteModelGuid.CalendarDay.Properties.LeaveDayDuration); } set { this.SetPropertyValue(LatteModelGuid.CalendarDay.Properties.LeaveDayDuration, value); } }
+        public ILeaveType LeaveType { get { ModelIdValueProperty idValueProperty = this.GetProperty(CalendarDayConstants.IdLeaveTypeId) as ModelIdValueProperty; return (idValueProperty.ReferencedItem as ILeaveType); } set { LeaveTypeId = (value != null) ? value.Id : null; } }
+        public Int32 AnnualLeaveYear { get { return (Int32)this.GetPropertyValue(CalendarDayConstants.IdAnnualLeaveYear); } set { this.SetPropertyValue(CalendarDayConstants.IdAnnualLeaveYear, value); } }
+        public string LeaveComment { get { return (string)this.GetPropertyValue(CalendarDayConstants.IdLeaveComment); } set { this.SetPropertyValue(CalendarDayConstants.IdLeaveComment, value); } }
+        public TipDayDurationUnit LeaveDayDurationUnit { get { return (TipDayDurationUnit) this.GetPropertyValue(CalendarDayConstants.IdLeaveDayDurationUnit); } set { this.SetPropertyValue(CalendarDayConstants.IdLeaveDayDurationUnit, value); } }
+        public Int32 LeaveDayDuration { get { return (Int32)this.GetPropertyValue(CalendarDayConstants.IdLeaveDayDuration); } set { this.SetPropertyValue(CalendarDayConstants.IdLeaveDayDuration, value); } }
 
         /// <summary>
         /// IsHoliday is true exactly when this is Holiday. The setters use WorkingDay for a day
         /// that has leave but is not a holiday.
         /// </summary>
-        public TipDayKindInternal DayKindInternal { get { return (TipDayKindInternal) this.GetPropertyValue(LatteModelGuid.CalendarDay.Properties.DayKind); } set { this.SetPropertyValue(LatteModelGuid.CalendarDay.Properties.DayKind, value); } }
-        public TipDayDurationUnit HolidayDurationUnitInternal { get { return (TipDayDurationUnit) this.GetPropertyValue(LatteModelGuid.CalendarDay.Properties.HolidayDurationUnitInternal); } set { this.SetPropertyValue(LatteModelGuid.CalendarDay.Properties.HolidayDurationUnitInternal, value); } }
-        public Int32 HolidayDurationInternal { get { return (Int32)this.GetPropertyValue(LatteModelGuid.CalendarDay.Properties.HolidayDurationInternal); } set { this.SetPropertyValue(LatteModelGuid.CalendarDay.Properties.HolidayDurationInternal, value); } }
-        public TipDayDurationUnit LeaveDayDurationUnitInternal { get { return (TipDayDurationUnit) this.GetPropertyValue(LatteModelGuid.CalendarDay.Properties.LeaveDayDurationUnitInternal); } set { this.SetPropertyValue(LatteModelGuid.CalendarDay.Properties.LeaveDayDurationUnitInternal, value); } }
+        public TipDayKindInternal DayKindInternal { get { return (TipDayKindInternal) this.GetPropertyValue(CalendarDayConstants.IdDayKindInternal); } set { this.SetPropertyValue(CalendarDayConstants.IdDayKindInternal, value); } }
+        public TipDayDurationUnit HolidayDurationUnitInternal { get { return (TipDayDurationUnit) this.GetPropertyValue(CalendarDayConstants.IdHolidayDurationUnitInternal); } set { this.SetPropertyValue(CalendarDayConstants.IdHolidayDurationUnitInternal, value); } }
+        public Int32 HolidayDurationInternal { get { return (Int32)this.GetPropertyValue(CalendarDayConstants.IdHolidayDurationInternal); } set { this.SetPropertyValue(CalendarDayConstants.IdHolidayDurationInternal, value); } }
+        public TipDayDurationUnit LeaveDayDurationUnitInternal { get { return (TipDayDurationUnit) this.GetPropertyValue(CalendarDayConstants.IdLeaveDayDurationUnitInternal); } set { this.SetPropertyValue(CalendarDayConstants.IdLeaveDayDurationUnitInternal, value); } }
         /// <summary>
         /// The stored property id is DayLeaveDurationInternal, the name registered in
         /// CalendarDayType.
         /// </summary>
-        public Int32 LeaveDayDurationInternal { get { return (Int32)this.GetPropertyValue(LatteModelGuid.CalendarDay.Properties.DayLeaveDurationInternal); } set { this.SetPropertyValue(LatteModelGuid.CalendarDay.Properties.DayLeaveDurationInternal, value); } }
+        public Int32 LeaveDayDurationInternal { get { return (Int32)this.GetPropertyValue(CalendarDayConstants.IdLeaveDayDurationInternal); } set { this.SetPropertyValue(CalendarDayConstants.IdLeaveDayDurationInternal, value); } }
         /// <summary>
         /// Packs both flags, one bit each: bit 0 for Flag1 and bit 1 for Flag2. GetFlag reads no
         /// other bits.
         /// </summary>
-        public Int32 Flags { get { return (Int32)this.GetPropertyValue(LatteModelGuid.CalendarDay.Properties.Flags); } set { this.SetPropertyValue(LatteModelGuid.CalendarDay.Properties.Flags, value); } }
+        public Int32 Flags { get { return (Int32)this.GetPropertyValue(CalendarDayConstants.IdFlags); } set { this.SetPropertyValue(CalendarDayConstants.IdFlags, value); } }
         /// <summary>
         /// Maps the flag's bit to a state. A clear bit gives the LatteFlagState with value 1 and a
         /// set bit the one with value 2, so only those two states come back. Example: with Flags 2,
@@ -82,7 +83,7 @@ namespace FenteNor.Latte.Model
             // Only indices 0 and 1 exist; anything else throws BadIndex.
             if ((flagIndex < 0) || (2 <= flagIndex))
             {
-                throw new ModelException(ModelException.ErrorCode.BadIndex, flagIndex, MethodInfo.GetCurrentMethod().Name);
+                throw new ModelException(CafeModelErrorCodes.IndexOutOfRange, flagIndex, MethodInfo.GetCurrentMethod().Name);
             }
 
             int flags = this.Flags;
@@ -102,7 +103,7 @@ namespace FenteNor.Latte.Model
         {
             if ((flagIndex < 0) || (2 <= flagIndex))
             {
-                throw new ModelException(ModelException.ErrorCode.BadIndex, flagIndex, MethodInfo.GetCurrentMethod().Name);
+                throw new ModelException(CafeModelErrorCodes.IndexOutOfRange, flagIndex, MethodInfo.GetCurrentMethod().Name);
             }
 
             // Unspecified has no bit pattern, so the flag is left unchanged rather than cleared.
@@ -126,8 +127,8 @@ namespace FenteNor.Latte.Model
 
             this.Flags = flags;
         }
-        public LatteFlagState Flag1 { get { return (LatteFlagState)this.GetPropertyValue(LatteModelGuid.CalendarDay.Properties.Flag1); } set { this.SetPropertyValue(LatteModelGuid.CalendarDay.Properties.Flag1, value); } }
-        public LatteFlagState Flag2 { get { return (LatteFlagState)this.GetPropertyValue(LatteModelGuid.CalendarDay.Properties.Flag2); } set { this.SetPropertyValue(LatteModelGuid.CalendarDay.Properties.Flag2, value); } }
+        public LatteFlagState Flag1 { get { return (LatteFlagState)this.GetPropertyValue(CalendarDayConstants.IdFlag1); } set { this.SetPropertyValue(CalendarDayConstants.IdFlag1, value); } }
+        public LatteFlagState Flag2 { get { return (LatteFlagState)this.GetPropertyValue(CalendarDayConstants.IdFlag2); } set { this.SetPropertyValue(CalendarDayConstants.IdFlag2, value); } }
 
 
         ///////////////////////////////////////////////////////////////////////////////
@@ -139,24 +140,24 @@ namespace FenteNor.Latte.Model
             object value = null;
             switch (property.Id)
             {
-                case LatteModelGuid.CalendarDay.Properties.IsHoliday:
+                case CalendarDayConstants.IdIsHoliday:
                     {
                         value = (this.DayKindInternal == TipDayKindInternal.Holiday);
                         break;
                     }
-                case LatteModelGuid.CalendarDay.Properties.IsLeaveDay:
+                case CalendarDayConstants.IdIsLeaveDay:
                     {
                         value = (String.IsNullOrEmpty(this.LeaveTypeId) == false);
                         break;
                     }
-                case LatteModelGuid.CalendarDay.Properties.HolidayDurationUnit:
+                case CalendarDayConstants.IdHolidayDurationUnit:
                     {
                         // A holiday without an explicit unit reads as a full day.
                         if (this.DayKindInternal == TipDayKindInternal.Holiday)
                         {
                             if (this.HolidayDurationUnitInternal == TipDayDurationUnit.Unspecified)
                             {
-                                value = TipDayDurationUnit.FullDay;
+                                value = TipDayDurationUnit.Percent;
                             }
                             else
                             {
@@ -169,14 +170,14 @@ namespace FenteNor.Latte.Model
                         }
                         break;
                     }
-                case LatteModelGuid.CalendarDay.Properties.HolidayDuration:
+                case CalendarDayConstants.IdHolidayDuration:
                     {
                         if (this.DayKindInternal == TipDayKindInternal.Holiday)
                         {
                             if (this.HolidayDurationUnitInternal == TipDayDurationUnit.Unspecified)
                             {
                                 // 100 is the full-day amount. It matches the threshold the setters
-                                // use to choose FullDay (up to 100) over Hours.
+                                // use to choose Percent (up to 100) over Minutes.
                                 value = 100;
                             }
                             else
@@ -192,7 +193,7 @@ namespace FenteNor.Latte.Model
                         }
                         break;
                     }
-                case LatteModelGuid.CalendarDay.Properties.LeaveDayDurationUnit:
+                case CalendarDayConstants.IdLeaveDayDurationUnit:
                     {
                         // Leave exists exactly when LeaveTypeId is non-empty. Unit and duration
                         // follow the same defaults as the holiday ones.
@@ -200,7 +201,7 @@ namespace FenteNor.Latte.Model
                         {
                             if (this.LeaveDayDurationUnitInternal == TipDayDurationUnit.Unspecified)
                             {
-                                value = TipDayDurationUnit.FullDay;
+                                value = TipDayDurationUnit.Percent;
                             }
                             else
                             {
@@ -213,7 +214,7 @@ namespace FenteNor.Latte.Model
                         }
                         break;
                     }
-                case LatteModelGuid.CalendarDay.Properties.LeaveDayDuration:
+                case CalendarDayConstants.IdLeaveDayDuration:
                     {
                         if (String.IsNullOrEmpty(this.LeaveTypeId) == false)
                         {
@@ -234,12 +235,12 @@ namespace FenteNor.Latte.Model
                         }
                         break;
                     }
-                case LatteModelGuid.CalendarDay.Properties.Flag1:
+                case CalendarDayConstants.IdFlag1:
                     {
                         value = this.GetFlag(0);
                         break;
                     }
-                case LatteModelGuid.CalendarDay.Properties.Flag2:
+                case CalendarDayConstants.IdFlag2:
                     {
                         value = this.GetFlag(1);
                         break;
@@ -256,16 +257,16 @@ namespace FenteNor.Latte.Model
         {
             switch (property.Id)
             {
-                case LatteModelGuid.CalendarDay.Properties.IsHoliday:
+                case CalendarDayConstants.IdIsHoliday:
                     {
                         if ((bool)value == true)
                         {
                             this.DayKindInternal = TipDayKindInternal.Holiday;
-                            // When leave already exists, the holiday starts as FullDay with
+                            // When leave already exists, the holiday starts as Percent with
                             // duration 0.
                             if (String.IsNullOrEmpty(this.LeaveTypeId) == false)
                             {
-                                this.HolidayDurationUnitInternal = TipDayDurationUnit.FullDay;
+                                this.HolidayDurationUnitInternal = TipDayDurationUnit.Percent;
                                 this.HolidayDurationInternal = 0;
                             }
                         }
@@ -282,7 +283,7 @@ namespace FenteNor.Latte.Model
                         }
                         break;
                     }
-                case LatteModelGuid.CalendarDay.Properties.IsLeaveDay:
+                case CalendarDayConstants.IdIsLeaveDay:
                     {
                         if ((bool)value == true)
                         {
@@ -292,12 +293,12 @@ namespace FenteNor.Latte.Model
                                 // assigned when none is set.
                                 this.LeaveTypeId = "0";
                                 // A holiday keeps its kind; on a holiday, the leave is stored as
-                                // FullDay with duration 0.
+                                // Percent with duration 0.
                                 if (this.DayKindInternal != TipDayKindInternal.Holiday)
                                 { this.DayKindInternal = TipDayKindInternal.WorkingDay; }
                                 else
                                 {
-                                    this.LeaveDayDurationUnitInternal = TipDayDurationUnit.FullDay;
+                                    this.LeaveDayDurationUnitInternal = TipDayDurationUnit.Percent;
                                     this.LeaveDayDurationInternal = 0;
                                 }
                             }
@@ -322,7 +323,7 @@ namespace FenteNor.Latte.Model
                         }
                         break;
                     }
-                case LatteModelGuid.CalendarDay.Properties.HolidayDurationUnit:
+                case CalendarDayConstants.IdHolidayDurationUnit:
                     {
                         TipDayDurationUnit durationUnit = (TipDayDurationUnit)value;
                         // Any real unit makes the day a holiday. Unspecified removes the holiday
@@ -342,7 +343,7 @@ namespace FenteNor.Latte.Model
                         this.HolidayDurationUnitInternal = durationUnit;
                         break;
                     }
-                case LatteModelGuid.CalendarDay.Properties.HolidayDuration:
+                case CalendarDayConstants.IdHolidayDuration:
                     {
                         Int32 duration = (Int32)value;
                         // Duration 0 means no holiday; the 0 is still stored below.
@@ -358,19 +359,19 @@ namespace FenteNor.Latte.Model
                         {
                             this.DayKindInternal = TipDayKindInternal.Holiday;
                             // A unit already chosen is kept; otherwise it is inferred from the
-                            // size. Example: 50 and 100 give FullDay, 480 gives Hours.
+                            // size. Example: 50 and 100 give Percent, 480 gives Minutes.
                             if (this.HolidayDurationUnitInternal == TipDayDurationUnit.Unspecified)
                             {
                                 if (duration <= 100)
-                                { this.HolidayDurationUnitInternal = TipDayDurationUnit.FullDay; }
+                                { this.HolidayDurationUnitInternal = TipDayDurationUnit.Percent; }
                                 else
-                                { this.HolidayDurationUnitInternal = TipDayDurationUnit.Hours; }
+                                { this.HolidayDurationUnitInternal = TipDayDurationUnit.Minutes; }
                             }
                         }
                         this.HolidayDurationInternal = duration;
                         break;
                     }
-                case LatteModelGuid.CalendarDay.Properties.LeaveDayDurationUnit:
+                case CalendarDayConstants.IdLeaveDayDurationUnit:
                     {
                         TipDayDurationUnit durationUnit = (TipDayDurationUnit)value;
                         // A real leave unit requires leave, so "0" is assigned if no type is set.
@@ -388,11 +389,11 @@ namespace FenteNor.Latte.Model
                         this.LeaveDayDurationUnitInternal = durationUnit;
                         break;
                     }
-                case LatteModelGuid.CalendarDay.Properties.LeaveDayDuration:
+                case CalendarDayConstants.IdLeaveDayDuration:
                     {
                         Int32 duration = (Int32)value;
                         // A non-zero duration implies leave, with the unit inferred as for
-                        // holidays (up to 100 FullDay, above that Hours). Zero removes the leave
+                        // holidays (up to 100 Percent, above that Minutes). Zero removes the leave
                         // type and unit.
                         if (duration != 0)
                         {
@@ -401,9 +402,9 @@ namespace FenteNor.Latte.Model
                             if (this.LeaveDayDurationUnitInternal == TipDayDurationUnit.Unspecified)
                             {
                                 if (duration <= 100)
-                                { this.LeaveDayDurationUnitInternal = TipDayDurationUnit.FullDay; }
+                                { this.LeaveDayDurationUnitInternal = TipDayDurationUnit.Percent; }
                                 else
-                                { this.LeaveDayDurationUnitInternal = TipDayDurationUnit.Hours; }
+                                { this.LeaveDayDurationUnitInternal = TipDayDurationUnit.Minutes; }
                             }
                         }
                         else
@@ -414,12 +415,12 @@ namespace FenteNor.Latte.Model
                         this.LeaveDayDurationInternal = duration;
                         break;
                     }
-                case LatteModelGuid.CalendarDay.Properties.Flag1:
+                case CalendarDayConstants.IdFlag1:
                     {
                         this.SetFlag(0, (LatteFlagState) value);
                         break;
                     }
-                case LatteModelGuid.CalendarDay.Properties.Flag2:
+                case CalendarDayConstants.IdFlag2:
                     {
                         this.SetFlag(1, (LatteFlagState) value);
                         break;

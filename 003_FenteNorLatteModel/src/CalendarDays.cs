@@ -69,7 +69,7 @@ namespace FenteNor.Latte.Model
         }
         public ICalendarDay CreateOrGetCalendarDay(string id, bool createIfNull = false)
         {
-            DateTime date = (DateTime)CafeConvert.ToTechnicalDataType(id, TechnicalDataType.XmlString, TechnicalDataType.Date, DataType.Date, DataType.Date);
+            DateTime date = (DateTime)CafeConvert.ToTechnicalDataType(id, TechnicalDataType.XmlString, TechnicalDataType.Object, DataType.Date, DataType.Date);
             return this.CreateOrGetCalendarDay(date, createIfNull);
         }
         public void RemoveCalendarDay(ICalendarDay calendarDay)

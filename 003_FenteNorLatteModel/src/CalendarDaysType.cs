@@ -5,6 +5,7 @@ using FenteNor.Cafe.DataTypes;
 using FenteNor.Cafe.Model;
 using FenteNor.Cafe.Model.Validation;
 using FenteNor.Latte.Model.Validation;
+using FenteNor.Latte.Model.Constants;
 
 namespace FenteNor.Latte.Model
 {
@@ -15,8 +16,8 @@ namespace FenteNor.Latte.Model
         {
             // Registers CalendarYear as the sub-item property that the simple sub-item create, get
             // and remove calls work on.
-            this.AddModelItemPropertyType(LatteModelGuid.CalendarDays.Properties.CalendarYear, "CalendarYear", new CalendarYearType(), true, false);
-            this.SimpleSubModelItemPropertyTypeId = LatteModelGuid.CalendarDays.Properties.CalendarYear;
+            this.AddModelItemPropertyType(CalendarDaysConstants.IdCalendarYear, "CalendarYear", new CalendarYearType(), true, false);
+            this.SimpleSubModelItemPropertyTypeId = CalendarDaysConstants.IdCalendarYear;
         }
 
         public override string CreateSimpleSubModelItemPropertyId(IList<object> idValues)

@@ -212,7 +212,7 @@ namespace FenteNor.Latte.Model
 
 		public virtual LatteItemKind ItemKind
 		{
-			get { return LatteItemKind.Category; }
+			get { return LatteItemKind.Unspecified; }
 		}
 
 		#region Utilities

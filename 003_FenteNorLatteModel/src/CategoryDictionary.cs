@@ -249,7 +249,7 @@ namespace FenteNor.Latte.Model
                 // assembly's file version is written into the existing version object.
                 if (!prop.ModifiedRecursive)
                 {
-                    IModelInternal model = this.ItemType.Model as IModelInternal;
+                    IModelInternal model = (this.ItemType as IModelItemTypeInternal).Model as IModelInternal;
                     IPlatformProvider platformProvider = model.PlatformProvider;
                     // Without a platform provider the version is left as it is and not marked for
                     // commit.
@@ -265,7 +265,7 @@ namespace FenteNor.Latte.Model
                 // Fills the product code from the model only when the caller has not set it.
                 if (!prodPr.ModifiedRecursive)
                 {
-                    ILatteModel model = this.ItemType.Model as ILatteModel;
+                    ILatteModel model = (this.ItemType as IModelItemTypeInternal).Model as ILatteModel;
                     prodPr.Value = Convert.ToInt32(model.ProductCode);
                     prodPr.MarkedForCommit = true;
                 }

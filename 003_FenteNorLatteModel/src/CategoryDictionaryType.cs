@@ -17,7 +17,7 @@ namespace FenteNor.Latte.Model
             // Changes the inherited model-id property: a fixed default id that is read-only and
             // persisted according to the parent's setting.
             IModelPropertyType modelIdPropertyType = this.GetPropertyType("C9E7033A-C611-4213-B6E0-3E1B7329C92B");
-            modelIdPropertyType.PersistenceMode = PersistenceMode.InheritFromParent;
+            modelIdPropertyType.PersistenceMode = PersistenceMode.Persistent;
             modelIdPropertyType.DefaultValue = "EB1F7C27-D3BE-4476-AB84-014AC87459B7";
             modelIdPropertyType.Accessibility = Accessibility.AllowRead;
             this.AddVersionNumberPropertyType(

@@ -41,9 +41,8 @@ namespace FenteNor.Latte.Model
             get { return GetPropertyValue("41A9C376-FC55-47F3-94E4-A0AB2099FAC4") as IFavoriteActivityList; }
             set
             {
-                // A FavoriteActivityListNormal tab refuses a replacement list. All other kinds
-                // accept one.
-                if (Kind == DayViewSidePaneTabDescriptorKind.FavoriteActivities)
+                // The calendar tab refuses a favorite activity list. All other kinds accept one.
+                if (Kind == DayViewSidePaneTabDescriptorKind.Calendar)
                     throw new ModelException(9, new object[0]);
 
                 SetPropertyValue("41A9C376-FC55-47F3-94E4-A0AB2099FAC4", value, false); 
@@ -61,20 +60,21 @@ namespace FenteNor.Latte.Model
             {
                 DayViewSidePaneTabDescriptorKind kind = DayViewSidePaneTabDescriptorKind.Unspecified;
                 // Kind is never stored. It is read from Id each time. Any Id not listed below,
-                // including null, reads as Custom, so the getter never returns Unknown.
+                // including null, reads as FavoriteActivities, so the getter never returns
+                // Unspecified.
                 switch (Id)
                 {
                     case "{58DC20AB-2E74-4bb8-9653-17F1B610D09C}":
-                        kind = DayViewSidePaneTabDescriptorKind.FavoriteActivities;
+                        kind = DayViewSidePaneTabDescriptorKind.Calendar;
                         break;
                     case "{98AFD8D3-53E0-4572-A222-C42C4FD0B563}":
-                        kind = DayViewSidePaneTabDescriptorKind.OutlookTodoBarTasksView;
+                        kind = DayViewSidePaneTabDescriptorKind.DefaultFavoriteActivities;
                         break;
                     case "{835C5C0A-0265-47a8-8648-D4308DFF7944}":
-                        kind = DayViewSidePaneTabDescriptorKind.WebBrowser;
+                        kind = DayViewSidePaneTabDescriptorKind.RecentlyUsedActivities;
                         break;
                     default:
-                        kind = DayViewSidePaneTabDescriptorKind.Custom;
+                        kind = DayViewSidePaneTabDescriptorKind.FavoriteActivities;
                         break;
                 }
 
@@ -82,23 +82,23 @@ namespace FenteNor.Latte.Model
             }
             set
             {
-                // Setting a built-in kind overwrites Id. Custom leaves Id untouched, so a tab that
+                // Setting a built-in kind overwrites Id. FavoriteActivities leaves Id untouched, so a tab that
                 // still has a built-in Id keeps reading as that kind. Values not listed here are
                 // ignored.
                 switch (value)
                 {
-                    case DayViewSidePaneTabDescriptorKind.FavoriteActivities:
+                    case DayViewSidePaneTabDescriptorKind.Calendar:
                         Id = "{58DC20AB-2E74-4bb8-9653-17F1B610D09C}";
                         break;
-                    case DayViewSidePaneTabDescriptorKind.OutlookTodoBarTasksView:
+                    case DayViewSidePaneTabDescriptorKind.DefaultFavoriteActivities:
                         Id = "{98AFD8D3-53E0-4572-A222-C42C4FD0B563}";
                         break;
-                    case DayViewSidePaneTabDescriptorKind.WebBrowser:
+                    case DayViewSidePaneTabDescriptorKind.RecentlyUsedActivities:
                         Id = "{835C5C0A-0265-47a8-8648-D4308DFF7944}";
                         break;
                     case DayViewSidePaneTabDescriptorKind.Unspecified:
                         throw new ModelException(6, new object[0]);
-                    case DayViewSidePaneTabDescriptorKind.Custom:
+                    case DayViewSidePaneTabDescriptorKind.FavoriteActivities:
                         // Nothing to do here.
                         break;
                 }

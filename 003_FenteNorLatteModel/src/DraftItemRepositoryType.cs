@@ -14,7 +14,7 @@ namespace FenteNor.Latte.Model
             // Overrides the base persistence-mode property so it is read from the latest commit
             // only, defaults to this repository's mode id and cannot be written.
             IModelPropertyType persistenceModePropertyType = GetPropertyType( "C9E7033A-C611-4213-B6E0-3E1B7329C92B" );
-            persistenceModePropertyType.PersistenceMode = PersistenceMode.ReadOnlyFromLatestCommit;
+            persistenceModePropertyType.PersistenceMode = PersistenceMode.Persistent;
             persistenceModePropertyType.DefaultValue = "C8FF8C22-CBAC-4A1C-9A31-AF59A940E288";
             persistenceModePropertyType.Accessibility = Accessibility.AllowRead;
 

@@ -14,7 +14,7 @@ namespace FenteNor.Latte.Model
             // Persistence-mode property is read from the latest commit only, with this list's
             // default mode id.
             IModelPropertyType persistenceModePropertyType = GetPropertyType( "C9E7033A-C611-4213-B6E0-3E1B7329C92B" );
-            persistenceModePropertyType.PersistenceMode = PersistenceMode.ReadOnlyFromLatestCommit;
+            persistenceModePropertyType.PersistenceMode = PersistenceMode.Persistent;
             persistenceModePropertyType.DefaultValue = "41A9C376-FC55-47F3-94E4-A0AB2099FAC4";
 
             AddVersionNumberPropertyType( "E81008B4-AD8B-4F1B-A613-E44F451589EB", "VersionNumber", true );

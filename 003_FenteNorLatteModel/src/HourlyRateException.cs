@@ -314,12 +314,12 @@ namespace FenteNor.Latte.Model
             if (startTime != TimeSpan.Zero && endTime != TimeSpan.Zero)
             {
               TimeFormat timeFormat = userPreferences.TimeFormat;
-              // The fixed AM/PM flag is replaced by the variable one here, while the start and end
-              // time texts below add the variable flag and keep the fixed one.
+              // The AM/PM flag is replaced by the plain 12-hour one here, while the start and end
+              // time texts below add the 12-hour flag and keep the AM/PM one.
               if (timeFormat.HasFlag(TimeFormat.TwelveHoursAmPm))
               {
                 timeFormat &= ~TimeFormat.TwelveHoursAmPm;
-                timeFormat |= TimeFormat.Hhmm12VarAMPM;
+                timeFormat |= TimeFormat.TwelveHours;
               }
 
               if (!string.IsNullOrEmpty(conditionsDisplayText)) conditionsDisplayText += ", ";
@@ -402,16 +402,16 @@ namespace FenteNor.Latte.Model
             ILatteModel latteModel = typeAsObjectModel.Model as ILatteModel;
             IUserPreferences userPreferences = latteModel.UserPreferences;
 
-            // HhmmAa is used only when there are no user preferences.
-            TimeFormat timeFormat = TimeFormat.HhmmAa;
+            // OptionStandard is used only when there are no user preferences.
+            TimeFormat timeFormat = TimeFormat.OptionStandard;
             if (userPreferences != null)
             {
               timeFormat = userPreferences.TimeFormat;
             }
 
-            if (timeFormat.HasFlag(TimeFormat.TwelveHoursAmPm) && !timeFormat.HasFlag(TimeFormat.Hhmm12VarAMPM))
+            if (timeFormat.HasFlag(TimeFormat.TwelveHoursAmPm) && !timeFormat.HasFlag(TimeFormat.TwelveHours))
             {
-              timeFormat |= TimeFormat.Hhmm12VarAMPM;
+              timeFormat |= TimeFormat.TwelveHours;
             }
 
             value = StartTime.ToDisplayText(timeFormat);
@@ -424,15 +424,15 @@ namespace FenteNor.Latte.Model
             ILatteModel latteModel = typeAsObjectModel.Model as ILatteModel;
             IUserPreferences userPreferences = latteModel.UserPreferences;
 
-            TimeFormat timeFormat = TimeFormat.HhmmAa;
+            TimeFormat timeFormat = TimeFormat.OptionStandard;
             if (userPreferences != null)
             {
               timeFormat = userPreferences.TimeFormat;
             }
 
-            if (timeFormat.HasFlag(TimeFormat.TwelveHoursAmPm) && !timeFormat.HasFlag(TimeFormat.Hhmm12VarAMPM))
+            if (timeFormat.HasFlag(TimeFormat.TwelveHoursAmPm) && !timeFormat.HasFlag(TimeFormat.TwelveHours))
             {
-              timeFormat |= TimeFormat.Hhmm12VarAMPM;
+              timeFormat |= TimeFormat.TwelveHours;
             }
 
             value = EndTime.ToDisplayText(timeFormat);
@@ -527,7 +527,7 @@ namespace FenteNor.Latte.Model
       }
       else
       {
-        throw new Cafe.Model.Exceptions.ModelException(Cafe.Model.Exceptions.ModelExceptionId.ModelItemIndexOutOfRange, new object[]{ activityFlagIndex, System.Reflection.MethodBase.GetCurrentMethod().Name });
+        throw new Cafe.Model.Exceptions.ModelException(Cafe.Model.Exceptions.CafeModelErrorCodes.IndexOutOfRange, new object[]{ activityFlagIndex, System.Reflection.MethodBase.GetCurrentMethod().Name });
       }
 
       return activityFlagState;
@@ -568,7 +568,7 @@ namespace FenteNor.Latte.Model
       }
       else
       {
-        throw new Cafe.Model.Exceptions.ModelException(Cafe.Model.Exceptions.ModelExceptionId.ModelItemIndexOutOfRange, new object[]{ activityFlagIndex, System.Reflection.MethodBase.GetCurrentMethod().Name });
+        throw new Cafe.Model.Exceptions.ModelException(Cafe.Model.Exceptions.CafeModelErrorCodes.IndexOutOfRange, new object[]{ activityFlagIndex, System.Reflection.MethodBase.GetCurrentMethod().Name });
       }
     }
     #endregion

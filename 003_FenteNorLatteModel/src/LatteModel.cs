@@ -13,7 +13,7 @@ namespace FenteNor.Latte.Model
     {
         private ILatteLocalizationProvider localizationProvider = null;
         private bool autoDeleteEmptyParentFolders = false;
-        private TipProductCode productCode = TipProductCode.Latte;
+        private TipProductCode productCode = TipProductCode.FenteNorForWindows;
 
         /// <summary>
         /// Initializes a new instance of the <see cref="LatteModel"/> class.

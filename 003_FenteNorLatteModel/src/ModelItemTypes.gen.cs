@@ -19,7 +19,7 @@ namespace FenteNor.Latte.Model
       base.AddPropertyType("0E83C2EA-55C8-4BB1-AEB0-285E07C730F0", "MaxCount", FenteNor.Cafe.DataTypes.DataType.Integer, true, null, 5, Cafe.Model.Accessibility.AllowFullAccess, false, true, null);
       // The current project is kept as an id and checked by a validator bound to the ProjectView
       // item kind.
-      base.AddIdPropertyType("EDD5CF2C-DE1E-461E-A106-8304736089A7", "CurrentProjectId", true, true, Cafe.Model.Accessibility.AllowFullAccess, typeof(ProjectIdValueProperty), new FenteNor.Latte.Model.Validation.ItemCategoryIdValidator(Model.LatteItemKind.Project, true));
+      base.AddIdPropertyType("EDD5CF2C-DE1E-461E-A106-8304736089A7", "CurrentProjectId", true, true, Cafe.Model.Accessibility.AllowFullAccess, typeof(ProjectIdValueProperty), new FenteNor.Latte.Model.Validation.ItemCategoryIdValidator(FenteNor.Latte.Model.LatteItemKind.Project, true));
       // The properties below carry no stored default. Their values are computed from other
       // properties rather than kept as their own settings.
       base.AddDerivedValuePropertyType("A2E47F3C-A017-41EC-B0A6-BDF2800AD0CF", "EnableCurrentProject", FenteNor.Cafe.DataTypes.DataType.Boolean, null);

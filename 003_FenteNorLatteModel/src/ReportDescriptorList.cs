@@ -2,6 +2,7 @@ using System;
 using FenteNor.Cafe.DataTypes;
 using FenteNor.Cafe.Model;
 using FenteNor.Cafe.Platform;
+using FenteNor.Latte.Model.Constants;
 
 namespace FenteNor.Latte.Model {
   /// <summary>
@@ -16,11 +17,11 @@ namespace FenteNor.Latte.Model {
     #region Model Properties
 
     public IListMapModelItem<IReportDescriptor> ReportDescriptors {
-      get { return GetPropertyValue(PID.ReportDescriptorList.ReportDescriptors) as IListMapModelItem<IReportDescriptor>; }
+      get { return GetPropertyValue(ReportDescriptorListConstants.IdReportDescriptors) as IListMapModelItem<IReportDescriptor>; }
     }
 
     public IReportDescriptor CreateReportDescriptor() {
-      return (CreateItem(PID.ReportDescriptorList.ReportDescriptors)) as IReportDescriptor;
+      return (CreateItem(ReportDescriptorListConstants.IdReportDescriptors)) as IReportDescriptor;
     }
 
     /// <summary>
@@ -28,7 +29,7 @@ namespace FenteNor.Latte.Model {
     /// lives in the same list and keeps its position among the reports.
     /// </summary>
     public IReportDescriptor CreateSeparator() {
-        IReportDescriptor separator = (CreateItem(PID.ReportDescriptorList.ReportDescriptors)) as IReportDescriptor;
+        IReportDescriptor separator = (CreateItem(ReportDescriptorListConstants.IdReportDescriptors)) as IReportDescriptor;
         // The marker must match the separator type value exactly; any change here stops existing
         // separators from being recognised as such.
         separator.Title = "{13DD8E0C-016C-4d60-80B2-67CBA1E322C4}"; //Value of ReportElement.Type for separator.
@@ -37,8 +38,8 @@ namespace FenteNor.Latte.Model {
     }
 
     public IModelVersionNumber VersionNumber {
-      get { return GetPropertyValue(PID.ReportDescriptorList.VersionNumber) as IModelVersionNumber; }
-      set { SetPropertyValue(PID.ReportDescriptorList.VersionNumber, value); }
+      get { return GetPropertyValue(ReportDescriptorListConstants.IdVersionNumber) as IModelVersionNumber; }
+      set { SetPropertyValue(ReportDescriptorListConstants.IdVersionNumber, value); }
     }
 
     /// <summary>
@@ -46,17 +47,17 @@ namespace FenteNor.Latte.Model {
     /// ProductCodeNumber, the stored integer.
     /// </summary>
     public TipProductCode ProductCode {
-      get { return (TipProductCode)GetPropertyValue(PID.ReportDescriptorList.ProductCode); }
-      set { SetPropertyValue(PID.ReportDescriptorList.ProductCode, value); }
+      get { return (TipProductCode)GetPropertyValue(ReportDescriptorListConstants.IdProductCode); }
+      set { SetPropertyValue(ReportDescriptorListConstants.IdProductCode, value); }
     }
 
     public IModelVersionNumber MinimumCompatibleVersionNumber {
-      get { return GetPropertyValue(PID.ReportDescriptorList.MinimumCompatibleVersionNumber) as IModelVersionNumber; }
-      set { SetPropertyValue(PID.ReportDescriptorList.MinimumCompatibleVersionNumber, value); }
+      get { return GetPropertyValue(ReportDescriptorListConstants.IdMinimumCompatibleVersionNumber) as IModelVersionNumber; }
+      set { SetPropertyValue(ReportDescriptorListConstants.IdMinimumCompatibleVersionNumber, value); }
     }
 
     public virtual DateTime ModificationDateUtc {
-      get { return (DateTime)GetPropertyValue(PID.ReportDescriptorList.ModificationDateUtc); }
+      get { return (DateTime)GetPropertyValue(ReportDescriptorListConstants.IdModificationDateUtc); }
     }
 
     #endregion
@@ -70,7 +71,7 @@ namespace FenteNor.Latte.Model {
     public override object GetDerivedPropertyValue(IModelProperty property) {
       object derivedValue = null;
       // Only ProductCode is derived here; every other property falls through and gets null.
-      if (property.Id == PID.ReportDescriptorList.ProductCode) {
+      if (property.Id == ReportDescriptorListConstants.IdProductCode) {
         derivedValue = Enum.ToObject(typeof(TipProductCode), ProductCodeNumber);        
       }
 
@@ -81,7 +82,7 @@ namespace FenteNor.Latte.Model {
     /// Sets the derived value for the specified property type.
     /// </summary>
     public override void SetDerivedPropertyValue(IModelProperty property, object value) {
-      if (property.Id == PID.ReportDescriptorList.ProductCode) {
+      if (property.Id == ReportDescriptorListConstants.IdProductCode) {
         // Convert.ToInt32 accepts the enum value or any convertible number, so callers can pass
         // either.
         ProductCodeNumber = Convert.ToInt32(value);
@@ -96,7 +97,7 @@ namespace FenteNor.Latte.Model {
       // Stamps are filled in only when this item is actually being committed, and only for
       // properties the caller has not set, so explicit values are never overwritten.
       if (MarkedForCommit) {
-        IModelPropertyInternal versionNumberProperty = GetProperty(PID.ReportDescriptorList.VersionNumber, null, true) as IModelPropertyInternal;
+        IModelPropertyInternal versionNumberProperty = GetProperty(ReportDescriptorListConstants.IdVersionNumber, null, true) as IModelPropertyInternal;
         // The version number is taken from the running assembly only when a platform provider
         // exists; without one the property keeps whatever value it already has.
         if (!versionNumberProperty.ModifiedRecursive) {
@@ -111,7 +112,7 @@ namespace FenteNor.Latte.Model {
           }
         }
 
-        IModelPropertyInternal productCodeProperty = GetProperty(PID.ReportDescriptorList.ProductCodeNumber, null, true) as IModelPropertyInternal;
+        IModelPropertyInternal productCodeProperty = GetProperty(ReportDescriptorListConstants.IdProductCodeNumber, null, true) as IModelPropertyInternal;
         if (!productCodeProperty.ModifiedRecursive) {
           ILatteModel latteModel = (ItemType as IModelItemTypeInternal).Model as ILatteModel;
           // Stamps the stored number of the model's current product so the saved file records
@@ -120,7 +121,7 @@ namespace FenteNor.Latte.Model {
           productCodeProperty.MarkedForCommit = true;
         }
 
-        IModelPropertyInternal minimumCompatibleVersionNumberProperty = GetProperty(PID.ReportDescriptorList.MinimumCompatibleVersionNumber, null, true) as IModelPropertyInternal;
+        IModelPropertyInternal minimumCompatibleVersionNumberProperty = GetProperty(ReportDescriptorListConstants.IdMinimumCompatibleVersionNumber, null, true) as IModelPropertyInternal;
         if (!minimumCompatibleVersionNumberProperty.ModifiedRecursive) {
           IModelVersionNumber version = minimumCompatibleVersionNumberProperty.Value as IModelVersionNumber;
           // Files written by this code claim compatibility down to version 5.0 unless a caller has
@@ -139,8 +140,8 @@ namespace FenteNor.Latte.Model {
     }
 
     public int ProductCodeNumber {
-      get { return (int)GetPropertyValue(PID.ReportDescriptorList.ProductCodeNumber); }
-      set { SetPropertyValue(PID.ReportDescriptorList.ProductCodeNumber, value); }
+      get { return (int)GetPropertyValue(ReportDescriptorListConstants.IdProductCodeNumber); }
+      set { SetPropertyValue(ReportDescriptorListConstants.IdProductCodeNumber, value); }
     }
 
     /// <summary>

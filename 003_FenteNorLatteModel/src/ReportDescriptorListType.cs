@@ -3,6 +3,8 @@ using FenteNor.Cafe;
 using FenteNor.Cafe.DataTypes;
 using FenteNor.Cafe.Model;
 using FenteNor.Cafe.Model.Validation;
+using FenteNor.Cafe.Model.Constants;
+using FenteNor.Latte.Model.Constants;
 
 namespace FenteNor.Latte.Model {
   /// <summary>
@@ -11,19 +13,19 @@ namespace FenteNor.Latte.Model {
   /// </summary>
   public class ReportDescriptorListType : ModelItemType {
     public ReportDescriptorListType() : base(typeof(ReportDescriptorList), typeof(IReportDescriptorList)) {
-      IModelPropertyType idProp = GetPropertyType(CID.ModelItem.Id);
+      IModelPropertyType idProp = GetPropertyType(CafeModelConstants.IdId);
       idProp.PersistenceMode = PersistenceMode.Transient; //Constant
-      idProp.DefaultValue = CID.ModelItem.ItemReportDescriptorListId;      
+      idProp.DefaultValue = ReportViewSidePaneTabDescriptorConstants.IdReportDescriptorList;      
 
-      AddVersionNumberPropertyType      (PID.ReportDescriptorList.VersionNumber,                       "VersionNumber",               true);                           
+      AddVersionNumberPropertyType      (ReportDescriptorListConstants.IdVersionNumber,                       "VersionNumber",               true);                           
       // ProductCodeNumber is the stored form of ProductCode, which is registered last as a derived
       // value built from it.
-      AddPropertyType                   (PID.ReportDescriptorList.ProductCodeNumber,     "ProductCodeNumber",   DataType.Integer,      true,      null, null, Accessibility.AllowFullAccess, true,  true, null);      
-      AddVersionNumberPropertyType      (PID.ReportDescriptorList.MinimumCompatibleVersionNumber,      "MinimumCompatibleVersionNumber", true);
-      AddPropertyType                   (PID.ReportDescriptorList.ModificationDateUtc,   "ModificationDateUtc", DataType.DateTime,     true,      null, null, Accessibility.AllowFullAccess, true,  false,  null);      
+      AddPropertyType                   (ReportDescriptorListConstants.IdProductCodeNumber,     "ProductCodeNumber",   DataType.Integer,      true,      null, null, Accessibility.AllowFullAccess, true,  true, null);      
+      AddVersionNumberPropertyType      (ReportDescriptorListConstants.IdMinimumCompatibleVersionNumber,      "MinimumCompatibleVersionNumber", true);
+      AddPropertyType                   (ReportDescriptorListConstants.IdModificationDateUtc,   "ModificationDateUtc", DataType.DateTime,     true,      null, null, Accessibility.AllowFullAccess, true,  false,  null);      
       // Descriptors are kept as stored child elements, each described by a ReportDescriptorType.
-      AddListMapModelItemPropertyType   (PID.ReportDescriptorList.ReportDescriptors,         "ReportDescriptors",           new ReportDescriptorType(), PersistenceMode.Owned, PersistenceMode.Owned, true, (IModelPropertyValidator)null);
-      AddDerivedValuePropertyType       (PID.ReportDescriptorList.ProductCode,               "ProductCode",                 DataType.Enum,     (IModelPropertyValidator)null);      
+      AddListMapModelItemPropertyType   (ReportDescriptorListConstants.IdReportDescriptors,         "ReportDescriptors",           new ReportDescriptorType(), PersistenceMode.Owned, PersistenceMode.Owned, true, (IModelPropertyValidator)null);
+      AddDerivedValuePropertyType       (ReportDescriptorListConstants.IdProductCode,               "ProductCode",                 DataType.Enum,     (IModelPropertyValidator)null);      
     }
   }
 }

@@ -4,6 +4,8 @@ using FenteNor.Cafe.DataTypes;
 using FenteNor.Cafe.Model;
 using FenteNor.Cafe.Model.Validation;
 using FenteNor.Latte.Model.Validation;
+using FenteNor.Cafe.Model.Constants;
+using FenteNor.Latte.Model.Constants;
 
 namespace FenteNor.Latte.Model {
   /// <summary>
@@ -20,12 +22,12 @@ namespace FenteNor.Latte.Model {
     }
 
     private void Init() {
-      AddPropertyType(PID.ReportDescriptor.Title,               "Title",                  DataType.String, true,          null, null, Accessibility.AllowFullAccess, false, true, null);
+      AddPropertyType(ReportDescriptorConstants.IdTitle,               "Title",                  DataType.String, true,          null, null, Accessibility.AllowFullAccess, false, true, null);
       // The group id is checked by ReportUserGroupIdValidator and is resolved to the group through
       // ReportUserGroupReferenceValueProperty.
-      AddIdPropertyType(PID.ReportDescriptor.ReportUserGroupId, "ReportUserGroupId",      true,              true,          Accessibility.AllowFullAccess, typeof(ReportUserGroupReferenceValueProperty), new ReportUserGroupIdValidator(true));
-      AddPropertyType(PID.ReportDescriptor.IconName,            "IconName",               DataType.String, true,          null, null, Accessibility.AllowFullAccess, false, true, null);
-      AddDerivedValuePropertyType(PID.ReportDescriptor.ReportUserGroup,                   "ReportUserGroup",        DataType.ModelItem, null);
+      AddIdPropertyType(ReportDescriptorConstants.IdReportUserGroupId, "ReportUserGroupId",      true,              true,          Accessibility.AllowFullAccess, typeof(ReportUserGroupReferenceValueProperty), new ReportUserGroupIdValidator(true));
+      AddPropertyType(ReportDescriptorConstants.IdIconName,            "IconName",               DataType.String, true,          null, null, Accessibility.AllowFullAccess, false, true, null);
+      AddDerivedValuePropertyType(ReportDescriptorConstants.IdReportUserGroup,                   "ReportUserGroup",        DataType.ModelItem, null);
     }
 
     /// <summary>
@@ -35,7 +37,7 @@ namespace FenteNor.Latte.Model {
     public override IModelItem CreateInstance(bool neverCommitted) {
       ReportDescriptor reportDescriptor = base.CreateInstance(neverCommitted) as ReportDescriptor;
       if (neverCommitted) {
-        IModelPropertyInternal idProperty = reportDescriptor.GetProperty(CID.ModelItem.Id, null, true) as IModelPropertyInternal;
+        IModelPropertyInternal idProperty = reportDescriptor.GetProperty(CafeModelConstants.IdId, null, true) as IModelPropertyInternal;
         idProperty.Value = CreateGuid();
         idProperty.Modified = false;
       }

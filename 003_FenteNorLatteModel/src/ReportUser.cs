@@ -1,6 +1,7 @@
 using System;
 using FenteNor.Cafe.Model;
 using FenteNor.Cafe.Platform;
+using FenteNor.Latte.Model.Constants;
 
 namespace FenteNor.Latte.Model {
   /// <summary>
@@ -15,18 +16,18 @@ namespace FenteNor.Latte.Model {
     #region Model Properties
 
     public string Name {
-      get { return (string)GetPropertyValue(PID.ReportUser.Name); }
-      set { SetPropertyValue(PID.ReportUser.Name, value); }
+      get { return (string)GetPropertyValue(ReportUserConstants.IdName); }
+      set { SetPropertyValue(ReportUserConstants.IdName, value); }
     }
 
     public string DataFolderFullPathName {
-      get { return (string)GetPropertyValue(PID.ReportUser.DataFolderFullPathName); }
-      set { SetPropertyValue(PID.ReportUser.DataFolderFullPathName, value); }
+      get { return (string)GetPropertyValue(ReportUserConstants.IdDataFolderFullName); }
+      set { SetPropertyValue(ReportUserConstants.IdDataFolderFullName, value); }
     }
 
     public DateTime ModificationDateUtc {
-      get { return (DateTime)GetPropertyValue(PID.ReportUser.ModificationDateUtc); }
-      set { SetPropertyValue(PID.ReportUser.ModificationDateUtc, value); }
+      get { return (DateTime)GetPropertyValue(ReportUserConstants.IdModificationDateUtc); }
+      set { SetPropertyValue(ReportUserConstants.IdModificationDateUtc, value); }
     }
 
     #endregion
@@ -42,7 +43,7 @@ namespace FenteNor.Latte.Model {
     }
 
     protected virtual void UpdateModificationDateUtc(bool onlyIfUnmodified) {
-      IModelPropertyInternal modificationDateUtcProperty = GetProperty(PID.ReportUser.ModificationDateUtc, null, true) as IModelPropertyInternal;
+      IModelPropertyInternal modificationDateUtcProperty = GetProperty(ReportUserConstants.IdModificationDateUtc, null, true) as IModelPropertyInternal;
       if (!onlyIfUnmodified || !modificationDateUtcProperty.Modified) {
         IModel model = (modificationDateUtcProperty.PropertyType as IModelPropertyTypeInternal).Model;
         // The time is rebuilt from its parts so that anything finer than milliseconds is dropped.

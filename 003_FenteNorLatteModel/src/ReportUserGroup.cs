@@ -2,10 +2,11 @@ using System;
 using System.Collections.Specialized;
 using FenteNor.Cafe;
 using FenteNor.Cafe.Model;
+using FenteNor.Latte.Model.Constants;
 
 namespace FenteNor.Latte.Model {
   /// <summary>
-  /// A named group of report users; the group whose id equals RID.ReportUserGroup.AllUsers reports
+  /// A named group of report users; the group whose id equals WellKnownReportUserGroupIds.AllUsersGroup reports
   /// itself as the all-users group.
   /// </summary>
   public class ReportUserGroup : ListModelItem, IReportUserGroup {
@@ -16,19 +17,19 @@ namespace FenteNor.Latte.Model {
     #region Model Properties
 
     public string Name {
-      get { return (string)GetPropertyValue(PID.ReportUserGroup.Name); }
-      set { SetPropertyValue(PID.ReportUserGroup.Name, value); }
+      get { return (string)GetPropertyValue(ReportUserGroupConstants.IdName); }
+      set { SetPropertyValue(ReportUserGroupConstants.IdName, value); }
     }
 
     public bool IsAllUsersGroup {
-      get { return (bool)GetPropertyValue(PID.ReportUserGroup.IsAllUsersGroup); }
+      get { return (bool)GetPropertyValue(ReportUserGroupConstants.IdIsAllUsersGroup); }
     }
 
     private NotifyCollectionChangedEventHandler reportUserReferencesChangedHandler;
 
     public IListMapModelItem<IReportUserReference> ReportUserReferences {
       get {
-        IListMapModelItem<IReportUserReference> reportUserReferences = GetPropertyValue(PID.ReportUserGroup.ReportUserReferences) as IListMapModelItem<IReportUserReference>;
+        IListMapModelItem<IReportUserReference> reportUserReferences = GetPropertyValue(ReportUserGroupConstants.IdReportUserReferences) as IListMapModelItem<IReportUserReference>;
         // The handler is attached lazily on the first read and only once. Each later change to the
         // collection then raises a property change for ReportUserReferences on the group.
         if (reportUserReferencesChangedHandler == null) {
@@ -44,15 +45,15 @@ namespace FenteNor.Latte.Model {
     /// The reference's id is the referenced user's id; it does not get an id of its own.
     /// </summary>
     public IReportUserReference CreateReportUserReference(string id) {
-      IReportUserReference userReference = (CreateItem(PID.ReportUserGroup.ReportUserReferences)) as IReportUserReference;
+      IReportUserReference userReference = (CreateItem(ReportUserGroupConstants.IdReportUserReferences)) as IReportUserReference;
       userReference.Id = id;
 
       return userReference;
     }
 
     public DateTime ModificationDateUtc {
-      get { return (DateTime)GetPropertyValue(PID.ReportUserGroup.ModificationDateUtc); }
-      set { SetPropertyValue(PID.ReportUserGroup.ModificationDateUtc, value); }
+      get { return (DateTime)GetPropertyValue(ReportUserGroupConstants.IdModificationDateUtc); }
+      set { SetPropertyValue(ReportUserGroupConstants.IdModificationDateUtc, value); }
     }
 
     #endregion
@@ -80,10 +81,10 @@ namespace FenteNor.Latte.Model {
     public override object GetDerivedPropertyValue(IModelProperty property) {
       object derivedValue = null;
       switch (property.Id) {
-        case PID.ReportUserGroup.IsAllUsersGroup:
+        case ReportUserGroupConstants.IdIsAllUsersGroup:
           // Worked out from the id every time it is read; it is never stored, so it cannot go out
           // of step with the id.
-          derivedValue = Id == RID.ReportUserGroup.AllUsers;
+          derivedValue = Id == WellKnownReportUserGroupIds.AllUsersGroup;
           break;
       }
 
@@ -97,7 +98,7 @@ namespace FenteNor.Latte.Model {
     }
 
     protected virtual void UpdateModificationDateUtc(bool onlyIfUnmodified) {
-      IModelPropertyInternal modificationDateUtcProperty = GetProperty(PID.ReportUserGroup.ModificationDateUtc, null, true) as IModelPropertyInternal;
+      IModelPropertyInternal modificationDateUtcProperty = GetProperty(ReportUserGroupConstants.IdModificationDateUtc, null, true) as IModelPropertyInternal;
       if (!onlyIfUnmodified || !modificationDateUtcProperty.Modified) {
         IModel model = (modificationDateUtcProperty.PropertyType as IModelPropertyTypeInternal).Model;
         // Drops anything finer than milliseconds; with rounding on, the milliseconds are dropped

@@ -3,6 +3,8 @@ using FenteNor.Cafe.DataTypes;
 using FenteNor.Cafe.Model;
 using FenteNor.Cafe.Model.Validation;
 using FenteNor.Latte.Model.Validation;
+using FenteNor.Cafe.Model.Constants;
+using FenteNor.Latte.Model.Constants;
 
 namespace FenteNor.Latte.Model {
   /// <summary>
@@ -19,12 +21,12 @@ namespace FenteNor.Latte.Model {
     }
 
     private void Init() {
-      AddPropertyType                 (PID.ReportUserGroup.Name,                          "Name",                         DataType.String,        true,  null, null, Accessibility.AllowFullAccess, false, true, null);      
+      AddPropertyType                 (ReportUserGroupConstants.IdName,                          "Name",                         DataType.String,        true,  null, null, Accessibility.AllowFullAccess, false, true, null);      
       // Members are stored as child elements that hold only the user ids, not copies of the users.
-      AddListMapModelItemPropertyType (PID.ReportUserGroup.ReportUserReferences,          "ReportUserReferences",         new ReportUserReferenceType(), PersistenceMode.Owned, PersistenceMode.Owned, false,
+      AddListMapModelItemPropertyType (ReportUserGroupConstants.IdReportUserReferences,          "ReportUserReferences",         new ReportUserReferenceType(), PersistenceMode.Owned, PersistenceMode.Owned, false,
                                                                                                                                                                                         new ReportUserReferencesValidator());
-      AddPropertyType                 (PID.ReportUserGroup.ModificationDateUtc,           "ModificationDateUtc",          DataType.DateTime,        true,  null, null, Accessibility.AllowFullAccess, true, true, null);      
-      AddDerivedValuePropertyType     (PID.ReportUserGroup.IsAllUsersGroup,               "IsAllUsersGroup",              DataType.Boolean,              null);      
+      AddPropertyType                 (ReportUserGroupConstants.IdModificationDateUtc,           "ModificationDateUtc",          DataType.DateTime,        true,  null, null, Accessibility.AllowFullAccess, true, true, null);      
+      AddDerivedValuePropertyType     (ReportUserGroupConstants.IdIsAllUsersGroup,               "IsAllUsersGroup",              DataType.Boolean,              null);      
     }
 
     /// <summary>
@@ -34,7 +36,7 @@ namespace FenteNor.Latte.Model {
     public override IModelItem CreateInstance(bool neverCommitted) {
       ReportUserGroup reportUserGroup = base.CreateInstance(neverCommitted) as ReportUserGroup;
       if (neverCommitted) {
-        IModelPropertyInternal idProperty = reportUserGroup.GetProperty(CID.ModelItem.Id, null, true) as IModelPropertyInternal;
+        IModelPropertyInternal idProperty = reportUserGroup.GetProperty(CafeModelConstants.IdId, null, true) as IModelPropertyInternal;
         idProperty.Value = CreateGuid();
         idProperty.Modified = false;
       }

@@ -1,6 +1,7 @@
 using FenteNor.Cafe;
 using FenteNor.Cafe.Model;
 using FenteNor.Latte.Model.Validation;
+using FenteNor.Cafe.Model.Constants;
 
 namespace FenteNor.Latte.Model {
   /// <summary>
@@ -9,11 +10,11 @@ namespace FenteNor.Latte.Model {
   /// </summary>
   public class ReportUserReferenceType : ModelItemType {
     public ReportUserReferenceType() : base(typeof(ReportUserReference), typeof(IReportUserReference)) {
-      //Remove based model's CID.ModelItem.Id property
-      PropertyTypes.Remove(CID.ModelItem.Id);
+      //Remove based model's CafeModelConstants.IdId property
+      PropertyTypes.Remove(CafeModelConstants.IdId);
 
       //Add new property for the referenced item Id property 
-      AddIdPropertyType(CID.ModelItem.Id, null, true, true, Accessibility.AllowFullAccess, typeof(ReportUserReferenceValueProperty), new ReportUserIdValidator(false));
+      AddIdPropertyType(CafeModelConstants.IdId, null, true, true, Accessibility.AllowFullAccess, typeof(ReportUserReferenceValueProperty), new ReportUserIdValidator(false));
     }
   }
 }

@@ -4,6 +4,8 @@ using FenteNor.Cafe.DataTypes;
 using FenteNor.Cafe.Model;
 using FenteNor.Cafe.Model.Validation;
 using FenteNor.Latte.Model.Validation;
+using FenteNor.Cafe.Model.Constants;
+using FenteNor.Latte.Model.Constants;
 
 namespace FenteNor.Latte.Model {
   /// <summary>
@@ -19,11 +21,11 @@ namespace FenteNor.Latte.Model {
     }
 
     private void Init() {
-      AddPropertyType(PID.ReportUser.Name,                    "Name",                     DataType.String, true, null, null, Accessibility.AllowFullAccess, false, true, null);
+      AddPropertyType(ReportUserConstants.IdName,                    "Name",                     DataType.String, true, null, null, Accessibility.AllowFullAccess, false, true, null);
       // The data folder is stored under the name "DataFolderFullName", which differs from the
       // property name; saved data relies on it.
-      AddPropertyType(PID.ReportUser.DataFolderFullPathName,  "DataFolderFullName",       DataType.String, true, null, null, Accessibility.AllowFullAccess, false, true, null);
-      AddPropertyType(PID.ReportUser.ModificationDateUtc,     "ModificationDateUtc",      DataType.DateTime, true, null, null, Accessibility.AllowFullAccess, true, true, null);
+      AddPropertyType(ReportUserConstants.IdDataFolderFullName,  "DataFolderFullName",       DataType.String, true, null, null, Accessibility.AllowFullAccess, false, true, null);
+      AddPropertyType(ReportUserConstants.IdModificationDateUtc,     "ModificationDateUtc",      DataType.DateTime, true, null, null, Accessibility.AllowFullAccess, true, true, null);
     }
 
     /// <summary>
@@ -32,7 +34,7 @@ namespace FenteNor.Latte.Model {
     public override IModelItem CreateInstance(bool neverCommitted) {
       ReportUser reportUser = base.CreateInstance(neverCommitted) as ReportUser;
       if (neverCommitted) {
-        IModelPropertyInternal idProperty = reportUser.GetProperty(CID.ModelItem.Id, null, true) as IModelPropertyInternal;
+        IModelPropertyInternal idProperty = reportUser.GetProperty(CafeModelConstants.IdId, null, true) as IModelPropertyInternal;
         idProperty.Value = CreateGuid();
         idProperty.Modified = false;
       }

@@ -42,7 +42,7 @@ namespace FenteNor.Latte.Model
                 "20C695C5-0AC2-4E40-AF63-7D6F32409AB4",
                 "ModificationDateUtc",
                 DataType.DateTime,
-                null);
+                defaultValue: null);
 
             // Tabs are persisted as child elements, both for the list and for each entry.
             AddListMapModelItemPropertyType(

@@ -56,7 +56,7 @@ namespace FenteNor.Latte.Model
                         }
                         else
                         {
-                            throw new ModelException(ModelMsgCode.AssignIncompatiblePropertyType, entry.DataType, DataType.String);
+                            throw new ModelException(CafeModelErrorCodes.DataTypeMismatch, entry.DataType, DataType.String);
                         }
                     }
                 }
@@ -90,7 +90,7 @@ namespace FenteNor.Latte.Model
                     // another type throws instead of converting it.
                     if (entry.DataType != DataType.String)
                     {
-                        throw new ModelException(ModelMsgCode.AssignIncompatiblePropertyType, entry.DataType, DataType.String);
+                        throw new ModelException(CafeModelErrorCodes.DataTypeMismatch, entry.DataType, DataType.String);
                     }
                 }
                 else
@@ -126,7 +126,7 @@ namespace FenteNor.Latte.Model
                         }
                         else
                         {
-                            throw new ModelException(ModelMsgCode.AssignIncompatiblePropertyType, entry.DataType, DataType.Integer);
+                            throw new ModelException(CafeModelErrorCodes.DataTypeMismatch, entry.DataType, DataType.Integer);
                         }
                     }
                 }
@@ -156,7 +156,7 @@ namespace FenteNor.Latte.Model
                     entry = section.Entries[entryId];
                     if (entry.DataType != DataType.Integer)
                     {
-                        throw new ModelException(ModelMsgCode.AssignIncompatiblePropertyType, entry.DataType, DataType.Integer);
+                        throw new ModelException(CafeModelErrorCodes.DataTypeMismatch, entry.DataType, DataType.Integer);
                     }
                 }
                 else
@@ -397,18 +397,18 @@ namespace FenteNor.Latte.Model
             }
             SetIntegerValue("PropOptions", "DateFormat", (int)DateFormat.Year4DotMonth2DotDay2);
             SetIntegerValue("PropOptions", "DurationFormat",
-                            (int)DurationFormat.H24Delimiter38);
+                            (int)DurationFormat.OptionStandard);
             SetIntegerValue("PropOptions", "TimeFormat",
-                            (int)TimeFormat.H24Delimiter58);
-            // Only the language code "EN" selects the Dot currency format; every other language,
-            // and a missing provider, gets Comma.
+                            (int)TimeFormat.OptionStandard);
+            // Only the language code "EN" puts the currency symbol in front of the value; every
+            // other language, and a missing provider, puts it after the value.
             if (localizationProvider != null && localizationProvider.LanguageCode == "EN")
             {
-                SetIntegerValue("PropOptions", "CurrencyFormat", (int)CurrencyFormat.Dot);
+                SetIntegerValue("PropOptions", "CurrencyFormat", (int)CurrencyFormat.OptionCurrencySymbolInFrontOfValue);
             }
             else
             {
-                SetIntegerValue("PropOptions", "CurrencyFormat", (int)CurrencyFormat.Comma);
+                SetIntegerValue("PropOptions", "CurrencyFormat", (int)CurrencyFormat.OptionCurrencySymbolAfterOfValue);
             }
             // FirstDayOfWeek is written here, but no property in this class reads it.
             SetIntegerValue("PropOptions", "FirstDayOfWeek", 0);

@@ -16,7 +16,7 @@ namespace FenteNor.Cafe.DataTypes
         /// </summary>
         public static string ToDisplayText(
             ref TimeSpan timeSpan,
-            DurationFormat durationFormat, int personDayInMinutes, string personDayUnitText, bool roundingFeedback
+            DurationFormat durationFormat, int personDayInMinutes, string personDayUnitText, bool roundingFeedback = false
         )
         {
             string durationDisplayText = "";

@@ -13,11 +13,11 @@ namespace FenteNor.Latte.Model.Validation
 			IHourlyRateException hourlyRateException = item as IHourlyRateException;
 			if (hourlyRateException != null)
 			{
-				// Both ends must be set: both days other than NonDay, or both times non-zero. A
+				// Both ends must be set: both days other than Unspecified, or both times non-zero. A
 				// range starting at midnight (TimeSpan.Zero) never counts as a schedule.
 				bool scheduleConditionFlag = 
-					(hourlyRateException.StartDayOfWeek != DayOfWeek.NonDay && 
-					hourlyRateException.EndDayOfWeek != DayOfWeek.NonDay) ||
+					(hourlyRateException.StartDayOfWeek != TipDayOfWeek.Unspecified && 
+					hourlyRateException.EndDayOfWeek != TipDayOfWeek.Unspecified) ||
 					(hourlyRateException.StartTime != TimeSpan.Zero &&
 					hourlyRateException.EndTime != TimeSpan.Zero);
 

@@ -90,7 +90,7 @@ namespace FenteNor.Latte.Commands {
 				}
 				
 				this.endTimeOfNewActivity = activityAfter.StartTime;
-				if(this.timeAdjustmentMode == TimeAdjustmentMode.AdjustPreviousActivity) {
+				if(this.timeAdjustmentMode == TimeAdjustmentMode.Off) {
 					this.allowTimeAdjustment = false;
 				}
 			}
@@ -101,7 +101,7 @@ namespace FenteNor.Latte.Commands {
 					DateTime? startTimeOfActivityBefore = activityBefore.StartTime;
 					DateTime? endTimeOfActivityBefore = activityBefore.EndTime;
 				
-					// MinValue as end time marks an entry still running; Merge starts right after
+					// MinValue as end time marks an entry still running; AdjustNextActivity starts right after
 					// a finished predecessor.
 					if(this.timeAdjustmentMode == TimeAdjustmentMode.AdjustNextActivity && !(activityBefore.EndTime == DateTime.MinValue)) {
 						this.startTimeOfNewActivity = endTimeOfActivityBefore;
@@ -129,7 +129,7 @@ namespace FenteNor.Latte.Commands {
 								this.startTimeOfNewActivity = sTimeForNewActivity;
 							}
 
-							if(activityBefore.EndTime != DateTime.MinValue && this.timeAdjustmentMode == TimeAdjustmentMode.AdjustPreviousActivity) {
+							if(activityBefore.EndTime != DateTime.MinValue && this.timeAdjustmentMode == TimeAdjustmentMode.Off) {
 								this.allowTimeAdjustment = false;
 							}
 						}

@@ -34,9 +34,7 @@ namespace FenteNor.Latte.Commands
             IActivity activity = activities[activityId];
             // An empty string in the new values erases that text property.
             activity.UpdateFrom(activityNew, 
-                UpdateMode.UseEmptyStringForErasingTextProperty 
-                | UpdateMode.EnforceUpdate
-                | UpdateMode.UpdateParentModelItems);
+                UpdateMode.Unspecified);
 
             if (allowTimeAdjustment == true)
             {
@@ -74,9 +72,7 @@ namespace FenteNor.Latte.Commands
         {
             IActivity activity = activities[activityId];
             activity.UpdateFrom(activityOld, 
-                UpdateMode.UseEmptyStringForErasingTextProperty 
-                | UpdateMode.EnforceUpdate
-                | UpdateMode.UpdateParentModelItems);
+                UpdateMode.Unspecified);
 
             if (allowTimeAdjustment == true)
             {
