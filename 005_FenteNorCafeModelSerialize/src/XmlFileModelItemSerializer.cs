@@ -47,6 +47,23 @@ namespace FenteNor.Cafe.Model.Serialize
         public abstract string GetFileFullName(IModelProperty parentProperty, ICafeDirectoryInfo directoryInfo, Boolean createDirectory);
 
         /// <summary>
+        /// The ids of the items that have an XML file in the folder: each file is named by its
+        /// item's id.
+        /// </summary>
+        public virtual IList<string> GetExistingIds(ICafeDirectoryInfo directoryInfo)
+        {
+            IList<string> ids = new List<string>();
+            foreach (string fileFullName in directoryInfo.FileFullNames)
+            {
+                if (string.Equals(Path.GetExtension(fileFullName), ".xml", StringComparison.OrdinalIgnoreCase))
+                {
+                    ids.Add(Path.GetFileNameWithoutExtension(fileFullName));
+                }
+            }
+            return ids;
+        }
+
+        /// <summary>
         /// Returns null when disabled, when the parent persistence object is not a directory, when
         /// there is no file name, or when the model has no platform provider.
         /// </summary>
@@ -194,7 +211,7 @@ namespace FenteNor.Cafe.Model.Serialize
             if (Enabled && item != null)
             {
                 IModelPropertyTypeInternal propertyType = parentProperty.PropertyType as IModelPropertyTypeInternal;
-                IPropertySerializer propertySerializer = propertyType.PropertySerializer;
+                IModelPropertySerializer propertySerializer = propertyType.PropertySerializer;
                 IModelObjectInternal parentObject = parentProperty.ParentObject;
                 ICafeFileInfo fileInfo = GetFileInfo(parentProperty);
                 if (fileInfo != null)
@@ -356,7 +373,7 @@ namespace FenteNor.Cafe.Model.Serialize
                     {
                         xmlDoc = parentPersistenceObject.InnerPersistenceObject as XmlDocument;
                         persistenceObject = parentPersistenceObject.OuterPersistenceObject as XmlNode;
-                        IModelPropertyTypeInternal propertyType = parentProperty as IModelPropertyTypeInternal;
+                        IModelPropertyTypeInternal propertyType = parentProperty.PropertyType as IModelPropertyTypeInternal;
                         IModel model = propertyType.Model;
                         // A lock stream present after loading means the auto-lock succeeded. The
                         // item's LockedItems and LockFailedItems entries are updated to match.

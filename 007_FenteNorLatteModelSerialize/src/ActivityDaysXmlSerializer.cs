@@ -11,7 +11,7 @@ namespace FenteNor.Latte.Model.Serialize
   /// Serializer for the collection of activity days, stored as a years folder holding
   /// year/month/day subfolders.
   /// </summary>
-  public class ActivityDaysXmlSerializer : ModelItemSerializer, IActivityDaysSerializer
+  public class ActivityDaysXmlSerializer : ModelItemSerializer, IActivityDaysSerializer, IFolderModelItemSerializerInternal
   {
     public ActivityDaysXmlSerializer(IModelItemType modelItemType)
       : base(modelItemType)

@@ -8,7 +8,7 @@ namespace FenteNor.Latte.Model.Serialize
   /// <summary>
   /// Serializer for the calendar days collection, with calendar years as its children.
   /// </summary>
-  public class CalendarDaysXmlSerializer : ModelItemSerializer
+  public class CalendarDaysXmlSerializer : ModelItemSerializer, IFolderModelItemSerializerInternal
   {
     public CalendarDaysXmlSerializer(IModelItemType modelItemType)
       : base(modelItemType)

@@ -10,7 +10,7 @@ namespace FenteNor.Latte.Model.Serialize
     /// Serializes the shared category dictionary as its own XML file whose root element is
     /// TipConfiguration.
     /// </summary>
-    public class SharedCategoryDictionaryXmlSerializer : XmlFileModelItemSerializer
+    public class SharedCategoryDictionaryXmlSerializer : XmlFileModelItemSerializer, IFolderModelItemSerializerInternal
     {
         #region .. Constructors ..
         /// <summary>

@@ -87,14 +87,14 @@ namespace FenteNor.Latte.Model.Serialize
                         ICollaborationType newCollaborationType = sharedCategoryDictionary.CreateCollaborationType();
                         // A new copy takes values only where they are later; an existing copy is
                         // forced below, so the committed edits win.
-                        newCollaborationType.UpdateFrom(collaborationType, UpdateMode.UseLaterValues);
+                        newCollaborationType.UpdateFrom(collaborationType, UpdateMode.Unspecified);
                         sharedCategoryDictionary.CollaborationTypes.Add(newCollaborationType);
                     }
                     else if (collaborationType.MarkedForCommit == true)
                     {
                         // it's an item we changed, so need to update the shared version too
                         ICollaborationType newCollaborationType = sharedCategoryDictionary.CollaborationTypes[collaborationType.Id];
-                        newCollaborationType.UpdateFrom(collaborationType, UpdateMode.Force | UpdateMode.UseLaterValues);
+                        newCollaborationType.UpdateFrom(collaborationType, UpdateMode.Unspecified);
                     }
                 }
             }

@@ -88,14 +88,14 @@ namespace FenteNor.Latte.Model.Serialize
                     {
                         // must be a new item, so add a copy to the shared dictionary.
                         IHourlyRate newHourlyRate = sharedCategoryDictionary.CreateHourlyRate();
-                        newHourlyRate.UpdateFrom(hourlyRate, UpdateMode.UseLaterValues);
+                        newHourlyRate.UpdateFrom(hourlyRate, UpdateMode.Unspecified);
                         sharedCategoryDictionary.HourlyRates.Add(newHourlyRate);
                     }
                     else if (hourlyRate.MarkedForCommit == true)
                     {
                         // it's an item we changed, so need to update the shared version too
                         IHourlyRate newHourlyRate = sharedCategoryDictionary.HourlyRates[hourlyRate.Id];
-                        newHourlyRate.UpdateFrom(hourlyRate, UpdateMode.Force | UpdateMode.UseLaterValues);
+                        newHourlyRate.UpdateFrom(hourlyRate, UpdateMode.Unspecified);
                     }
                 }
             }

@@ -91,14 +91,14 @@ namespace FenteNor.Latte.Model.Serialize
                     {
                         // must be a new item, so add a copy to the shared dictionary.
                         IPerson newPerson = sharedCategoryDictionary.CreatePerson();
-                        newPerson.UpdateFrom(person, UpdateMode.UseLaterValues);
+                        newPerson.UpdateFrom(person, UpdateMode.Unspecified);
                         sharedCategoryDictionary.Persons.Add(newPerson);
                     }
                     else if (person.MarkedForCommit == true)
                     {
                         // it's an item we changed, so need to update the shared version too
                         IPerson newPerson = sharedCategoryDictionary.Persons[person.Id];
-                        newPerson.UpdateFrom(person, UpdateMode.Force | UpdateMode.UseLaterValues);
+                        newPerson.UpdateFrom(person, UpdateMode.Unspecified);
                     }
                 }
             }

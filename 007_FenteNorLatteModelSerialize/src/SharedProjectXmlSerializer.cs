@@ -89,14 +89,14 @@ namespace FenteNor.Latte.Model.Serialize
                     {
                         // must be a new item, so add a copy to the shared dictionary.
                         Project newCategory = sharedCategoryDictionary.CreateProject() as Project;
-                        newCategory.UpdateFrom(project, UpdateMode.UseLaterValues);
+                        newCategory.UpdateFrom(project, UpdateMode.Unspecified);
                         sharedCategoryDictionary.Projects.Add((IProject)newCategory);
                     }
                     else if (project.MarkedForCommit == true)
                     {
                         // it's an item we changed, so need to update the shared version too
                         IProject newProject = sharedCategoryDictionary.Projects[project.Id];
-                        newProject.UpdateFrom(project, UpdateMode.Force | UpdateMode.UseLaterValues);
+                        newProject.UpdateFrom(project, UpdateMode.Unspecified);
                     }
                 }
             }

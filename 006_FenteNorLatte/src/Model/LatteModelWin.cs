@@ -180,7 +180,7 @@ namespace FenteNor.Latte.Model
 			// listed keep their current folders.
 			foreach (IModelItemSerializerInternal serializer in mos.EnumerateSerializers(enumMode))
 			{
-				string propertyId = serializer.ParentPropertySerializer.PropertyType.NamedModelObject.Id;
+				string propertyId = serializer.ParentPropertySerializer.PropertyType.Id;
 				switch(propertyId)
 				{
 					case "EB1F7C27-D3BE-4476-AB84-014AC87459B7":

@@ -1,5 +1,6 @@
 using FenteNor.Cafe.Model;
 using FenteNor.Cafe.Model.Serialize;
+using FenteNor.Latte.Model.Serialize;
 
 namespace FenteNor.Latte.Model
 {

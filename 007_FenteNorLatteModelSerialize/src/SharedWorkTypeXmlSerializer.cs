@@ -71,7 +71,7 @@ namespace FenteNor.Latte.Model.Serialize
 					if (!userCat.WorkTypes.ContainsId(wt.Id))
 					{
 						IWorkType sharedWorkType = userCat.CreateWorkType();
-						sharedWorkType.UpdateFrom(wt, UpdateMode.CommitReloadClearUpdated);
+						sharedWorkType.UpdateFrom(wt, UpdateMode.Unspecified);
 						userCat.WorkTypes.Add(sharedWorkType);
 					}
 					else if (wt.MarkedForCommit)
@@ -79,8 +79,7 @@ namespace FenteNor.Latte.Model.Serialize
 						IWorkType sharedWorkType = userCat.WorkTypes[wt.Id];
 						// The copy is updated from the shared item while its own marked-for-commit
 						// state is ignored.
-						sharedWorkType.UpdateFrom(wt, UpdateMode.CommitReloadClearUpdated |
-								UpdateMode.CommitIgnoreMarkedForCommit);
+						sharedWorkType.UpdateFrom(wt, UpdateMode.Unspecified);
 					}
 				}
 			}
