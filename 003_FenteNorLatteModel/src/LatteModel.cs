@@ -50,7 +50,7 @@ namespace FenteNor.Latte.Model
                 Log.Write(ex, logId);
                 // Any exception is logged against the enter id before it leaves this method, and
                 // WriteLeave is reached only when no exception occurs.
-                throw ex;
+                throw;
             }
             Log.WriteLeave(MethodInfo.GetCurrentMethod(), logId);
         }

@@ -120,6 +120,8 @@ namespace FenteNor.Cafe.Model
 					// The new item was never committed, so it has nothing to load and is marked
 					// loaded.
 					initialValue.Loaded = true;
+					// The new item belongs to the property that asked for it.
+					initialValue.ParentObject = property as INamedModelObjectInternal;
 				}
 			}
 

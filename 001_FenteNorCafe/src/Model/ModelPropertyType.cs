@@ -181,9 +181,9 @@ namespace FenteNor.Cafe.Model
 
 				Object initialValue = null;
 
-				// Derived and transient properties get no initial value here; derived ones are
-				// computed by their parent item.
-				if (PersistenceMode.Derived != PersistenceMode && PersistenceMode.Transient != PersistenceMode)
+				// Derived properties get no initial value here; they are computed by their parent
+				// item.
+				if (PersistenceMode.Derived != PersistenceMode)
 				{
 					// never commited properties must load the initial values as well as properties that are not
 					// persistent; as not to load the default values twice, it is checked whether any initial value

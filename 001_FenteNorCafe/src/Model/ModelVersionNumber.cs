@@ -8,7 +8,7 @@ namespace FenteNor.Cafe.Model
 	/// Major/minor version pair where -1 in either part means "no version"; any change to either
 	/// part sets Modified.
 	/// </summary>
-	public class ModelVersionNumber : IModelVersionNumber
+	public class ModelVersionNumber : IModelVersionNumber, IModelObjectInternal
 	{
 		private Boolean modified;
 		private Int32 minorVersion = -1;
