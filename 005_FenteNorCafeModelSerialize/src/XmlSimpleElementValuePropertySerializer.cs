@@ -150,11 +150,11 @@ namespace FenteNor.Cafe.Model.Serialize
             dataType = variantValueProperty.DataType;
           }
 
-          // SourceDataType, when set, overrides the property's type for the XML form; the value is
-          // converted before it is written.
+          // SourceDataType, when set to a type other than Object, overrides the property's type for
+          // the XML form; the value is converted before it is written.
           DataType xmlDataType = this.SourceDataType;
 
-          if(xmlDataType == DataType.Unspecified)
+          if(xmlDataType == DataType.Unspecified || xmlDataType == DataType.Object)
             xmlDataType = dataType;
 
           if(element == null)

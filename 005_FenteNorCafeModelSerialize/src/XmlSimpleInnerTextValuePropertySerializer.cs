@@ -51,7 +51,7 @@ namespace FenteNor.Cafe.Model.Serialize
                 // When the serializer has no fixed source type, the variant property's current
                 // data type decides both the type attribute and the text format.
                 DataType destinationType = this.SourceDataType;
-                if (destinationType == DataType.Unspecified)
+                if (destinationType == DataType.Unspecified || destinationType == DataType.Object)
                 {
                     destinationType = variantProperty.DataType;
                 }

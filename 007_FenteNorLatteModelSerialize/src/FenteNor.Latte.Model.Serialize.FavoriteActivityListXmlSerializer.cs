@@ -58,7 +58,7 @@ namespace FenteNor.Latte.Model.Serialize
 
 			// The parent property must belong to a DayViewSidePaneTabDescriptor.
 			DayViewSidePaneTabDescriptor tabDescriptor = (parentProperty as IModelPropertyInternal).ParentObject as DayViewSidePaneTabDescriptor;
-			if (tabDescriptor.FileName != null)
+			if (!String.IsNullOrEmpty(tabDescriptor.FileName))
 			{
 				IFolderModelItemSerializerInternal sis = this.GetParentFolderModelItemSerializerInternal();
 				if (sis != null)
@@ -131,7 +131,7 @@ namespace FenteNor.Latte.Model.Serialize
 			{
 				DayViewSidePaneTabDescriptor tabDescriptor = (parentProperty as IModelPropertyInternal).ParentObject as DayViewSidePaneTabDescriptor;
 				IModelPropertyInternal p = tabDescriptor.GetProperty("10BD396C-C123-47A4-B3B5-99B4F6BD3BF6") as IModelPropertyInternal;
-				if (p.Value == null)
+				if (String.IsNullOrEmpty(p.Value as String))
 				{
 					// this is a new favorite activity list, no file name has been assigned yet, so do it in here
 				   
@@ -143,7 +143,7 @@ namespace FenteNor.Latte.Model.Serialize
 					foreach (IDayViewSidePaneTabDescriptor td in pd.SidePaneTabDescriptors)
 					{
 						DayViewSidePaneTabDescriptor ttd = (DayViewSidePaneTabDescriptor)td;
-						if (ttd.FileName != null)
+						if (!String.IsNullOrEmpty(ttd.FileName))
 						{
 							assignedFileNames.Add(ttd.FileName);
 						}

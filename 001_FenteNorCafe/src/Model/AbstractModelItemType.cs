@@ -795,7 +795,7 @@ namespace FenteNor.Cafe.Model
 
 			// patch in locally defined stuff
 			result.Name = name;
-			// Uses persistence mode Owned when persistent, otherwise NotPersistent.
+			// Uses persistence mode Owned when persistent, otherwise Transient.
 			result.Accessibility = Accessibility.AllowFullAccess;
 			// With createWithParent false, InitializeProperties skips this property type when
 			// instances are created.

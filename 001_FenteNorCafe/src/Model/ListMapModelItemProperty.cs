@@ -342,7 +342,7 @@ namespace FenteNor.Cafe.Model
 				{
 					IModelPropertySerializer propertySerializer = PropertyType.PropertySerializer;
 
-					if (propertySerializer != null && PropertyType.DataType == DataType.ModelItemListMap)
+					if (propertySerializer != null && PropertyType.DataType == DataType.ListMapModelItem)
 					{
 						// If a value exists, create it from the loaded persistence object
 						object parentItemSerializer = propertySerializer.ParentItemSerializer;

@@ -362,7 +362,7 @@ namespace FenteNor.Cafe.Model
 		{
 			if (!Loaded)
 			{
-				if ((PersistenceMode.Persistent == PropertyType.PersistenceMode) &&
+				if ((PersistenceMode.Owned == PropertyType.PersistenceMode) &&
 					 !NeverCommitted)
 				{
 					// Only the ModelItemList data type loads from storage; other persistent list

@@ -122,13 +122,13 @@ namespace FenteNor.Cafe.Model {
         }
 
         /// <summary>
-        /// Only PerItem values can be reloaded later, so only they are dropped. Unloading does not
+        /// Only Owned values can be reloaded later, so only they are dropped. Unloading does not
         /// mark the dropped item for delete.
         /// </summary>
         public override bool Unload() {
             bool result = false;
 
-            if(this.Loaded && (this.PropertyType.PersistenceMode == PersistenceMode.Persistent)) {
+            if(this.Loaded && (this.PropertyType.PersistenceMode == PersistenceMode.Owned)) {
                 this.ValueInternal = null;
                 this.Loaded = false;
                 this.Modified = false;
@@ -290,12 +290,12 @@ namespace FenteNor.Cafe.Model {
         #region AbstractModelProperty
 
         /// <summary>
-        /// Loads from storage only for PerItem, committed, item-typed properties. In every case the
+        /// Loads from storage only for Owned, committed, item-typed properties. In every case the
         /// property ends up marked loaded, so a later call does nothing.
         /// </summary>
         public override void EnsureLoaded() {
             if(!this.Loaded) {
-                if ((this.PropertyType.PersistenceMode == PersistenceMode.Persistent) && (!this.NeverCommitted) && (this.PropertyType.DataType == DataType.ModelItem)) {
+                if ((this.PropertyType.PersistenceMode == PersistenceMode.Owned) && (!this.NeverCommitted) && (this.PropertyType.DataType == DataType.ModelItem)) {
                     ModelItemPropertyType itemPropertyType = this.PropertyType as ModelItemPropertyType;
                     IModelItemSerializerInternal itemSerializer = itemPropertyType.ItemType.ItemSerializer as IModelItemSerializerInternal;
                     PersistenceObject persistenceObject = itemSerializer.LoadPersistenceObject(this);

@@ -7,7 +7,7 @@ namespace FenteNor.Cafe.Model {
     /// Text in several languages, keyed by language code. A null dictionary and an empty one both
     /// mean no text.
     /// </summary>
-    public class ModelLocalizableString : IModelLocalizableString {
+    public class ModelLocalizableString : IModelLocalizableString, IModelObjectInternal {
         #region Fields
 
         private bool modified = false;

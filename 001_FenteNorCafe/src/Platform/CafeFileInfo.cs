@@ -28,9 +28,13 @@ namespace FenteNor.Cafe.Platform
             return this.fileInfo.OpenRead();
         }
 
+        /// <summary>
+        /// A missing file, and its folder, are created.
+        /// </summary>
         public FileStream OpenWrite(bool append)
         {
-            return new FileStream(FullName, append ? FileMode.Append : FileMode.Truncate, FileAccess.Write, FileShare.Read);
+            Directory.CreateDirectory(this.fileInfo.DirectoryName);
+            return new FileStream(FullName, append ? FileMode.Append : FileMode.Create, FileAccess.Write, FileShare.Read);
         }
 
         /// <summary>

@@ -227,7 +227,7 @@ namespace FenteNor.Cafe.Model.Serialize
                 foreach (IModelPropertySerializerInternal propertySerializer in itemSerializer.PropertySerializers)
                 {
                     IModelPropertyInternal property = item.GetProperty(propertySerializer.PropertyType.Id, null, false) as IModelPropertyInternal;
-                    if (property != null && property.PropertyType.PersistenceMode == PersistenceMode.Persistent)
+                    if (property != null && (property.PropertyType.PersistenceMode == PersistenceMode.Persistent || property.PropertyType.PersistenceMode == PersistenceMode.Owned))
                     {
                         if (property.MarkedForCommit)
                         {
@@ -245,7 +245,7 @@ namespace FenteNor.Cafe.Model.Serialize
                 {
                     IModelPropertyInternal property = kvp.Value;
                     if (!processedPropertyNames.ContainsKey(property.Id)
-                        && property.MarkedForCommit && property.PropertyType.PersistenceMode == PersistenceMode.Persistent)
+                        && property.MarkedForCommit && (property.PropertyType.PersistenceMode == PersistenceMode.Persistent || property.PropertyType.PersistenceMode == PersistenceMode.Owned))
                     {
                         IModelPropertySerializerInternal propertySerializer = property.PropertyType.PropertySerializer as IModelPropertySerializerInternal;
                         if (propertySerializer != null)
