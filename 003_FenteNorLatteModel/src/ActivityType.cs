@@ -50,10 +50,10 @@ namespace FenteNor.Latte.Model
       AddIdPropertyType("E8A03086-04B5-40F1-A619-A9D937588637", "CollaborationTypeId",
         true, true, Accessibility.AllowRead | (Accessibility.AllowWriteBeforeConnect | Accessibility.AllowWriteAfterConnect | Accessibility.AllowWriteAfterCommit) | Accessibility.Reset | Accessibility.Delete, typeof(CollaborationTypeIdValueProperty), new ItemCategoryIdValidator(LatteItemKind.CollaborationType, true));
       AddPropertyType("5ABD35F2-B132-44E3-9D7B-8C1F093EEF0D", "Comment",
-        DataType.LocalizableString,
+        DataType.String,
         true, null, null, Accessibility.AllowRead | (Accessibility.AllowWriteBeforeConnect | Accessibility.AllowWriteAfterConnect | Accessibility.AllowWriteAfterCommit) | Accessibility.Reset | Accessibility.Delete, false);
       AddPropertyType("E5B37CAB-A4C3-4528-BD3E-24C11183D050", "Title",
-        DataType.LocalizableString,
+        DataType.String,
         true, null, null, Accessibility.AllowRead | (Accessibility.AllowWriteBeforeConnect | Accessibility.AllowWriteAfterConnect | Accessibility.AllowWriteAfterCommit) | Accessibility.Reset | Accessibility.Delete, false);
       AddListMapModelItemPropertyType("22C3989B-5D68-441B-86D4-AC6B84F29785", "PersonIds", new PersonIdType(),
         PersistenceMode.Owned, PersistenceMode.Owned, false, new ActivityPersonIdsValidator());
@@ -67,11 +67,11 @@ namespace FenteNor.Latte.Model
         true, null, null, Accessibility.AllowRead | (Accessibility.AllowWriteBeforeConnect | Accessibility.AllowWriteAfterConnect | Accessibility.AllowWriteAfterCommit) | Accessibility.Reset | Accessibility.Delete, false);
       AddPropertyType("CAC63227-2E12-46B1-9C2A-435B638B4FAD", "FixedCostCents", DataType.Integer,
         true, null, null, Accessibility.AllowRead | (Accessibility.AllowWriteBeforeConnect | Accessibility.AllowWriteAfterConnect | Accessibility.AllowWriteAfterCommit) | Accessibility.Reset | Accessibility.Delete, false);
-      AddPropertyType("8EEA360D-B11C-40CF-B697-B8567BDAB735", "FixedCostCurrencySymbol", DataType.LocalizableString,
+      AddPropertyType("8EEA360D-B11C-40CF-B697-B8567BDAB735", "FixedCostCurrencySymbol", DataType.String,
         true, null, null, Accessibility.AllowRead | (Accessibility.AllowWriteBeforeConnect | Accessibility.AllowWriteAfterConnect | Accessibility.AllowWriteAfterCommit) | Accessibility.Reset | Accessibility.Delete, false);
       AddPropertyType("3AC4C950-80FA-4A4F-AF75-42EB7376A28D", "FixedCostQuantityHundredths", DataType.Integer,
         true, null, null, Accessibility.AllowRead | (Accessibility.AllowWriteBeforeConnect | Accessibility.AllowWriteAfterConnect | Accessibility.AllowWriteAfterCommit) | Accessibility.Reset | Accessibility.Delete, false);
-      AddPropertyType("7A93407B-DF89-4F13-A701-EE8C468E5DAC", "FixedCostQuantityUnit", DataType.LocalizableString,
+      AddPropertyType("7A93407B-DF89-4F13-A701-EE8C468E5DAC", "FixedCostQuantityUnit", DataType.String,
         true, null, null, Accessibility.AllowRead | (Accessibility.AllowWriteBeforeConnect | Accessibility.AllowWriteAfterConnect | Accessibility.AllowWriteAfterCommit) | Accessibility.Reset | Accessibility.Delete, false);
       // New activities count as charged by time unless EntryType is set otherwise.
       AddEnumValuePropertyType("83EED738-6160-4D92-A457-6CFEAC523EF9", "EntryType", typeof(ActivityEntryType), ActivityEntryType.StartTimeEndTime);

@@ -32,20 +32,20 @@ namespace FenteNor.Cafe.Model.Serialize
         xmlDateTypeNameMap = new Dictionary<DataType, string>();
         xmlDateTypeNameMap.Add(DataType.Boolean, "Boolean");
         // Several data types share one XML name, so reading back yields only the broad type
-        // ("int", "date", "dateTime", "string"), never Short or the nullable and small variants.
-        xmlDateTypeNameMap.Add(DataType.Double, "r4");
+        // ("int", "date", "dateTime", "string"), never Enum, Time or the nullable variants.
+        xmlDateTypeNameMap.Add(DataType.Decimal, "r4");
         xmlDateTypeNameMap.Add(DataType.Integer, "int");
         xmlDateTypeNameMap.Add(DataType.IntegerNullable, "int");
         xmlDateTypeNameMap.Add(DataType.Date, "date");
         xmlDateTypeNameMap.Add(DataType.DateNullable, "date");
         xmlDateTypeNameMap.Add(DataType.DateTime, "dateTime");
         xmlDateTypeNameMap.Add(DataType.DateTimeNullable, "dateTime");
-        xmlDateTypeNameMap.Add(DataType.SmallDate, "dateTime");
-        xmlDateTypeNameMap.Add(DataType.SmallNullableDateTime, "dateTime");
-        xmlDateTypeNameMap.Add(DataType.Short, "int");
+        xmlDateTypeNameMap.Add(DataType.DateTimeUtc, "dateTime");
+        xmlDateTypeNameMap.Add(DataType.Time, "dateTime");
+        xmlDateTypeNameMap.Add(DataType.Enum, "int");
         xmlDateTypeNameMap.Add(DataType.String, "string");
         xmlDateTypeNameMap.Add(DataType.StringNullable, "string");
-        xmlDateTypeNameMap.Add(DataType.TimeNullable, "time");
+        xmlDateTypeNameMap.Add(DataType.Duration, "time");
       }
     }
 
@@ -82,16 +82,16 @@ namespace FenteNor.Cafe.Model.Serialize
         else if(dataTypeString == "dateTime")
           dataType = DataType.DateTime;
         else if(dataTypeString == "r4")
-          dataType = DataType.Double;
+          dataType = DataType.Decimal;
         else if(dataTypeString == "int")
           dataType = DataType.Integer;
         else if (dataTypeString == "time")
-          dataType = DataType.TimeNullable;
+          dataType = DataType.Duration;
         else
           throw new ModelException(5, dataTypeString);
         
         // Converts from the type named in the XML to the property's own data type, so a stored
-        // "int" can still load into a Short property.
+        // "int" can still load into an Enum property.
         objectValue = CafeConvert.ToTechnicalDataType(value, TechnicalDataType.XmlString, TechnicalDataType.Object, dataType, targetDataType);
 
         if((targetDataType == DataType.String || targetDataType == DataType.StringNullable) && objectValue != null && SaveDefaultValue)
@@ -109,7 +109,7 @@ namespace FenteNor.Cafe.Model.Serialize
         if (variantValueProperty != null)
         {
           // A variant property takes its data type from the XML, so it reports the broad type,
-          // such as Int for a Short written as "int".
+          // such as Integer for an Enum written as "int".
           variantValueProperty.DataType = dataType;
         }
 
@@ -232,18 +232,17 @@ namespace FenteNor.Cafe.Model.Serialize
         case DataType.DateTimeNullable:
           isIgnorable = (property.Value == null || (DateTime?)property.Value == (DateTime?)propertyType.DefaultValue);
           break;
-        case DataType.SmallDate:
+        case DataType.DateTimeUtc:
           isIgnorable = property.Value == null || (DateTime)property.Value == (DateTime)propertyType.DefaultValue;
           break;
-        case DataType.SmallNullableDateTime:
+        case DataType.Time:
           isIgnorable = (property.Value == null || (DateTime?)property.Value == (DateTime?)propertyType.DefaultValue);
           break;
-        case DataType.Double:
-          // Double values are compared as Decimal, so the stored value and default must both be
-          // boxed decimals or the cast throws.
+        case DataType.Decimal:
+          // The stored value and default must both be boxed decimals or the cast throws.
           isIgnorable = property.Value == null || (Decimal)property.Value == (Decimal)propertyType.DefaultValue;
           break;
-        case DataType.Short:
+        case DataType.Enum:
           isIgnorable = property.Value == null || (Int32)property.Value == (Int32)propertyType.DefaultValue;
           break;
         case DataType.Integer:
@@ -257,10 +256,10 @@ namespace FenteNor.Cafe.Model.Serialize
           isIgnorable = (property.Value as string == "");
           break;
         case DataType.StringNullable:
-          // For String2 only null is ignorable; an empty string is still written.
+          // For StringNullable only null is ignorable; an empty string is still written.
           isIgnorable = property.Value == null;
           break;
-        case DataType.TimeNullable:
+        case DataType.Duration:
           isIgnorable = property.Value == null || (TimeSpan)property.Value == (TimeSpan)propertyType.DefaultValue;
           break;
         default:

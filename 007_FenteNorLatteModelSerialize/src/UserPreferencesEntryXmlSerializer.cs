@@ -23,7 +23,7 @@ namespace FenteNor.Latte.Model.Serialize
 			// element or attribute.
 			this.AddXmlModelPropertySerializer(
 					"FC5AB966-80C0-4057-B729-CE9D3896F41B", "",
-					typeof(XmlSimpleInnerTextValuePropertySerializer), false, DataType.String);
+					typeof(XmlSimpleInnerTextValuePropertySerializer), false, DataType.Object);
 		}
 	}
 }

@@ -15,17 +15,16 @@ namespace FenteNor.Cafe.DataTypes
         private const string DateFormatText = "yyyy-MM-dd";
         private const string DateTimeFormatText = "yyyy-MM-dd'T'HH:mm:ss";
         private const string DateTimeUtcFormatText = "yyyy-MM-dd'T'HH:mm:ss'Z'";
-        private const string TimeFormatText = "HH:mm:ss";
 
         /// <summary>
-        /// Converts a value of the source data type into the target data type. Null stays null;
-        /// an empty text gives null for nullable and reference types and the type's default
-        /// value otherwise.
+        /// Converts a value of the source data type into the target data type. Null stays null,
+        /// and Object takes any value as it is; an empty text gives null for nullable and
+        /// reference types and the type's default value otherwise.
         /// </summary>
         public static object ToValue(object value, DataType sourceDataType, DataType targetDataType)
         {
             object result = value;
-            if (value != null && sourceDataType != targetDataType)
+            if (value != null && sourceDataType != targetDataType && targetDataType != DataType.Object)
             {
                 if (IsText(targetDataType))
                 {
@@ -93,16 +92,11 @@ namespace FenteNor.Cafe.DataTypes
                 {
                     case DataType.Date:
                     case DataType.DateNullable:
-                    case DataType.SmallDate:
                         text = dateTime.ToString(DateFormatText, invariant);
                         break;
                     case DataType.DateTimeUtc:
                     case DataType.DateTimeUtcNullable:
                         text = dateTime.ToString(DateTimeUtcFormatText, invariant);
-                        break;
-                    case DataType.Time:
-                    case DataType.TimeNullable:
-                        text = dateTime.ToString(TimeFormatText, invariant);
                         break;
                     default:
                         text = dateTime.ToString(DateTimeFormatText, invariant);
@@ -142,8 +136,6 @@ namespace FenteNor.Cafe.DataTypes
                     case DataType.Time: return DateTime.MinValue;
                     case DataType.Decimal: return 0m;
                     case DataType.Integer: return 0;
-                    case DataType.Short: return (short)0;
-                    case DataType.Double: return 0.0;
                     case DataType.Duration: return TimeSpan.Zero;
                     case DataType.String: return text;
                     default: return null;
@@ -155,28 +147,20 @@ namespace FenteNor.Cafe.DataTypes
                     return XmlConvert.ToBoolean(text.ToLowerInvariant());
                 case DataType.Date:
                 case DataType.DateNullable:
-                case DataType.SmallDate:
                     return DateTime.Parse(text, invariant, DateTimeStyles.AllowWhiteSpaces).Date;
                 case DataType.DateTime:
                 case DataType.DateTimeNullable:
-                case DataType.SmallNullableDateTime:
+                case DataType.Time:
                     return DateTime.Parse(text, invariant, DateTimeStyles.AllowWhiteSpaces | DateTimeStyles.RoundtripKind);
                 case DataType.DateTimeUtc:
                 case DataType.DateTimeUtcNullable:
                     return DateTime.Parse(text, invariant, DateTimeStyles.AdjustToUniversal | DateTimeStyles.AssumeUniversal);
-                case DataType.Time:
-                case DataType.TimeNullable:
-                    return DateTime.MinValue + DateTime.Parse(text, invariant, DateTimeStyles.NoCurrentDateDefault).TimeOfDay;
                 case DataType.Decimal:
                     return decimal.Parse(text, NumberStyles.Number, invariant);
-                case DataType.Double:
-                    return double.Parse(text, NumberStyles.Float, invariant);
                 case DataType.Integer:
                 case DataType.IntegerNullable:
                 case DataType.Enum:
                     return int.Parse(text, NumberStyles.Integer, invariant);
-                case DataType.Short:
-                    return short.Parse(text, NumberStyles.Integer, invariant);
                 case DataType.Duration:
                 case DataType.DurationNullable:
                     return TimeSpan.Parse(text, invariant);

@@ -60,10 +60,11 @@ namespace FenteNor.Cafe.Model
 				case DataType.DateNullable: DefaultValue = null; break;
 
 				case DataType.DateTime: DefaultValue = DateTime.MinValue; break;
+				case DataType.DateTimeUtc: DefaultValue = DateTime.MinValue; break;
 				case DataType.DateTimeNullable: DefaultValue = null; break;
 
 				case DataType.Time: DefaultValue = DateTime.MinValue; break;
-				case DataType.TimeNullable: DefaultValue = null; break;
+				case DataType.DurationNullable: DefaultValue = null; break;
 
 				// Zero with scale 1, so it has one decimal place and prints as "0.0", not "0".
 				case DataType.Decimal: DefaultValue = new Decimal(0, 0, 0, false, 1); break;

@@ -23,9 +23,12 @@ namespace FenteNor.Cafe.Platform
             return this.fileInfo.Create();
         }
 
+        /// <summary>
+        /// Reading is allowed while another opener holds the file's lock.
+        /// </summary>
         public FileStream OpenRead()
         {
-            return this.fileInfo.OpenRead();
+            return new FileStream(FullName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
         }
 
         /// <summary>
@@ -38,12 +41,20 @@ namespace FenteNor.Cafe.Platform
         }
 
         /// <summary>
-        /// The file stays open with no sharing, so no other opener can read or write it until the
-        /// stream is closed.
+        /// The lock is a stream open for reading and writing that others may only read through,
+        /// so no other opener can lock or write the file until it is closed. Null when the file
+        /// is locked already.
         /// </summary>
         public FileStream OpenLock()
         {
-            return new FileStream(FullName, FileMode.Open, FileAccess.Read, FileShare.None);
+            try
+            {
+                return new FileStream(FullName, FileMode.Open, FileAccess.ReadWrite, FileShare.Read);
+            }
+            catch (IOException)
+            {
+                return null;
+            }
         }
 
         public void Close(FileStream fileStream)

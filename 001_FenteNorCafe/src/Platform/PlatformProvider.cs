@@ -21,11 +21,11 @@ namespace FenteNor.Cafe.Platform
         }
 
         /// <summary>
-        /// Upper case in braces, the form of the model's item ids.
+        /// The same form as the ids that the model makes without a platform.
         /// </summary>
         public string CreateGuid()
         {
-            return Guid.NewGuid().ToString("B").ToUpperInvariant();
+            return Guid.NewGuid().ToString();
         }
 
         public void ReadVersionNumberFromExecutingAssembly(AssemblyVersionKind assemblyVersionKind, IModelVersionNumber versionNumber)

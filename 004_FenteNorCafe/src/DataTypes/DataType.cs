@@ -30,26 +30,6 @@ namespace FenteNor.Cafe.DataTypes
         DurationNullable = 19,
         VersionNumber = 20,
         ModelItemListMap = 21,
-        ListMapModelItem = 22,
-        /// <summary>
-        /// time of day or null
-        /// </summary>
-        TimeNullable = 23,
-        /// <summary>
-        /// double-precision floating point number
-        /// </summary>
-        Double = 24,
-        /// <summary>
-        /// 16-bit integer
-        /// </summary>
-        Short = 25,
-        /// <summary>
-        /// date written in the XML date-time form
-        /// </summary>
-        SmallDate = 26,
-        /// <summary>
-        /// date and time or null, written in the XML date-time form
-        /// </summary>
-        SmallNullableDateTime = 27
+        ListMapModelItem = 22
     }
 }
