@@ -18,7 +18,7 @@ namespace FenteNor.Latte.Model
         DataType.DateTimeUtc, true, null, null,
         Accessibility.AllowRead | (Accessibility.AllowWriteBeforeConnect | Accessibility.AllowWriteAfterConnect | Accessibility.AllowWriteAfterCommit) | Accessibility.Reset | Accessibility.Delete, true, false);
       // ActivityDay.HandleListMapModelItemSort keeps this list ordered by start and end time.
-      AddListMapModelItemPropertyType("DBFBFD0F-11F8-43C9-AC30-B7E469FEF2BB", "Activities", new ActivityType());
+      AddListMapModelItemPropertyType("DBFBFD0F-11F8-43C9-AC30-B7E469FEF2BB", "Activities", new ActivityType(), isOrdered: true);
       // Not stored; it is computed in ActivityDay.GetDerivedPropertyValue.
       AddDerivedValuePropertyType("C23ED6F8-07DB-431F-ACF5-1CE6DEF1BCD2", "ChargeableDuration", DataType.Duration);
     }

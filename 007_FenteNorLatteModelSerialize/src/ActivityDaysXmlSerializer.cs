@@ -271,9 +271,9 @@ namespace FenteNor.Latte.Model.Serialize
         foreach (String dayFileName in dayFileNameLabels)
         {
           String dayFilePath = dayPathFromLabel[dayFileName];
-          // Splitting on backslash assumes Windows paths; e.g. ...\2021\03\07.xml gives day 7,
-          // month 3, year 2021.
-          String[] parts = dayFilePath.Split('\\');
+          // Splitting on either separator, e.g. ...\2021\03\07.xml or .../2021/03/07.xml gives
+          // day 7, month 3, year 2021.
+          String[] parts = dayFilePath.Split('\\', '/');
           Int32 nparts = parts.Length;
           Int32 day = Convert.ToInt32(parts[nparts - 1].Substring(0, 2));
           Int32 month = Convert.ToInt32(parts[nparts - 2]);

@@ -101,14 +101,14 @@ namespace FenteNor.Latte.Commands {
 					DateTime? startTimeOfActivityBefore = activityBefore.StartTime;
 					DateTime? endTimeOfActivityBefore = activityBefore.EndTime;
 				
-					// MinValue as end time marks an entry still running; AdjustNextActivity starts right after
+					// No end time marks an entry still running; AdjustNextActivity starts right after
 					// a finished predecessor.
-					if(this.timeAdjustmentMode == TimeAdjustmentMode.AdjustNextActivity && !(activityBefore.EndTime == DateTime.MinValue)) {
+					if(this.timeAdjustmentMode == TimeAdjustmentMode.AdjustNextActivity && activityBefore.EndTime.HasValue) {
 						this.startTimeOfNewActivity = endTimeOfActivityBefore;
 					}
 					else {
 						// For a running predecessor its start is the reference, otherwise its end.
-						DateTime? sTimeForNewActivity = activityBefore.EndTime == DateTime.MinValue ? startTimeOfActivityBefore : endTimeOfActivityBefore;
+						DateTime? sTimeForNewActivity = !activityBefore.EndTime.HasValue ? startTimeOfActivityBefore : endTimeOfActivityBefore;
 						
 						if(sTimeForNewActivity.HasValue) {
 							// Use current pointInTime or move it to next day for point sTimeForNewActivity
@@ -129,7 +129,7 @@ namespace FenteNor.Latte.Commands {
 								this.startTimeOfNewActivity = sTimeForNewActivity;
 							}
 
-							if(activityBefore.EndTime != DateTime.MinValue && this.timeAdjustmentMode == TimeAdjustmentMode.Off) {
+							if(activityBefore.EndTime.HasValue && this.timeAdjustmentMode == TimeAdjustmentMode.Off) {
 								this.allowTimeAdjustment = false;
 							}
 						}
@@ -151,7 +151,7 @@ namespace FenteNor.Latte.Commands {
 				}
 
 				// An appended entry starts open, with no end time.
-				this.endTimeOfNewActivity = DateTime.MinValue;
+				this.endTimeOfNewActivity = null;
 				if(0 < activities.Count) {
 					// To support unexecute for time adjustment reasons
 					IActivity lastActivity = activities[activities.Count-1];

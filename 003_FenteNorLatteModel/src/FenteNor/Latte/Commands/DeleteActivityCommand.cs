@@ -26,19 +26,20 @@ namespace FenteNor.Latte.Commands {
 				
 				if (0 < index) { // not first activity
 					activityBefore = this.activities[this.index - 1];
-					// An entry still running (end MinValue) leaves nothing for a neighbour to
+					// An entry still running (no end time) leaves nothing for a neighbour to
 					// cover.
-					if (this.activity.EndTime != DateTime.MinValue) {
+					if (this.activity.EndTime.HasValue) {
 						if (this.timeAdjustmentMode == TimeAdjustmentMode.AdjustPreviousActivity) {
 							this.endTimeOfActivityBefore = activityBefore.EndTime;
-							// Extend: the previous entry now ends where the deleted one ended.
+							// AdjustPreviousActivity: the previous entry now ends where the deleted one ended.
 							activityBefore.EndTime = activity.EndTime;
 							this.activityBeforeChanged = true;
 						} 
 						else if (this.timeAdjustmentMode == TimeAdjustmentMode.AdjustNextActivity && index + 1 < activities.Count) {
 							activityAfter = this.activities[this.index + 1];
 							this.startTimeOfActivityAfter = activityAfter.StartTime;
-							activityAfter.StartTime = activityAfter.StartTime; // For some reason you have to do this...
+							// The next entry takes over the deleted one's start time.
+							activityAfter.StartTime = this.activity.StartTime;
 							this.activityAfterChanged = true;
 						}				
 					}
@@ -46,7 +47,7 @@ namespace FenteNor.Latte.Commands {
 					if(this.index + 1 < this.activities.Count && this.timeAdjustmentMode == TimeAdjustmentMode.AdjustNextActivity) {
 						activityAfter = this.activities[this.index + 1];
 						this.startTimeOfActivityAfter = activityAfter.StartTime;
-						// For the first entry under Merge, the next entry takes over its start
+						// For the first entry under AdjustNextActivity, the next entry takes over its start
 						// time.
 						activityAfter.StartTime = this.activity.StartTime;
 						this.activityAfterChanged = true;
