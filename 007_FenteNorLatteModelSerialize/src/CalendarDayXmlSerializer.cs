@@ -16,9 +16,10 @@ namespace FenteNor.Latte.Model.Serialize
     {
       AddXmlModelPropertySerializer("DB73C599-41A6-4251-AAAA-14FF5C1DCD2D",
         "dayOfYear", typeof(XmlSimpleAttributeValuePropertySerializer));
-      // The identifier property is kept as a Date element typed as DateTime.
+      // The identifier property is kept as a Date element typed as date, the form of the day
+      // ids.
       AddXmlModelPropertySerializer("C9E7033A-C611-4213-B6E0-3E1B7329C92B", "Date", 
-        null, false, DataType.DateTime);
+        null, false, DataType.Date);
       // Enum values such as Type and the time units use the enum value serializer.
       AddXmlModelPropertySerializer("E22F26EF-FB5C-4A65-BB52-F115079C6E3D", "Type",
         typeof(XmlModelEnumValuePropertySerializer));

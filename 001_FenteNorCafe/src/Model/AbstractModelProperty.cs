@@ -179,24 +179,8 @@ namespace FenteNor.Cafe.Model
 					// check if the property is editable or not
 					IsSetValueAllowed(this.Value, true);
 
-					// now check if we need to care about validation
-					FenteNor.Cafe.Model.Validation.ValidationResult validationResult = null;
-					// Every property type is assumed to implement IModelPropertyTypeInternal and
-					// to resolve a model; a null model throws here.
-					IModelPropertyTypeInternal i_propType = this.PropertyType as IModelPropertyTypeInternal;
-					IModel model = i_propType.Model;
-					// Validation runs only when the model's mode includes NoValidationInInputMode
-					// and a validator exists; otherwise the value is assigned unchecked.
-					if (model.ValidationMode.HasFlag(FenteNor.Cafe.Model.Validation.ValidationMode.CheckAssignments) && i_propType.Validator != null)
-					{
-						// The third argument requests only a conformity check when the mode
-						// includes NoValidationButConformityCheck.
-						validationResult = i_propType.Validator.Validate(value, this,
-							model.ValidationMode.HasFlag(FenteNor.Cafe.Model.Validation.ValidationMode.ThrowExceptions));
-					}
-
 					// only assign things if the validation allows it
-					if (validationResult == null || validationResult.IsAssignable)
+					if (IsValueValid(value))
 					{
 						// assign the value in any case
 						this.value = value;
@@ -213,6 +197,29 @@ namespace FenteNor.Cafe.Model
 					}
 				}
 			}
+		}
+
+		/// <summary>
+		/// Asks the property type's validator about a value to assign.
+		/// </summary>
+		protected bool IsValueValid(object value)
+		{
+			// now check if we need to care about validation
+			FenteNor.Cafe.Model.Validation.ValidationResult validationResult = null;
+			// Every property type is assumed to implement IModelPropertyTypeInternal and
+			// to resolve a model; a null model throws here.
+			IModelPropertyTypeInternal i_propType = this.PropertyType as IModelPropertyTypeInternal;
+			IModel model = i_propType.Model;
+			// Validation runs only when the model's mode includes CheckAssignments and a
+			// validator exists; otherwise the value is assigned unchecked.
+			if (model.ValidationMode.HasFlag(FenteNor.Cafe.Model.Validation.ValidationMode.CheckAssignments) && i_propType.Validator != null)
+			{
+				// The third argument makes the validator throw when the mode includes
+				// ThrowExceptions.
+				validationResult = i_propType.Validator.Validate(value, this,
+					model.ValidationMode.HasFlag(FenteNor.Cafe.Model.Validation.ValidationMode.ThrowExceptions));
+			}
+			return validationResult == null || validationResult.IsAssignable;
 		}
 
 		/// <summary>

@@ -12,7 +12,8 @@ namespace FenteNor.Cafe.Model
 		}
 
 		/// <summary>
-		/// the property value (access is never subject to overwrite protection)
+		/// the property value (access is never subject to overwrite protection, but a value set is
+		/// validated)
 		/// </summary>
 		public override object Value
 		{
@@ -24,7 +25,10 @@ namespace FenteNor.Cafe.Model
 			}
 			set
 			{
-				ValueInternal = value;
+				if (IsValueValid(value))
+				{
+					ValueInternal = value;
+				}
 			}
 		}
 
