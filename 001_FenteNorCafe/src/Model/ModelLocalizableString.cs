@@ -53,7 +53,7 @@ namespace FenteNor.Cafe.Model {
             if (otherLocalizableString != null) {
                 // Null and empty dictionaries are treated as equal to each other in any
                 // combination.
-                if (((this.Dictionary == null || this.Dictionary.Count == 0) && (otherLocalizableString.Dictionary == null || otherLocalizableString.Dictionary.Count == 0)) || (this.Dictionary == null && 0 == otherLocalizableString.Dictionary.Count) || (0 == this.Dictionary.Count && otherLocalizableString.Dictionary == null)) {
+                if ((this.Dictionary == null || this.Dictionary.Count == 0) && (otherLocalizableString.Dictionary == null || otherLocalizableString.Dictionary.Count == 0)) {
                     compareResult = true;
                 }
 
