@@ -153,5 +153,29 @@ namespace FenteNor.Latte.Model
                 SetPropertyValue( "0FF84D36-5F82-40FB-9A0A-705AC4CF8F58", value, false );
             }
         }
+
+        /// <summary>
+        /// Only ProductCode is derived here, from ProductCodeNumber; any other property id yields
+        /// null.
+        /// </summary>
+        public override object GetDerivedPropertyValue( IModelProperty property )
+        {
+            object result = null;
+
+            if ( property.Id == "0FF84D36-5F82-40FB-9A0A-705AC4CF8F58" )
+            {
+                result = Enum.ToObject( typeof( TipProductCode ), ProductCodeNumber );
+            }
+
+            return result;
+        }
+
+        public override void SetDerivedPropertyValue( IModelProperty property, object value )
+        {
+            if ( property.Id == "0FF84D36-5F82-40FB-9A0A-705AC4CF8F58" )
+            {
+                ProductCodeNumber = Convert.ToInt32( value );
+            }
+        }
     }
 }

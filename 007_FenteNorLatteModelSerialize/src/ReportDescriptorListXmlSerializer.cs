@@ -60,7 +60,7 @@ namespace FenteNor.Latte.Model.Serialize
         {
             String fileFullName = null;
             var reportViewSidePaneTabDescriptor = ((INamedModelObjectInternal)(parentProperty as IModelPropertyInternal)).ParentObject as ReportViewSidePaneTabDescriptor;
-            if (reportViewSidePaneTabDescriptor.FileName != null)
+            if (!String.IsNullOrEmpty(reportViewSidePaneTabDescriptor.FileName))
             {
                 var parentFolder = GetParentFolderModelItemSerializerInternal();
                 if (parentFolder != null)
@@ -121,7 +121,7 @@ namespace FenteNor.Latte.Model.Serialize
             {
                 var reportViewSidePaneTabDescriptor = ((INamedModelObjectInternal)parentProperty).ParentObject as ReportViewSidePaneTabDescriptor;
                 var fileNameProperty = reportViewSidePaneTabDescriptor.GetProperty("CAC6B905-EC8C-4043-96D9-96F55D520A06", null, true) as IModelPropertyInternal;
-                if (fileNameProperty.Value == null)
+                if (String.IsNullOrEmpty(fileNameProperty.Value as String))
                 {
                     //select a filename
                     var existingFiles = new HashSet<String>();
@@ -131,7 +131,7 @@ namespace FenteNor.Latte.Model.Serialize
                     foreach (var page in iSidePanePage.SidePaneTabDescriptors)
                     {
                         var pageObject = ((ReportViewSidePaneTabDescriptor)page);
-                        if (pageObject.FileName != null)
+                        if (!String.IsNullOrEmpty(pageObject.FileName))
                             existingFiles.Add(pageObject.FileName);
                     }
                     var directoryInfo = GetParentPersistenceObject(parentProperty) as ICafeDirectoryInfo;
