@@ -117,9 +117,9 @@ namespace FenteNor.Cafe.DataTypes
                     }
                     else if (durationFormat.HasFlag(DurationFormat.RoundOff) && !durationFormat.HasFlag(DurationFormat.MetricTime))
                     {
-                        // Drops the minutes and seconds of the original span, so the hours are cut
+                        // Drops the minutes and seconds that are left, so the hours are cut
                         // off rather than rounded up.
-                        totalSeconds -= (timeSpan.Minutes * 60) + timeSpan.Seconds;
+                        totalSeconds -= totalSeconds % 3600;
                     }
                 }
                 if (durationFormat.HasFlag(DurationFormat.IncludeMinutes) || 
@@ -246,7 +246,7 @@ namespace FenteNor.Cafe.DataTypes
                     }
                     else if (durationFormat.HasFlag(DurationFormat.RoundOff) && !durationFormat.HasFlag(DurationFormat.MetricTime))
                     {
-                        totalSeconds -= timeSpan.Seconds;
+                        totalSeconds -= totalSeconds % 60;
                     }
                 }
                 if (durationFormat.HasFlag(DurationFormat.IncludeSeconds) || 

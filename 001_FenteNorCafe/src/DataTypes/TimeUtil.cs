@@ -96,10 +96,7 @@ namespace FenteNor.Cafe.DataTypes
                             }
                             else
                             {
-                                // The PM branch checks AMDesignator, not PMDesignator, so an empty
-                                // PMDesignator on a culture that has an AM designator adds only a
-                                // trailing space.
-                                if (string.IsNullOrEmpty(formatInfo.AMDesignator))
+                                if (string.IsNullOrEmpty(formatInfo.PMDesignator))
                                 {
                                     timeDisplayText += (" " + "PM");
                                 }
@@ -231,10 +228,12 @@ namespace FenteNor.Cafe.DataTypes
                 if (!string.IsNullOrEmpty(amPmText))
                 {
                     string firstAmPmChar = amPmText.Substring(0, 1);
-                    // Only the first letter decides: "a" maps 12 to 0, "p" adds 12 to hours below
-                    // 12, and an hour above 12 with either suffix fails. Any other suffix is
-                    // ignored.
-                    if (firstAmPmChar.Equals("a", StringComparison.InvariantCultureIgnoreCase))
+                    // The first letter or the culture's designator decides: "a" maps 12 to 0, "p"
+                    // adds 12 to hours below 12, and an hour above 12 with either suffix fails.
+                    // Any other suffix is ignored.
+                    DateTimeFormatInfo formatInfo = CultureInfo.CurrentCulture.DateTimeFormat;
+                    if (firstAmPmChar.Equals("a", StringComparison.InvariantCultureIgnoreCase)
+                        || amPmText.Equals(formatInfo.AMDesignator, StringComparison.CurrentCultureIgnoreCase))
                     {
                         if (12 < time[0])
                         {
@@ -245,7 +244,8 @@ namespace FenteNor.Cafe.DataTypes
                             time[0] = time[0] - 12;
                         }
                     }
-                    else if (firstAmPmChar.Equals("p", StringComparison.InvariantCultureIgnoreCase))
+                    else if (firstAmPmChar.Equals("p", StringComparison.InvariantCultureIgnoreCase)
+                        || amPmText.Equals(formatInfo.PMDesignator, StringComparison.CurrentCultureIgnoreCase))
                     {
                         if (12 < time[0])
                         {
