@@ -1,39 +1,101 @@
 using System;
 using System.IO;
 
+using FenteNor.Cafe.Model;
 using FenteNor.Latte.Model;
 using Xunit;
 
 namespace FenteNor.Tests
 {
-    public class DataFolderTests : IDisposable
+    public class DataFolderTests : ModelTestBase
     {
-        private readonly string folder = Path.Combine(Path.GetTempPath(), "latte-" + Guid.NewGuid().ToString("N"));
-
-        public DataFolderTests()
-        {
-            Directory.CreateDirectory(folder);
-        }
-
-        public void Dispose()
-        {
-            Directory.Delete(folder, true);
-        }
-
         [Fact]
         public void OpenChangeCommitReopen()
         {
-            ILatteModel model = new LatteModelWinXmlCreator().CreateLatteModel(folder, true);
-            Assert.NotNull(model.UserPreferences);
-            Assert.NotNull(model.CategoryDictionary);
+            ILatteModel model = Open();
+            Assert.Equal(Folder, model.FolderFullName);
+            Assert.Equal(Folder, model.UserPreferences.GetStringValue("Paths", "ConfigDataDirPathName"));
             Assert.NotEmpty(model.CategoryDictionary.WorkTypes);
-            Assert.NotNull(model.DayViewSidePaneDescriptor);
+            Assert.Equal(3, model.DayViewSidePaneDescriptor.SidePaneTabDescriptors.Count);
             model.UserPreferences.SetStringValue("Test", "Value", "kept");
-            model.Commit();
-            Assert.True(File.Exists(Path.Combine(folder, "TipPreferences.xml")));
+            IProject project = model.CategoryDictionary.CreateProject();
+            project.Name = "Apollo";
+            model.CategoryDictionary.Projects.Add(project);
 
-            ILatteModel reopened = new LatteModelWinXmlCreator().CreateLatteModel(folder, false);
+            model.Commit();
+            Assert.True(File.Exists(Path.Combine(Folder, "TipPreferences.xml")));
+            Assert.False(model.ModifiedRecursive);
+
+            ILatteModel reopened = Open(false);
             Assert.Equal("kept", reopened.UserPreferences.GetStringValue("Test", "Value"));
+            Assert.Equal("Apollo", reopened.CategoryDictionary.Projects[project.Id].Name);
+            Assert.Equal(3, reopened.DayViewSidePaneDescriptor.SidePaneTabDescriptors.Count);
+        }
+
+        [Fact]
+        public void ObsoleteCreateOpensTheSameFolder()
+        {
+#pragma warning disable 618
+            ILatteModel model = LatteModelWinXml.Create(Folder, true);
+#pragma warning restore 618
+            Assert.Equal(Folder, model.FolderFullName);
+            Assert.NotEmpty(model.CategoryDictionary.WorkTypes);
+        }
+
+        [Fact]
+        public void WithoutInitializeAnEmptyFolderGivesNoPreferences()
+        {
+            ILatteModel model = Open(false);
+            Assert.Null(model.UserPreferences);
+            Assert.Null(model.CategoryDictionary);
+        }
+
+        [Fact]
+        public void ValuesOfEachDataTypeReadBack()
+        {
+            ILatteModel model = Open();
+            DateTime date = new DateTime(2024, 3, 5);
+            IActivity activity = model.GetDay(date, true, false, true).ActivityDay.CreateActivity();
+            activity.StartTime = date.AddHours(9);
+            activity.EndTime = date.AddHours(10.5);
+            activity.Title = "Meeting";
+            activity.Flag2 = LatteFlagState.True;
+            activity.EntryType = ActivityEntryType.FixedCost;
+            activity.FixedCostCents = 1250;
+            model.GetDay(date).ActivityDay.Activities.Add(activity);
+            IHourlyRate rate = model.CategoryDictionary.CreateHourlyRate();
+            rate.Name = "Standard";
+            rate.Rate = 12.75m;
+            model.CategoryDictionary.HourlyRates.Add(rate);
+            model.UserPreferences.SetIntegerValue("Test", "Number", -7);
+
+            ILatteModel reopened = CommitAndReopen(model);
+            IActivity read = reopened.GetDay(date).ActivityDay.Activities[activity.Id];
+            Assert.Equal(date.AddHours(9), read.StartTime);
+            Assert.Equal(date.AddHours(10.5), read.EndTime);
+            Assert.Equal("Meeting", read.Title);
+            Assert.Equal(LatteFlagState.True, read.Flag2);
+            Assert.Equal(ActivityEntryType.FixedCost, read.EntryType);
+            Assert.Equal(1250, read.FixedCostCents);
+            Assert.Equal(12.75m, reopened.CategoryDictionary.HourlyRates[rate.Id].Rate);
+            Assert.Equal(-7, reopened.UserPreferences.GetIntegerValue("Test", "Number"));
+            Assert.Equal(date, reopened.ActivityDays.DateOfFirstActivityDay);
+        }
+
+        [Fact]
+        public void ASecondModelCannotLockLockedItems()
+        {
+            Open().Commit();
+            ILatteModel first = Open(false);
+            first.AutoLockItems = true;
+            Assert.NotNull(first.CategoryDictionary);
+            Assert.Contains((IModelItem)first.CategoryDictionary, first.LockedItems);
+
+            ILatteModel second = Open(false);
+            second.AutoLockItems = true;
+            Assert.NotEmpty(second.CategoryDictionary.WorkTypes);
+            Assert.Contains((IModelItem)second.CategoryDictionary, second.LockFailedItems);
+            Assert.Empty(second.LockedItems);
         }
     }
 }
