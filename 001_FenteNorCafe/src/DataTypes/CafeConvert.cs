@@ -34,6 +34,15 @@ namespace FenteNor.Cafe.DataTypes
                 {
                     result = FromText(value as string, targetDataType);
                 }
+                else if (value is TimeSpan && IsDateTime(targetDataType))
+                {
+                    // A time of day is kept as that time on the first day.
+                    result = DateTime.MinValue + (TimeSpan)value;
+                }
+                else if (value is DateTime && (targetDataType == DataType.Duration || targetDataType == DataType.DurationNullable))
+                {
+                    result = ((DateTime)value).TimeOfDay;
+                }
                 else
                 {
                     result = FromText(ToText(value, sourceDataType), targetDataType);
@@ -65,6 +74,13 @@ namespace FenteNor.Cafe.DataTypes
         private static bool IsText(DataType dataType)
         {
             return dataType == DataType.String || dataType == DataType.StringNullable;
+        }
+
+        private static bool IsDateTime(DataType dataType)
+        {
+            return dataType == DataType.Date || dataType == DataType.DateNullable || dataType == DataType.DateTime
+                || dataType == DataType.DateTimeNullable || dataType == DataType.DateTimeUtc || dataType == DataType.DateTimeUtcNullable
+                || dataType == DataType.Time;
         }
 
         private static bool IsText(TechnicalDataType technicalDataType)
