@@ -166,7 +166,7 @@ namespace FenteNor.Latte.Model
                         }
                         else
                         {
-                            value = TipDayKindInternal.Unspecified;
+                            value = TipDayDurationUnit.Unspecified;
                         }
                         break;
                     }
@@ -210,7 +210,7 @@ namespace FenteNor.Latte.Model
                         }
                         else
                         {
-                            value = TipDayKindInternal.Unspecified;
+                            value = TipDayDurationUnit.Unspecified;
                         }
                         break;
                     }
@@ -273,10 +273,10 @@ namespace FenteNor.Latte.Model
                         else
                         {
                             // Clearing a holiday drops its duration and unit. The day falls back
-                            // to WorkingDay when a leave unit is stored, otherwise to Unspecified.
+                            // to WorkingDay when leave remains, otherwise to Unspecified.
                             this.HolidayDurationInternal = 0;
                             this.HolidayDurationUnitInternal = TipDayDurationUnit.Unspecified;
-                            if (this.LeaveDayDurationUnitInternal == TipDayDurationUnit.Unspecified)
+                            if (String.IsNullOrEmpty(this.LeaveTypeId))
                             { this.DayKindInternal = TipDayKindInternal.Unspecified; }
                             else
                             { this.DayKindInternal = TipDayKindInternal.WorkingDay; }

@@ -41,6 +41,8 @@ namespace FenteNor.Latte.Model.Serialize
         "ModificationDateUTC");
       AddXmlModelPropertySerializer("C9E7033A-C611-4213-B6E0-3E1B7329C92B",
         "JobId");
+      AddXmlModelPropertySerializer("68928A8B-8158-493C-9D05-328C7DAFDC36",
+        "Index");
       AddXmlModelPropertySerializer("1283EB16-F0FD-4461-B5DF-148F2EE39446",
         "DurationSeconds");
       AddXmlModelPropertySerializer("CAC63227-2E12-46B1-9C2A-435B638B4FAD",
