@@ -67,7 +67,7 @@ namespace FenteNor.Cafe.DataTypes
                 {
                     // Hours are the smallest unit here, so the offset added is one rounding step
                     // minus one second, and the truncation below then rounds up. For example, a
-                    // 480-minute day with PersonDayDivisible25 and PersonDayHoleHour adds 28800 /
+                    // 480-minute day with RoundNextQuarterInterval and RoundUp adds 28800 /
                     // 4 - 1 = 7199 s, a two-hour step.
                     if (durationFormat.HasFlag(DurationFormat.Round))
                     {

@@ -141,13 +141,13 @@ namespace FenteNor.Cafe.Logging
 
                     // If indent is changed we first see if we are suppose to specify one, and if yes, do this before anything else.
                     oldIndentLevel = logThreadInfo.IndentLevel;
-                    // An indentLevel of -1 means none was given, and Specify is then ignored. The
+                    // An indentLevel of -1 means none was given, and Set is then ignored. The
                     // level returned is read before this step, so callers get the level from
-                    // before Specify, Increase and Decrease.
+                    // before Set, Increment and Decrement.
                     if (logIndentChangeKind.HasFlag(LogIndentChangeKind.Set) && (-1 != indentLevel))
                     {
                         // Only these two importances apply a specified level; any other importance
-                        // ignores Specify.
+                        // ignores Set.
                         if (logImportance == LogImportance.ExceptionCaught)
                         {
                             // A caught exception is logged one level deeper than the given level.
@@ -186,10 +186,10 @@ namespace FenteNor.Cafe.Logging
                     // The stack trace always begins on a new line, whatever was written before it.
                     AppendStackTrace(exception, logMessageFormat);
 
-                    // Add EOL if format command
+                    // Add a new line if format command
                     if (logMessageFormat.HasFlag(LogMessageFormat.NewLine))
                     {
-                        // Without the EOL flag the next entry continues on the same line.
+                        // Without the NewLine flag the next entry continues on the same line.
                         AppendText("\r\n");
                     }
 
@@ -200,8 +200,8 @@ namespace FenteNor.Cafe.Logging
                     if (logIndentChangeKind.HasFlag(LogIndentChangeKind.Increment))
                     {
                         // Indent changes take effect after the entry is written. An entry with
-                        // Increase stays at the outer level and only the following entries are
-                        // nested. If both Increase and Decrease are set, they cancel out.
+                        // Increment stays at the outer level and only the following entries are
+                        // nested. If both Increment and Decrement are set, they cancel out.
                         logThreadInfo.IndentLevel = logThreadInfo.IndentLevel + 1;
                     }
                     if (logIndentChangeKind.HasFlag(LogIndentChangeKind.Decrement))

@@ -193,7 +193,7 @@ namespace FenteNor.Cafe.Model
                 item.Properties[propertyCopy.Id] = propertyCopy;
             }
 
-            // Without IncludeStats, Connected stays false. Together with Loaded set true, this
+            // Without IncludeInternalAttributes, Connected stays false. Together with Loaded set true, this
             // means EnsureLoaded never tries to load the copy.
             if (copyMode.HasFlag(CopyMode.IncludeInternalAttributes))
             {
@@ -221,7 +221,7 @@ namespace FenteNor.Cafe.Model
             if (copyMode == CopyMode.OptionCopy)
             {
                 // These tests compare the whole mode value with ==. If CopyMode values are
-                // combined, for example WorkingCopy with IncludeStats, none of them matches and
+                // combined, for example OptionWorkingCopy with PerformNewDefiningIds, none of them matches and
                 // CopyKind keeps the value from CreateInstance.
                 item.CopyKind = CopyKind.Copy;
             }
@@ -282,7 +282,7 @@ namespace FenteNor.Cafe.Model
                         // Do we need to compare
                         if (isNotTechnical || check1)
                         {
-                            // The filters combine as AND. With ImportantEvents and Synchronizable
+                            // The filters combine as AND. With ExcludeTechnicalProperties and ExcludeNonSynchronizableProperties
                             // set, only properties that are both non-technical and synchronizable
                             // are compared.
                             if (isSynchronizable || check2)
