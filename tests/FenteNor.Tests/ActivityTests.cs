@@ -102,6 +102,23 @@ namespace FenteNor.Tests
             return times.Trim();
         }
 
+        [Fact]
+        public void ModifyMovesTheNeighboursAndUndoRestoresThem()
+        {
+            IActivityDay day = CreateDay(Open());
+            IActivity changed = day.Activities[1].CreateCopy(CopyMode.OptionWorkingCopy) as IActivity;
+            changed.StartTime = date.AddHours(9.5);
+            changed.EndTime = date.AddHours(10.5);
+            IModelItemCommand modify = new ModifyActivityCommand(day.Activities, changed, changed.Id, true);
+            modify.Execute();
+            Assert.Equal(date.AddHours(9.5), day.Activities[0].EndTime);
+            Assert.Equal(date.AddHours(10.5), day.Activities[2].StartTime);
+            modify.Unexecute();
+            Assert.Equal("8-9 9-10 10-11", Times(day.Activities));
+            modify.Execute();
+            Assert.Equal(date.AddHours(10.5), day.Activities[1].EndTime);
+        }
+
         [Theory]
         [InlineData(TimeAdjustmentMode.AdjustPreviousActivity)]
         [InlineData(TimeAdjustmentMode.AdjustNextActivity)]
