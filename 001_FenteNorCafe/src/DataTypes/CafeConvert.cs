@@ -52,19 +52,19 @@ namespace FenteNor.Cafe.DataTypes
         }
 
         /// <summary>
-        /// Converts between technical forms: a text technical type holds the text form of its data
-        /// type, any other technical type the value itself.
+        /// Converts between technical forms: XmlString holds the text form of its data type, any
+        /// other technical type the value itself.
         /// </summary>
         public static object ToTechnicalDataType(object value, TechnicalDataType sourceTechnicalDataType, TechnicalDataType targetTechnicalDataType,
             DataType sourceDataType, DataType targetDataType)
         {
             object result = value;
-            if (IsText(sourceTechnicalDataType))
+            if (sourceTechnicalDataType == TechnicalDataType.XmlString)
             {
                 result = FromText(value as string, sourceDataType);
             }
             result = ToValue(result, sourceDataType, targetDataType);
-            if (IsText(targetTechnicalDataType))
+            if (targetTechnicalDataType == TechnicalDataType.XmlString)
             {
                 result = ToText(result, targetDataType);
             }
@@ -81,12 +81,6 @@ namespace FenteNor.Cafe.DataTypes
             return dataType == DataType.Date || dataType == DataType.DateNullable || dataType == DataType.DateTime
                 || dataType == DataType.DateTimeNullable || dataType == DataType.DateTimeUtc || dataType == DataType.DateTimeUtcNullable
                 || dataType == DataType.Time;
-        }
-
-        private static bool IsText(TechnicalDataType technicalDataType)
-        {
-            return technicalDataType == TechnicalDataType.XmlString || technicalDataType == TechnicalDataType.SqliteString
-                || technicalDataType == TechnicalDataType.Registry;
         }
 
         private static string ToText(object value, DataType dataType)
