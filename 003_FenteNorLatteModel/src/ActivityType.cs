@@ -63,13 +63,13 @@ namespace FenteNor.Latte.Model
         true, -1, null, Accessibility.AllowRead | (Accessibility.AllowWriteBeforeConnect | Accessibility.AllowWriteAfterConnect | Accessibility.AllowWriteAfterCommit) | Accessibility.Reset | Accessibility.Delete, false);
       // Amounts are kept as integers in fixed units. Example: a fixed cost of 12.50 is stored as
       // 1250 cents, and a quantity of 1.5 as 150 hundredths.
-      AddPropertyType("1283EB16-F0FD-4461-B5DF-148F2EE39446", "DurationSeconds", DataType.Integer,
+      AddPropertyType("1283EB16-F0FD-4461-B5DF-148F2EE39446", "DurationSeconds", DataType.IntegerNullable,
         true, null, null, Accessibility.AllowRead | (Accessibility.AllowWriteBeforeConnect | Accessibility.AllowWriteAfterConnect | Accessibility.AllowWriteAfterCommit) | Accessibility.Reset | Accessibility.Delete, false);
-      AddPropertyType("CAC63227-2E12-46B1-9C2A-435B638B4FAD", "FixedCostCents", DataType.Integer,
+      AddPropertyType("CAC63227-2E12-46B1-9C2A-435B638B4FAD", "FixedCostCents", DataType.IntegerNullable,
         true, null, null, Accessibility.AllowRead | (Accessibility.AllowWriteBeforeConnect | Accessibility.AllowWriteAfterConnect | Accessibility.AllowWriteAfterCommit) | Accessibility.Reset | Accessibility.Delete, false);
       AddPropertyType("8EEA360D-B11C-40CF-B697-B8567BDAB735", "FixedCostCurrencySymbol", DataType.String,
         true, null, null, Accessibility.AllowRead | (Accessibility.AllowWriteBeforeConnect | Accessibility.AllowWriteAfterConnect | Accessibility.AllowWriteAfterCommit) | Accessibility.Reset | Accessibility.Delete, false);
-      AddPropertyType("3AC4C950-80FA-4A4F-AF75-42EB7376A28D", "FixedCostQuantityHundredths", DataType.Integer,
+      AddPropertyType("3AC4C950-80FA-4A4F-AF75-42EB7376A28D", "FixedCostQuantityHundredths", DataType.IntegerNullable,
         true, null, null, Accessibility.AllowRead | (Accessibility.AllowWriteBeforeConnect | Accessibility.AllowWriteAfterConnect | Accessibility.AllowWriteAfterCommit) | Accessibility.Reset | Accessibility.Delete, false);
       AddPropertyType("7A93407B-DF89-4F13-A701-EE8C468E5DAC", "FixedCostQuantityUnit", DataType.String,
         true, null, null, Accessibility.AllowRead | (Accessibility.AllowWriteBeforeConnect | Accessibility.AllowWriteAfterConnect | Accessibility.AllowWriteAfterCommit) | Accessibility.Reset | Accessibility.Delete, false);

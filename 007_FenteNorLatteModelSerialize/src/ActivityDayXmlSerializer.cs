@@ -35,10 +35,10 @@ namespace FenteNor.Latte.Model.Serialize
 
       if (dayIdProperty != null)
       {
-        // The parent property Id is a relative path such as year\month\day, and its backslashes
-        // become dashes to form the identifier.
+        // The parent property Id is a relative path such as year\month\day, and its separators,
+        // either one, become dashes to form the identifier.
         String sParentPropertyAsDate = parentProperty.Id;
-        dayIdProperty.ValueInternal = sParentPropertyAsDate.Replace(@"\", "-");
+        dayIdProperty.ValueInternal = sParentPropertyAsDate.Replace(@"\", "-").Replace("/", "-");
         dayIdProperty.Loaded = true;
       }
     }

@@ -113,6 +113,7 @@ namespace FenteNor.Tests
             modify.Execute();
             Assert.Equal(date.AddHours(9.5), day.Activities[0].EndTime);
             Assert.Equal(date.AddHours(10.5), day.Activities[2].StartTime);
+            Assert.Equal("09:30 - 10:30", day.Activities[1].TimeDisplayText);
             modify.Unexecute();
             Assert.Equal("8-9 9-10 10-11", Times(day.Activities));
             modify.Execute();
@@ -176,6 +177,58 @@ namespace FenteNor.Tests
             activity.ClearPropertiesByEntryType();
             Assert.Equal(700, activity.FixedCostCents);
             Assert.Null(activity.Duration);
+        }
+
+        [Fact]
+        public void RedoOfACreateAndOfAModifyOfItFindsTheSameActivity()
+        {
+            IActivityDay day = Open().GetDay(date, true, false, true).ActivityDay;
+            CommandHistory history = new CommandHistory(10);
+            IActivity call = day.CreateActivity();
+            call.Title = "Call";
+            IModelItemCommand create = new CreateActivityCommand(day.Activities, call, date, TimeAdjustmentMode.Off);
+            create.Execute();
+            history.Do(create);
+            IActivity changed = day.Activities[0].CreateCopy(CopyMode.OptionWorkingCopy) as IActivity;
+            changed.EndTime = date.AddHours(10);
+            IModelItemCommand modify = new ModifyActivityCommand(day.Activities, changed, changed.Id, false);
+            modify.Execute();
+            history.Do(modify);
+            history.Undo(false).Unexecute();
+            history.Undo(false).Unexecute();
+            history.Redo(false).Execute();
+            history.Redo(false).Execute();
+            Assert.Equal("Call", day.Activities[0].Title);
+            Assert.Equal(date.AddHours(10), day.Activities[0].EndTime);
+        }
+
+        [Fact]
+        public void AmountsThatAreNotSetReadBackAsNone()
+        {
+            ILatteModel model = Open();
+            IActivityDay day = CreateDay(model);
+            IActivity travel = day.CreateActivity();
+            travel.EntryType = ActivityEntryType.FixedCost;
+            travel.FixedCostCents = 1250;
+            travel.FixedCostQuantityHundredths = 150;
+            travel.StartTime = null;
+            travel.EndTime = null;
+            day.Activities.Add(travel);
+            IActivityDay read = CommitAndReopen(model).GetDay(date).ActivityDay;
+            Assert.Equal("", read.Activities[3].DurationDisplayText);
+            Assert.Equal(1250, read.Activities[3].FixedCostCents);
+            Assert.Null(read.Activities[0].FixedCostCents);
+        }
+
+        [Fact]
+        public void DayIdsAreDatesForCreatedAndLoadedDays()
+        {
+            ILatteModel model = Open();
+            IActivityDay day = CreateDay(model);
+            Assert.Equal("2024-03-05", day.Id);
+            ILatteModel reopened = CommitAndReopen(model);
+            IActivityDay read = reopened.GetDay(date).ActivityDay;
+            Assert.Equal(date, reopened.ActivityDays.ConvertActivityDayIdToDate(read.Id));
         }
 
         [Fact]

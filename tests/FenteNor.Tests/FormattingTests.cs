@@ -49,11 +49,13 @@ namespace FenteNor.Tests
         public void TimesAreShownAndParsed()
         {
             DateTime time = new DateTime(2024, 3, 5, 14, 7, 9);
-            Assert.Equal("2:07 PM", TimeUtil.ToDisplayText(time, TimeFormat.OptionStandard));
+            Assert.Equal("14:07", TimeUtil.ToDisplayText(time, TimeFormat.OptionStandard));
+            Assert.Equal("2:07 PM", TimeUtil.ToDisplayText(time, TimeFormat.SystemShort));
+            Assert.Equal(new TimeSpan(14, 7, 0), TimeUtil.FromDisplayText(TimeUtil.ToDisplayText(time, TimeFormat.Unspecified)));
             Assert.Equal("14:07:09", TimeUtil.ToDisplayText(time, TimeFormat.OptionFull));
             Assert.Equal("14:07", TimeUtil.ToDisplayText(time, TimeFormat.TwentyFourHours | TimeFormat.IncludeHoursMinutes));
             Assert.Equal("02:07", TimeUtil.ToDisplayText(time, TimeFormat.TwelveHours | TimeFormat.IncludeHoursMinutes | TimeFormat.ShowLeadingZero));
-            Assert.Equal("9:05 AM", new TimeSpan(9, 5, 0).ToDisplayText(TimeFormat.OptionStandard));
+            Assert.Equal("09:05", new TimeSpan(9, 5, 0).ToDisplayText(TimeFormat.OptionStandard));
             Assert.Equal("", TimeUtil.ToDisplayText((DateTime?)null, TimeFormat.OptionStandard));
             Assert.Equal(new TimeSpan(13, 30, 0), TimeUtil.FromDisplayText("1330"));
             string text = "930p";

@@ -27,7 +27,7 @@ namespace FenteNor.Cafe.DataTypes
                 DateTime timeValue = dateTime.Value;
                 if (TimeFormat.Unspecified == timeFormat)
                 {
-                    timeFormat = TimeFormat.OptionStandard;
+                    timeFormat = TimeFormat.SystemShort;
                 }
                 if (timeFormat.HasFlag(TimeFormat.SystemLong))
                 {
@@ -35,7 +35,7 @@ namespace FenteNor.Cafe.DataTypes
                 }
                 else
                 {
-                    if (timeFormat.HasFlag(TimeFormat.OptionStandard))
+                    if (timeFormat.HasFlag(TimeFormat.SystemShort))
                     {
                         timeDisplayText = timeValue.ToShortTimeString();
                     }

@@ -36,8 +36,8 @@ namespace FenteNor.Latte.Commands {
 			}
 
 			// A new copy is inserted each time, so the caller's activity object is never placed in
-			// the list.
-			IActivity activityCopy = activity.CreateCopy(CopyMode.OptionCopy) as IActivity;
+			// the list; it keeps the activity's id, so later commands find it again after a redo.
+			IActivity activityCopy = activity.CreateCopy(CopyMode.OptionDuplicate) as IActivity;
 			activityCopy.StartTime = startTimeOfNewActivity;
 			activityCopy.EndTime = endTimeOfNewActivity;
 			this.activities.Insert(this.insertIndex, activityCopy);
