@@ -134,9 +134,9 @@ namespace FenteNor.Latte.Model
 					break;
 				case "41A466EF-3B98-488B-9A95-BE81D9B2CF78":
 					// ParentCategory is resolved through the id property, so it always reflects
-					// the current ParentCategoryId.
+					// the current ParentCategoryId; a type without that property has no parent.
 					ModelIdValueProperty idValueProp = GetProperty("7F68BB57-C0EC-4F5B-B5E3-F7D37E165295", null, true) as ModelIdValueProperty;
-					result = idValueProp.ReferencedItem as ICategory;
+					result = (idValueProp == null) ? null : idValueProp.ReferencedItem as ICategory;
 					break;
 			}
 			return result;

@@ -26,8 +26,8 @@ namespace FenteNor.Latte.Model.Serialize
             base.AddXmlModelPropertySerializer("727DAE72-7376-4F28-B248-58B88AA76F4B", "Comment", null, false, DataType.String);
             // The days of week go through the enum value serializer, while the other fields use
             // the default serializer that a null type selects.
-            base.AddXmlModelPropertySerializer("30416D85-921E-48EF-9872-1CF189A9BD56", "StartDayOfWeek", typeof(XmlModelEnumValuePropertySerializer), false, DataType.String);
-            base.AddXmlModelPropertySerializer("85257D3C-4A53-4BE1-A707-E8BDAB756933", "EndDayOfWeek", typeof(XmlModelEnumValuePropertySerializer), false, DataType.String);
+            base.AddXmlModelPropertySerializer("30416D85-921E-48EF-9872-1CF189A9BD56", "StartDayOfWeek", typeof(XmlModelEnumValuePropertySerializer), false, DataType.Integer);
+            base.AddXmlModelPropertySerializer("85257D3C-4A53-4BE1-A707-E8BDAB756933", "EndDayOfWeek", typeof(XmlModelEnumValuePropertySerializer), false, DataType.Integer);
             // Only the start and end times are declared as DateTime; CreationDate and
             // ModificationDateUTC below are declared as Text.
             base.AddXmlModelPropertySerializer("D8AC7FAF-5456-4F6F-A9A7-B2697939440B", "StartTime", null, false, DataType.DateTime);

@@ -55,6 +55,34 @@ namespace FenteNor.Tests
             Assert.False(read.Projects.ContainsId(project.Id));
         }
 
+        [Fact]
+        public void RateExceptionWeekdaysAreSavedAndReadBack()
+        {
+            ILatteModel model = Open();
+            IHourlyRate rate = model.CategoryDictionary.CreateHourlyRate();
+            rate.Name = "Standard";
+            model.CategoryDictionary.HourlyRates.Add(rate);
+            IHourlyRateException weekend = rate.CreateHourlyRateException();
+            weekend.StartDayOfWeek = TipDayOfWeek.Saturday;
+            weekend.EndDayOfWeek = TipDayOfWeek.Sunday;
+            weekend.IsPublicHoliday = true;
+            weekend.Rate = 25m;
+            rate.HourlyRateExceptions.Add(weekend);
+            IHourlyRateException read = CommitAndReopen(model).CategoryDictionary.HourlyRates[rate.Id].HourlyRateExceptions[weekend.Id];
+            Assert.Equal(TipDayOfWeek.Saturday, read.StartDayOfWeek);
+            Assert.Equal(TipDayOfWeek.Sunday, read.EndDayOfWeek);
+        }
+
+        [Fact]
+        public void ACategoryWithoutAParentIdIsNamedByItsName()
+        {
+            ICategoryDictionary dictionary = Open().CategoryDictionary;
+            IWorkType workType = dictionary.CreateWorkType();
+            workType.Name = "Cooking";
+            Assert.Equal("Cooking", workType.LongName);
+            Assert.Null(workType.ParentCategory);
+        }
+
         private static string ErrorOf(Action action)
         {
             ValidationException exception = Assert.Throws<ValidationException>(action);

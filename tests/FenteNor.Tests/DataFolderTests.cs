@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 
 using FenteNor.Cafe.Model;
@@ -96,6 +97,41 @@ namespace FenteNor.Tests
             Assert.NotEmpty(second.CategoryDictionary.WorkTypes);
             Assert.Contains((IModelItem)second.CategoryDictionary, second.LockFailedItems);
             Assert.Empty(second.LockedItems);
+        }
+
+        [Fact]
+        public void ALockedDayCommitsTwiceAndItsReleasedLockIsTakenByAnother()
+        {
+            DateTime date = new DateTime(2024, 3, 5);
+            ILatteModel model = Open();
+            IActivityDay created = model.GetDay(date, true, false, true).ActivityDay;
+            created.Activities.Add(created.CreateActivity());
+            model.Commit();
+            ILatteModel first = Open(false);
+            first.AutoLockItems = true;
+            IActivityDay day = first.GetDay(date).ActivityDay;
+            Assert.NotNull(first.DayViewSidePaneDescriptor);
+            Assert.Contains((IModelItem)first.CategoryDictionary, first.LockedItems);
+            Assert.Contains((IModelItem)day, first.LockedItems);
+            ILatteModel second = Open(false);
+            second.AutoLockItems = true;
+            IActivityDay failed = second.GetDay(date).ActivityDay;
+            Assert.Contains((IModelItem)failed, second.LockFailedItems);
+
+            day.Activities[0].Title = "Call";
+            first.Commit();
+            day.Activities[0].Title = "Meeting";
+            first.Commit();
+            foreach (IModelItem item in new List<IModelItem>(first.LockedItems))
+                item.Locked = false;
+            Assert.Empty(first.LockedItems);
+            failed.Locked = true;
+            Assert.Contains((IModelItem)failed, second.LockedItems);
+            failed.Locked = false;
+            ILatteModel third = Open(false);
+            third.AutoLockItems = true;
+            Assert.Equal("Meeting", third.GetDay(date).ActivityDay.Activities[0].Title);
+            Assert.NotEmpty(third.LockedItems);
         }
     }
 }

@@ -208,9 +208,9 @@ namespace FenteNor.Cafe.Model
 				}
 				Map[item.Id] = (T)item;
 
-				// Derived lists reference items that belong elsewhere, so they do not take over
-				// parent or connected state.
-				if (PersistenceMode.Derived != PropertyType.PersistenceMode)
+				// Derived and reference lists, such as the locked items, refer to items that belong
+				// elsewhere, so they do not take over parent or connected state.
+				if (PersistenceMode.Derived != PropertyType.PersistenceMode && PersistenceMode.Reference != PropertyType.PersistenceMode)
 				{
 					(item as INamedModelObjectInternal).ParentObject = this;
 					item.Connected = true;
@@ -247,7 +247,7 @@ namespace FenteNor.Cafe.Model
 					List.RemoveAt(removed);
 					Map.Remove(item.Id);
 
-					if (PersistenceMode.Derived != PropertyType.PersistenceMode)
+					if (PersistenceMode.Derived != PropertyType.PersistenceMode && PersistenceMode.Reference != PropertyType.PersistenceMode)
 					{
 						item.Connected = false;
 					}
