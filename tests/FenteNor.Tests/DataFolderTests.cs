@@ -110,9 +110,9 @@ namespace FenteNor.Tests
             ILatteModel first = Open(false);
             first.AutoLockItems = true;
             IActivityDay day = first.GetDay(date).ActivityDay;
-            Assert.NotNull(first.DayViewSidePaneDescriptor);
             Assert.Contains((IModelItem)first.CategoryDictionary, first.LockedItems);
             Assert.Contains((IModelItem)day, first.LockedItems);
+            Assert.Contains((IModelItem)first.DayViewSidePaneDescriptor, first.LockedItems);
             ILatteModel second = Open(false);
             second.AutoLockItems = true;
             IActivityDay failed = second.GetDay(date).ActivityDay;
