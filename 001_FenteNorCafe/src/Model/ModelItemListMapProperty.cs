@@ -208,9 +208,7 @@ namespace FenteNor.Cafe.Model
 				}
 				Map[item.Id] = (T)item;
 
-				// Derived and reference lists, such as the locked items, refer to items that belong
-				// elsewhere, so they do not take over parent or connected state.
-				if (PersistenceMode.Derived != PropertyType.PersistenceMode && PersistenceMode.Reference != PropertyType.PersistenceMode)
+				if (OwnsItems)
 				{
 					(item as INamedModelObjectInternal).ParentObject = this;
 					item.Connected = true;
@@ -247,7 +245,7 @@ namespace FenteNor.Cafe.Model
 					List.RemoveAt(removed);
 					Map.Remove(item.Id);
 
-					if (PersistenceMode.Derived != PropertyType.PersistenceMode && PersistenceMode.Reference != PropertyType.PersistenceMode)
+					if (OwnsItems)
 					{
 						item.Connected = false;
 					}
@@ -406,6 +404,15 @@ namespace FenteNor.Cafe.Model
 				ModelItemListMap<T> modelItemListMap = ValueInternal as ModelItemListMap<T>;
 				return modelItemListMap.List;
 			}
+		}
+
+		/// <summary>
+		/// Derived and reference lists, such as the locked items, refer to items that belong
+		/// elsewhere, so they do not take over parent or connected state.
+		/// </summary>
+		private bool OwnsItems
+		{
+			get { return PersistenceMode.Derived != PropertyType.PersistenceMode && PersistenceMode.Reference != PropertyType.PersistenceMode; }
 		}
 
 		protected bool IsOrdered
