@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Text;
 
 using FenteNor.Cafe;
@@ -117,14 +118,14 @@ namespace FenteNor.Latte.Model
 						separator = userPreferences.CategoryLongNameSeparator;
 					StringBuilder sb = new StringBuilder();
 					sb.Append(Name);
+					// An ancestor met again ends the walk, so a cycle such as A->B->A stops.
+					HashSet<string> seenIds = new HashSet<string> { Id };
 					ICategory parentCategory = ParentCategory;
-					while (parentCategory != null)
+					while (parentCategory != null && seenIds.Add(parentCategory.Id))
 					{
 						sb.Insert(0, separator);
 						sb.Insert(0, parentCategory.Name);
 						ICategory tempCategory = parentCategory.ParentCategory;
-						// Only a category that is its own parent is caught; a longer cycle such as
-						// A->B->A still loops forever.
 						if (tempCategory != parentCategory)	//	check for security, avoiding infinite loops
 							parentCategory = tempCategory;
 						else

@@ -128,12 +128,11 @@ namespace FenteNor.Latte.Model
                 int count = 0;
                 // Gives each favourite a StartTime one minute later than the one before, in list
                 // order, so a later sort by StartTime keeps this order. For example, the third
-                // item gets 00:02. Minute is limited to 0 to 59, so a 61st favourite makes the
-                // DateTime constructor throw.
+                // item gets 00:02 and the 61st 01:00.
                 foreach ( IFavoriteActivity favorite in FavoriteActivities )
                 {
-                    favorite.StartTime = new DateTime( 1999, 1, 1, 0, count, 0 );
-                    favorite.EndTime = new DateTime( 1999, 1, 1, 0, count, 0 );
+                    favorite.StartTime = new DateTime( 1999, 1, 1 ).AddMinutes( count );
+                    favorite.EndTime = new DateTime( 1999, 1, 1 ).AddMinutes( count );
                     count++;
                 }
 

@@ -313,7 +313,8 @@ namespace FenteNor.Latte.Model
             // ending at midnight never appears in the conditions text.
             if (startTime != TimeSpan.Zero && endTime != TimeSpan.Zero)
             {
-              TimeFormat timeFormat = userPreferences.TimeFormat;
+              // Without user preferences the standard time format is used.
+              TimeFormat timeFormat = (userPreferences != null) ? userPreferences.TimeFormat : TimeFormat.OptionStandard;
               // The AM/PM flag is replaced by the plain 12-hour one here, while the start and end
               // time texts below add the 12-hour flag and keep the AM/PM one.
               if (timeFormat.HasFlag(TimeFormat.TwelveHoursAmPm))
@@ -350,8 +351,8 @@ namespace FenteNor.Latte.Model
               if (!string.IsNullOrEmpty(conditionsDisplayText)) conditionsDisplayText += ", ";
 
               // The flag name comes from user preferences with a null default, so an unset name
-              // leaves the text starting with " = ".
-              string flag1Name = userPreferences.GetStringValue("Flags", "FlagNameDayView1", null);
+              // or missing preferences leave the text starting with " = ".
+              string flag1Name = (userPreferences != null) ? userPreferences.GetStringValue("Flags", "FlagNameDayView1", null) : null;
               conditionsDisplayText += flag1Name + " = " + ((LatteFlagState.False == ActivityFlag1) ? locProvider.NoText : locProvider.YesText);
             }
 
@@ -360,7 +361,7 @@ namespace FenteNor.Latte.Model
             {
               if (!string.IsNullOrEmpty(conditionsDisplayText)) conditionsDisplayText += ", ";
 
-              string flag2Name = userPreferences.GetStringValue("Flags", "FlagNameDayView2", null);
+              string flag2Name = (userPreferences != null) ? userPreferences.GetStringValue("Flags", "FlagNameDayView2", null) : null;
               conditionsDisplayText += flag2Name + " = " + ((LatteFlagState.False == ActivityFlag2) ? locProvider.NoText : locProvider.YesText);
             }
             value = conditionsDisplayText;

@@ -304,6 +304,8 @@ namespace FenteNor.Cafe.Model.Serialize
                     }
                     catch (XmlException ex)
                     {
+                        // The lock or read stream is closed, so the file is not left locked.
+                        fileInfo.Close(lockStream);
                         Log.Write(ex, wle);
                         int errorNumber = 16;
                         Object[] messageData = { parentProperty, fileInfo };
@@ -382,6 +384,7 @@ namespace FenteNor.Cafe.Model.Serialize
                             if (parentPersistenceObject.LockObject != null)
                             {
                                 IModelPropertyType property = parentProperty.PropertyType;
+                                item.LockObject = parentPersistenceObject.LockObject;
                                 model.LockedItems.Add(item);
                                 model.LockFailedItems.Remove(item);
                             }
@@ -403,10 +406,14 @@ namespace FenteNor.Cafe.Model.Serialize
                         // root element is created below.
                         persistenceObject = xmlDoc.SelectSingleNode(GetXmlRootNodeName());
                     }
-                    // Also reached when a loaded file has a differently named root. In that case a
-                    // second root is appended, which XmlDocument rejects with an exception.
+                    // Also reached when a loaded file has a differently named root. In that case the
+                    // new root replaces it, since a document takes only one root.
                     if (persistenceObject == null)
                     {
+                        if (xmlDoc.DocumentElement != null)
+                        {
+                            xmlDoc.RemoveChild(xmlDoc.DocumentElement);
+                        }
                         XmlElement node = xmlDoc.CreateElement(GetXmlRootNodeName());
                         // Declares the "dt" prefix so typed values can be written with datatype
                         // attributes.

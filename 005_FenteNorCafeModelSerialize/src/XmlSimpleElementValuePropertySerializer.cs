@@ -224,7 +224,7 @@ namespace FenteNor.Cafe.Model.Serialize
           break;
         case DataType.Date:
         case DataType.DateNullable:
-          isIgnorable = (property.Value == null || (DateTime)property.Value == (DateTime)propertyType.DefaultValue);
+          isIgnorable = (property.Value == null || (DateTime?)property.Value == (DateTime?)propertyType.DefaultValue);
           break;
         case DataType.DateTime:
           isIgnorable = property.Value == null || (DateTime)property.Value == (DateTime)propertyType.DefaultValue;
@@ -260,7 +260,7 @@ namespace FenteNor.Cafe.Model.Serialize
           isIgnorable = property.Value == null;
           break;
         case DataType.Duration:
-          isIgnorable = property.Value == null || (TimeSpan)property.Value == (TimeSpan)propertyType.DefaultValue;
+          isIgnorable = property.Value == null || (TimeSpan?)property.Value == (TimeSpan?)propertyType.DefaultValue;
           break;
         default:
           isIgnorable = (property.Value == null);

@@ -70,6 +70,11 @@ namespace FenteNor.Latte.Model.Serialize
 					ICafeDirectoryInfo directoryInfo = this.GetParentPersistenceObject(parentProperty) as ICafeDirectoryInfo;
 					IModelInternal im = mpt.Model as IModelInternal;
 					IPlatformProvider provider = im.PlatformProvider;
+					// With no platform provider, no folder is removed.
+					if (provider == null)
+					{
+						return;
+					}
 					// This rebuilds the same folder path that GetFileFullName uses, so both must
 					// keep the same naming.
 					String CalendarDirectoryName = Path.Combine(directoryInfo.FullName, (parentProperty as INamedModelObject).Id);

@@ -64,10 +64,10 @@ namespace FenteNor.Cafe.DataTypes
                                 hoursFormat = "h";
                             }
                         }
-                        string format = "";
                         // Minutes take precedence, so when both Minutes and Seconds are set, the
-                        // seconds are not shown. When neither is set, the format is empty and
-                        // ToString("") gives the culture's default date and time.
+                        // seconds are not shown. When neither is set, only the hour is shown; a
+                        // single-letter custom format needs the leading "%".
+                        string format = (1 == hoursFormat.Length ? "%" : "") + hoursFormat;
                         if (timeFormat.HasFlag(TimeFormat.IncludeHoursMinutes))
                         {
                             format = hoursFormat + ":" + "mm";
@@ -206,9 +206,9 @@ namespace FenteNor.Cafe.DataTypes
                     if (!string.IsNullOrEmpty(digitsText))
                     {
                         digitsLength = digitsText.Length;
-                        // More than three groups fail here, because the next group would go past
+                        // More than three groups fail here, before the next group would go past
                         // the three-element arrays.
-                        if (2 != digitsLength)
+                        if ((2 != digitsLength) || (time.Length == timeCount))
                         {
                             return timespan;
                         }

@@ -135,6 +135,12 @@ namespace FenteNor.Cafe.Logging
                     // Yes, we do probably open the correct file, because the settings could have changed.
                     OpenLogFile();
 
+                    // A file that could not be opened drops the entry; the next Write tries again.
+                    if (streamWriter == null)
+                    {
+                        return oldIndentLevel;
+                    }
+
                     // Looking up an existing entry also refreshes its LastUsedTimeUtc, which
                     // decides eviction.
                     LogThreadInfo logThreadInfo = CurrentLogThreadInfo;
@@ -293,7 +299,17 @@ namespace FenteNor.Cafe.Logging
                 }
                 catch (Exception)
                 {
-                    ;
+                    // A failed flush still releases the file, so rotation can move it.
+                    try
+                    {
+                        fileStream.Close();
+                    }
+                    catch (Exception)
+                    {
+                        ;
+                    }
+                    streamWriter = null;
+                    fileStream = null;
                 }
             }
         }
@@ -360,9 +376,11 @@ namespace FenteNor.Cafe.Logging
                 {
                     streamWriter.Write(" ");
                 }
-                streamWriter.Write(DateUtil.ToDisplayText(DateTime.Today, DateFormat.Sortable, null));
+                // One clock read gives both, so an entry at midnight keeps its date and time together.
+                DateTime now = DateTime.Now;
+                streamWriter.Write(DateUtil.ToDisplayText(now.Date, DateFormat.Sortable, null));
                 streamWriter.Write(" ");
-                streamWriter.Write(TimeUtil.ToDisplayText(DateTime.Now, TimeFormat.OptionFull));
+                streamWriter.Write(TimeUtil.ToDisplayText(now, TimeFormat.OptionFull));
 
                 allreadyPrepended = true;
             }

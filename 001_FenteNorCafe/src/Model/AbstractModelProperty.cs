@@ -328,8 +328,7 @@ namespace FenteNor.Cafe.Model
 			int reason = 0;
 			int setReason = 0;
 
-			// Read access is checked only for unconnected properties, against the connected-read
-			// flag.
+			// An unconnected property may be set only where writing before connect is allowed.
 			bool readAccessGranted = (int)(this.PropertyType.Accessibility & Accessibility.AllowWriteBeforeConnect) != 0;
 			if (!connected && !readAccessGranted)
 			{

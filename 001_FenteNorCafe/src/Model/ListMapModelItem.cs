@@ -116,9 +116,20 @@ namespace FenteNor.Cafe.Model
                     itemProperty.MarkForDelete(oldItem as IModelItemInternal);
                     itemProperty.UnmarkForDelete(value as IModelItemInternal);
 
-                    // No CollectionChanged event and no IsLastItem update happen here, even when
-                    // the replaced slot is the last one.
+                    // A replaced last slot hands the IsLastItem flag from the old item to the new
+                    // one, and listeners are told of the replacement.
                     Modified = true;
+
+                    if (index == Count - 1)
+                    {
+                        UpdateIsLastItemProperty(oldItem as ListModelItem, value as ListModelItem);
+                    }
+
+                    if (collectionChanged != null)
+                    {
+                        NotifyCollectionChangedEventArgs e = new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Replace, value, oldItem, index);
+                        collectionChanged(this, e);
+                    }
                 }
             }
         }

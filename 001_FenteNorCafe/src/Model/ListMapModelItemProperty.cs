@@ -131,9 +131,9 @@ namespace FenteNor.Cafe.Model
 						}
 						else if (otherItem != null)
 						{
-							// This assignment goes through the Value setter, which ignores it, so
-							// a null value is not filled from the other property here.
-							Value = otherItem.CreateCopy(updateMode.ToCopyMode());
+							// The copy is connected, because the Value setter of this class
+							// ignores assignments.
+							Connect(otherItem.CreateCopy(updateMode.ToCopyMode()) as IModelItemInternal);
 						} 
 					}
 				}

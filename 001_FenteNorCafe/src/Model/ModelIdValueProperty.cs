@@ -40,9 +40,9 @@ namespace FenteNor.Cafe.Model
 			bool equals = base.CompareTo(modelObject, compareMode);
 
 			ModelIdValuePropertyType propertyType = PropertyType as ModelIdValuePropertyType;
-			// With IgnoreDefiningIds, defining ids are left out of the comparison, so the base
-			// result stands; referencing ids are always compared.
-			if (!compareMode.HasFlag(CompareMode.ExcludeDefiningIds) || !propertyType.IsDefining || propertyType.IsReferencing)
+			// A failed base comparison stands. With ExcludeDefiningIds, defining ids are left out of
+			// the comparison; referencing ids are always compared.
+			if (equals && (!compareMode.HasFlag(CompareMode.ExcludeDefiningIds) || !propertyType.IsDefining || propertyType.IsReferencing))
 			{
 				IModelPropertyInternal other = modelObject as IModelPropertyInternal;
 				Object thisValue = this.Value;

@@ -427,6 +427,7 @@ namespace FenteNor.Cafe.Model
 
             // Then we unload this object
             this.Loaded = false;
+            unloaded = true;
 
             return unloaded;
         }
@@ -869,14 +870,15 @@ namespace FenteNor.Cafe.Model
             // If we are already in the process of loading we do not do it again allowing recursive loading
             if (!Loaded && !loading && Connected)
             {
+                // The loading flag is set before Load so that nested EnsureLoaded calls made
+                // during the load return at once, and cleared even when the load throws. A
+                // connected item needs a ParentProperty whose type is an IModelItemPropertyType.
+                // The serializer is taken from that parent type, not from this.ItemType. This
+                // method does not set Loaded; unless the serializer sets it, the next call loads
+                // again.
+                loading = true;
+                try
                 {
-                    // The loading flag is set before Load so that nested EnsureLoaded calls made
-                    // during the load return at once. A connected item needs a ParentProperty
-                    // whose type is an IModelItemPropertyType. The serializer is taken from that
-                    // parent type, not from this.ItemType. This method does not set Loaded; unless
-                    // the serializer sets it, the next call loads again.
-                    loading = true;
-
                     // Get the item property type
                     var itemPropertyType = ParentProperty.PropertyType.PropertySerializer;
 
@@ -888,7 +890,9 @@ namespace FenteNor.Cafe.Model
 
                     // Load the item
                     serializer.Load(this);
-
+                }
+                finally
+                {
                     loading = false;
                 }
             }

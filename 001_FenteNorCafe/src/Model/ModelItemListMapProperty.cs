@@ -92,9 +92,11 @@ namespace FenteNor.Cafe.Model
 							foreach (T item in List)
 							{
 								IModelItem thisItem = item as IModelItem;
-								// The map indexer throws KeyNotFoundException when the other list
-								// has no item with this id, even though the counts match.
-								IModelItem otherItem = other.Map[thisItem.Id] as IModelItem;
+								// An id that the other list lacks leaves otherItem null, which
+								// compares unequal.
+								T otherValue;
+								other.Map.TryGetValue(thisItem.Id, out otherValue);
+								IModelItem otherItem = otherValue as IModelItem;
 
 								if (!thisItem.CompareTo(otherItem, compareMode))
 								{

@@ -146,12 +146,13 @@ namespace FenteNor.Cafe.Model {
         public override object Value {
             set {
                 // Assigning the item that is already held does nothing. Otherwise the old item is
-                // marked for delete before the new one is connected, and the parent is notified
-                // last.
+                // marked for delete and a new one that was marked before is unmarked before it is
+                // connected, and the parent is notified last.
                 IModelItemInternal itemValue = this.Value as IModelItemInternal;
 
                 if (itemValue != value) {
                     this.MarkForDelete(itemValue);
+                    this.UnmarkForDelete(value as IModelItemInternal);
                     this.Connect(value as IModelItemInternal);
                     this.Modified = true;
                     this.Loaded = true;

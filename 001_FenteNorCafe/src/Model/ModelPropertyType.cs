@@ -182,8 +182,9 @@ namespace FenteNor.Cafe.Model
 				Object initialValue = null;
 
 				// Derived properties get no initial value here; they are computed by their parent
-				// item.
-				if (PersistenceMode.Derived != PersistenceMode)
+				// item. Reference values have no storage of their own, so a value set here would
+				// overwrite the referenced property.
+				if (PersistenceMode.Derived != PersistenceMode && !(modelProperty is ModelReferenceValueProperty))
 				{
 					// never commited properties must load the initial values as well as properties that are not
 					// persistent; as not to load the default values twice, it is checked whether any initial value

@@ -64,7 +64,7 @@ namespace FenteNor.Cafe.Model {
         public override void UpdateFrom(IModelObject modelObject, UpdateMode updateMode) {
             base.UpdateFrom(modelObject, updateMode);
 
-            if(modelObject is IModelPropertyInternal) {
+            if(modelObject is ModelVariantValueProperty) {
                 ModelVariantValueProperty variantValueProperty = modelObject as ModelVariantValueProperty;
                 // Taken together with the value copied by the base update.
                 this.DataType = variantValueProperty.DataType;

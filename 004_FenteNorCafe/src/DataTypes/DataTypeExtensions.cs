@@ -4,12 +4,13 @@ namespace FenteNor.Cafe.DataTypes
     {
         public static bool IsNullable(this DataType dataType)
         {
-            // Only these four types count as nullable; DateTimeNullable and DurationNullable also
-            // carry the suffix but return false here.
+            // Every type with the Nullable suffix counts as nullable.
             return dataType == DataType.StringNullable ||
                 dataType == DataType.DateNullable ||
+                dataType == DataType.DateTimeNullable ||
                 dataType == DataType.DateTimeUtcNullable ||
-                dataType == DataType.IntegerNullable;
+                dataType == DataType.IntegerNullable ||
+                dataType == DataType.DurationNullable;
         }
     }
 }

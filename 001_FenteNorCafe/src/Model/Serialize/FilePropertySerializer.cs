@@ -27,11 +27,12 @@ namespace FenteNor.Cafe.Model.Serialize
             if (info != null)
             {
                 Object value = info.GetPropertyValue(this.PersistenceName);
-                // A missing value becomes DateTime.MinValue, so a property that is not a DateTime
-                // then holds a DateTime.
+                // A missing value becomes DateTime.MinValue for a DateTime and the type's default
+                // for any other property.
                 if (value == null)
                 {
-                    value = DateTime.MinValue;
+                    IModelPropertyType propertyType = (property as IModelProperty).PropertyType;
+                    value = (propertyType.DataType == DataType.DateTime) ? (object)DateTime.MinValue : propertyType.DefaultValue;
                 }
                 DataType dataType = (property as IModelProperty).PropertyType.DataType;
                 // Keeps the date and time fields and tags them as UTC without shifting them; ticks
