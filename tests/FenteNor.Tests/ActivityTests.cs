@@ -144,6 +144,20 @@ namespace FenteNor.Tests
         }
 
         [Fact]
+        public void ReplacingTheLastActivityMovesTheLastItemFlag()
+        {
+            IActivityDay day = CreateDay(Open());
+            IActivity last = day.Activities[2];
+            IActivity replacement = day.CreateActivity();
+            int changes = 0;
+            day.Activities.CollectionChanged += (sender, e) => changes++;
+            day.Activities[2] = replacement;
+            Assert.True(replacement.IsLastItem);
+            Assert.False(last.IsLastItem);
+            Assert.Equal(1, changes);
+        }
+
+        [Fact]
         public void RunningActivityLastsUntilNow()
         {
             IActivityDay day = Open().GetDay(DateTime.Today, true, false, true).ActivityDay;
@@ -246,11 +260,13 @@ namespace FenteNor.Tests
 
             IProject renamed = project.CreateCopy(CopyMode.OptionWorkingCopy) as IProject;
             renamed.Name = "P2";
+            renamed.Comment = "Note";
             IModelItemCommand modify = new ModifyModelItemCommand<IProject>(dictionary.Projects, renamed, project.Id);
             modify.Execute();
             Assert.Equal("P2", dictionary.Projects[project.Id].Name);
             modify.Unexecute();
             Assert.Equal("P1", dictionary.Projects[project.Id].Name);
+            Assert.Equal("", dictionary.Projects[project.Id].Comment);
 
             IModelItemCommand delete = new DeleteModelItemCommand<IProject>(dictionary.Projects, project);
             delete.Execute();

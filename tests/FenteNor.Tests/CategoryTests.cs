@@ -5,6 +5,7 @@ using FenteNor.Cafe.Model;
 using FenteNor.Cafe.Model.Exceptions;
 using FenteNor.Cafe.Model.Validation;
 using FenteNor.Latte.Model;
+using FenteNor.Latte.Model.Constants;
 using Xunit;
 
 namespace FenteNor.Tests
@@ -81,6 +82,39 @@ namespace FenteNor.Tests
             workType.Name = "Cooking";
             Assert.Equal("Cooking", workType.LongName);
             Assert.Null(workType.ParentCategory);
+        }
+
+        [Fact]
+        public void CategoriesThatAreEachOthersParentStillHaveALongName()
+        {
+            ICategoryDictionary dictionary = Open().CategoryDictionary;
+            IProject a = dictionary.CreateProject();
+            a.Name = "A";
+            dictionary.Projects.Add(a);
+            IProject b = dictionary.CreateProject();
+            b.Name = "B";
+            dictionary.Projects.Add(b);
+            a.ParentCategoryId = b.Id;
+            b.ParentCategoryId = a.Id;
+            Assert.Equal("B.A", a.LongName);
+        }
+
+        [Fact]
+        public void CopiesCompareByTheirItemsAndIds()
+        {
+            ICategoryDictionary dictionary = Open().CategoryDictionary;
+            ICategoryDictionary copy = dictionary.CreateCopy(CopyMode.OptionWorkingCopy) as ICategoryDictionary;
+            Assert.True(dictionary.CompareTo(copy, CompareMode.Unspecified));
+            IWorkType replaced = copy.WorkTypes[0];
+            copy.WorkTypes.Remove(replaced);
+            IWorkType other = copy.CreateWorkType();
+            other.Name = replaced.Name;
+            copy.WorkTypes.Add(other);
+            Assert.False(dictionary.CompareTo(copy, CompareMode.Unspecified));
+
+            IProject project = dictionary.CreateProject();
+            IModelProperty parentId = project.GetProperty(CategoryConstants.IdParentCategoryId);
+            Assert.False(parentId.CompareTo(project.GetProperty(ProjectType.HourlyRateIdPropId), CompareMode.Unspecified));
         }
 
         private static string ErrorOf(Action action)

@@ -84,6 +84,19 @@ namespace FenteNor.Tests
         }
 
         [Fact]
+        public void AnItemSetBackAfterAReplacementIsKept()
+        {
+            ILatteModel model = Open();
+            IReportViewSidePaneDescriptor pane = model.CreateReportViewSidePaneDescriptor(true);
+            model.ReportViewSidePaneDescriptor = pane;
+            model.Commit();
+            model.ReportViewSidePaneDescriptor = model.CreateReportViewSidePaneDescriptor(true);
+            model.ReportViewSidePaneDescriptor = pane;
+            model.Commit();
+            Assert.True(File.Exists(Path.Combine(Folder, "TipFavRep.xml")));
+        }
+
+        [Fact]
         public void ASecondModelCannotLockLockedItems()
         {
             Open().Commit();
@@ -132,6 +145,26 @@ namespace FenteNor.Tests
             third.AutoLockItems = true;
             Assert.Equal("Meeting", third.GetDay(date).ActivityDay.Activities[0].Title);
             Assert.NotEmpty(third.LockedItems);
+        }
+
+        [Fact]
+        public void AnItemCreatedOverAnotherModelsNewFileIsSavedThroughItsLock()
+        {
+            Open().Commit();
+            ILatteModel first = Open(false);
+            first.AutoLockItems = true;
+            Assert.Null(first.ReportConfiguration);
+            ILatteModel second = Open(false);
+            second.ReportConfiguration = second.CreateReportConfiguration(true);
+            second.Commit();
+
+            IReportConfiguration configuration = first.CreateReportConfiguration(true);
+            first.ReportConfiguration = configuration;
+            first.Commit();
+            Assert.True(((IModelItem)configuration).Locked);
+            ILatteModel third = Open(false);
+            third.AutoLockItems = true;
+            Assert.Contains((IModelItem)third.ReportConfiguration, third.LockFailedItems);
         }
     }
 }

@@ -43,6 +43,7 @@ namespace FenteNor.Tests
             Assert.Equal("10:00", Duration(new TimeSpan(9, 59, 59), quarters | DurationFormat.RoundUp));
             Assert.Equal("-2:15", Duration(new TimeSpan(-2, -5, 0), quarters | DurationFormat.RoundUp));
             Assert.Equal("-1 h", Duration(new TimeSpan(-1, -50, 0), DurationFormat.IncludeHours | DurationFormat.RoundOff | DurationFormat.RoundNextBiggerUnit | DurationFormat.DisplayUnit));
+            Assert.Equal("-1:05", Duration(new TimeSpan(-1, -5, -50), DurationFormat.IncludeHours | DurationFormat.IncludeMinutes | DurationFormat.RoundOff | DurationFormat.RoundNextBiggerUnit));
         }
 
         [Fact]
@@ -76,6 +77,7 @@ namespace FenteNor.Tests
             Assert.Equal(TimeSpan.MinValue, TimeUtil.FromDisplayText("25:00"));
             Assert.Equal(TimeSpan.MinValue, TimeUtil.FromDisplayText("13:30 PM"));
             Assert.Equal(TimeSpan.MinValue, TimeUtil.FromDisplayText("abc"));
+            Assert.Equal(TimeSpan.MinValue, TimeUtil.FromNormalizedDisplayText("12:30:45:10"));
         }
 
         [Fact]
@@ -93,6 +95,8 @@ namespace FenteNor.Tests
             Assert.Equal("August", DateUtil.ToDisplayText(date, DateFormat.MonthName, names));
             Assert.Equal("8/5/2024", DateUtil.ToDisplayText(date, DateFormat.SystemShort, names));
             Assert.True(DataType.IntegerNullable.IsNullable());
+            Assert.True(DataType.DateTimeNullable.IsNullable());
+            Assert.True(DataType.DurationNullable.IsNullable());
             Assert.False(DataType.Integer.IsNullable());
         }
 

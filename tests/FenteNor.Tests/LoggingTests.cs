@@ -73,6 +73,15 @@ namespace FenteNor.Tests
         }
 
         [Fact]
+        public void AnEntryIsDroppedWhenTheLogFileCannotBeOpened()
+        {
+            File.WriteAllText(Path.Combine(Folder, "Logging"), "");
+            StartLog(LogLevel.Info);
+            Log.Write(LogImportance.Info, "dropped");
+            Assert.Empty(StopLog());
+        }
+
+        [Fact]
         public void AnExceptionIsWrittenWithItsMessage()
         {
             StartLog(LogLevel.Errors);

@@ -79,6 +79,22 @@ namespace FenteNor.Tests
         }
 
         [Fact]
+        public void MoreThanSixtyFavoritesAreSavedInTheirOrder()
+        {
+            ILatteModel model = Open();
+            IFavoriteActivityList list = model.DayViewSidePaneDescriptor.SidePaneTabDescriptors[WellKnownSidePaneTabDescriptorIds.DefaultFavoriteActivities].FavoriteActivityList;
+            IFavoriteActivity last = null;
+            while (list.FavoriteActivities.Count < 61)
+            {
+                last = list.CreateFavoriteActivity();
+                list.FavoriteActivities.Add(last);
+            }
+            ILatteModel reopened = CommitAndReopen(model);
+            IFavoriteActivityList read = reopened.DayViewSidePaneDescriptor.SidePaneTabDescriptors[WellKnownSidePaneTabDescriptorIds.DefaultFavoriteActivities].FavoriteActivityList;
+            Assert.Equal(last.Id, read.FavoriteActivities[60].Id);
+        }
+
+        [Fact]
         public void TabKindsFollowTheWellKnownIds()
         {
             IListMapModelItem<IDayViewSidePaneTabDescriptor> tabs = Open().DayViewSidePaneDescriptor.SidePaneTabDescriptors;
