@@ -130,20 +130,20 @@ namespace FenteNor.Cafe.DataTypes
                 }
                 else if (durationFormat.HasFlag(DurationFormat.RoundNextTenthInterval))
                 {
-                    int devisionSize = personDayInMinutes / 10;
+                    int divisionSize = personDayInMinutes / 10;
                     // Truncates the minutes down to a multiple of one tenth of a person-day, then
                     // converts them to whole hours.
-                    hoursRounded = (totalSeconds / 60 / devisionSize * devisionSize) / 60;
+                    hoursRounded = (totalSeconds / 60 / divisionSize * divisionSize) / 60;
                 }
                 else if (durationFormat.HasFlag(DurationFormat.RoundNextQuarterInterval))
                 {
-                    int devisionSize = personDayInMinutes / 4;
-                    hoursRounded = (totalSeconds / 60 / devisionSize * devisionSize) / 60;
+                    int divisionSize = personDayInMinutes / 4;
+                    hoursRounded = (totalSeconds / 60 / divisionSize * divisionSize) / 60;
                 }
                 else if (durationFormat.HasFlag(DurationFormat.RoundNextHalfInterval))
                 {
-                    int devisionSize = personDayInMinutes / 2;
-                    hoursRounded = (totalSeconds / 60 / devisionSize * devisionSize) / 60;
+                    int divisionSize = personDayInMinutes / 2;
+                    hoursRounded = (totalSeconds / 60 / divisionSize * divisionSize) / 60;
                 }
                 // A remainder that rounded up to a full person-day turns into one more day and
                 // zero hours.

@@ -9,9 +9,9 @@ namespace FenteNor.Cafe.Logging
     {
         private const int IndentStep = 4;
 
-        public LogThreadInfo(int treadId)
+        public LogThreadInfo(int threadId)
         {
-            ThreadId = treadId;
+            ThreadId = threadId;
             LastUsedTimeUtc = DateTime.UtcNow;
             IndentLevel = 0;
         }

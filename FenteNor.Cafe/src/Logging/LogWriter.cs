@@ -368,7 +368,7 @@ namespace FenteNor.Cafe.Logging
         {
             // The returned flag is the incoming one, or true if this field was written. Every
             // Append helper follows the same pattern.
-            Boolean allreadyPrepended = prependSpace;
+            Boolean alreadyPrepended = prependSpace;
 
             if (logMessageFormat.HasFlag(LogMessageFormat.DateTime))
             {
@@ -382,9 +382,9 @@ namespace FenteNor.Cafe.Logging
                 streamWriter.Write(" ");
                 streamWriter.Write(TimeUtil.ToDisplayText(now, TimeFormat.OptionFull));
 
-                allreadyPrepended = true;
+                alreadyPrepended = true;
             }
-            return allreadyPrepended;
+            return alreadyPrepended;
         }
 
         /// <summary>
@@ -396,7 +396,7 @@ namespace FenteNor.Cafe.Logging
         /// <returns>System.Boolean.</returns>
         protected Boolean AppendThread(LogThreadInfo logThreadInfo, LogMessageFormat logMessageFormat, Boolean prependSpace)
         {
-            Boolean allreadyPrepended = prependSpace;
+            Boolean alreadyPrepended = prependSpace;
 
             if (logMessageFormat.HasFlag(LogMessageFormat.ThreadId))
             {
@@ -408,9 +408,9 @@ namespace FenteNor.Cafe.Logging
                 // stays "123".
                 streamWriter.Write(logThreadInfo.ThreadId.ToString("00"));
 
-                allreadyPrepended = true;
+                alreadyPrepended = true;
             }
-            return allreadyPrepended;
+            return alreadyPrepended;
         }
 
         /// <summary>
@@ -422,7 +422,7 @@ namespace FenteNor.Cafe.Logging
         /// <returns>System.Boolean.</returns>
         protected Boolean AppendIndent(LogThreadInfo logThreadInfo, LogMessageFormat logMessageFormat, Boolean prependSpace)
         {
-            Boolean allreadyPrepended = prependSpace;
+            Boolean alreadyPrepended = prependSpace;
 
             if (logMessageFormat.HasFlag(LogMessageFormat.Indentation))
             {
@@ -432,9 +432,9 @@ namespace FenteNor.Cafe.Logging
                 }
                 streamWriter.Write(logThreadInfo.IndentText);
 
-                allreadyPrepended = true;
+                alreadyPrepended = true;
             }
-            return allreadyPrepended;
+            return alreadyPrepended;
         }
 
         /// <summary>
@@ -446,7 +446,7 @@ namespace FenteNor.Cafe.Logging
         /// <returns>System.Boolean.</returns>
         protected Boolean AppendLogImportance(LogImportance logImportance, LogMessageFormat logMessageFormat, Boolean prependSpace)
         {
-            Boolean allreadyPrepended = prependSpace;
+            Boolean alreadyPrepended = prependSpace;
 
             if (logMessageFormat.HasFlag(LogMessageFormat.Importance))
             {
@@ -497,9 +497,9 @@ namespace FenteNor.Cafe.Logging
                         break;
                 }
 
-                allreadyPrepended = true;
+                alreadyPrepended = true;
             }
-            return allreadyPrepended;
+            return alreadyPrepended;
         }
 
         /// <summary>
@@ -510,7 +510,7 @@ namespace FenteNor.Cafe.Logging
         /// <returns>System.Boolean.</returns>
         protected Boolean AppendMessageSeparator(LogMessageFormat logMessageFormat, Boolean prependSpace)
         {
-            Boolean allreadyPrepended = prependSpace;
+            Boolean alreadyPrepended = prependSpace;
 
             if (logMessageFormat.HasFlag(LogMessageFormat.MessageSeparator))
             {
@@ -518,9 +518,9 @@ namespace FenteNor.Cafe.Logging
                 // It sets the flag, so the message after it gets a space, as in "INFO; text".
                 streamWriter.Write(";");
 
-                allreadyPrepended = true;
+                alreadyPrepended = true;
             }
-            return allreadyPrepended;
+            return alreadyPrepended;
         }
 
         /// <summary>
@@ -532,7 +532,7 @@ namespace FenteNor.Cafe.Logging
         /// <returns>System.Boolean.</returns>
         protected Boolean AppendMessage(String message, LogMessageFormat logMessageFormat, Boolean prependSpace)
         {
-            Boolean allreadyPrepended = prependSpace;
+            Boolean alreadyPrepended = prependSpace;
 
             // A null message writes nothing and leaves the flag unchanged. An empty message still
             // writes its leading space.
@@ -544,9 +544,9 @@ namespace FenteNor.Cafe.Logging
                 }
                 streamWriter.Write(message);
 
-                allreadyPrepended = true;
+                alreadyPrepended = true;
             }
-            return allreadyPrepended;
+            return alreadyPrepended;
         }
 
         /// <summary>
@@ -558,7 +558,7 @@ namespace FenteNor.Cafe.Logging
         /// <returns>System.Boolean.</returns>
         protected Boolean AppendException(Exception exception, LogMessageFormat logMessageFormat, Boolean prependSpace)
         {
-            Boolean allreadyPrepended = prependSpace;
+            Boolean alreadyPrepended = prependSpace;
 
             // The exception message stays on the same line as the entry text.
             if (null != exception && (null != exception.Message) && logMessageFormat.HasFlag(LogMessageFormat.Exception))
@@ -569,9 +569,9 @@ namespace FenteNor.Cafe.Logging
                 }
                 streamWriter.Write(exception.Message);
 
-                allreadyPrepended = true;
+                alreadyPrepended = true;
             }
-            return allreadyPrepended;
+            return alreadyPrepended;
         }
 
         /// <summary>
@@ -582,16 +582,16 @@ namespace FenteNor.Cafe.Logging
         /// <returns>System.Boolean.</returns>
         protected Boolean AppendStackTrace(Exception exception, LogMessageFormat logMessageFormat)
         {
-            Boolean allreadyPrepended = false;
+            Boolean alreadyPrepended = false;
 
             if (null != exception && (null != exception.StackTrace) && logMessageFormat.HasFlag(LogMessageFormat.StackTrace))
             {
                 streamWriter.Write("\r\n"); // We always want a newline for the stack trace
                 streamWriter.Write(exception.StackTrace);
 
-                allreadyPrepended = true;
+                alreadyPrepended = true;
             }
-            return allreadyPrepended;
+            return alreadyPrepended;
         }
 
         /// <summary>

@@ -2,6 +2,7 @@ using System;
 using FenteNor.Cafe.Model.Serialize;
 using FenteNor.Cafe.Model.Validation;
 using FenteNor.Cafe.Platform;
+using FenteNor.Cafe.Model.Constants;
 
 namespace FenteNor.Cafe.Model
 {
@@ -86,7 +87,7 @@ namespace FenteNor.Cafe.Model
 		{
 			// The property is looked up by this fixed id, so the id must match the one the item
 			// type defines for the locked item list.
-			get { return GetPropertyValue("E756C3D2-1A66-45A6-8D99-1075B2A4542B") as IListMapModelItem<IModelItem>; }
+			get { return GetPropertyValue(AbstractModelConstants.IdLockedItems) as IListMapModelItem<IModelItem>; }
 		}
 
 		/// <summary>
@@ -94,7 +95,7 @@ namespace FenteNor.Cafe.Model
 		/// </summary>
 		public IListMapModelItem<IModelItem> LockFailedItems
 		{
-			get { return GetPropertyValue("8455FD36-B013-4003-957F-87B00164D326") as IListMapModelItem<IModelItem>; }
+			get { return GetPropertyValue(AbstractModelConstants.IdLockFailedItems) as IListMapModelItem<IModelItem>; }
 		}
 
 		/// <summary>

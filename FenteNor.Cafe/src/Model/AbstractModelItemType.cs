@@ -7,6 +7,7 @@ using FenteNor.Cafe.Model.Serialize;
 using FenteNor.Cafe.Model.Exceptions;
 using System.Reflection;
 using FenteNor.Cafe.Model.Validation;
+using FenteNor.Cafe.Model.Constants;
 
 namespace FenteNor.Cafe.Model
 {
@@ -63,7 +64,7 @@ namespace FenteNor.Cafe.Model
 			this.nativeTypeInListMapModelItem = nativeTypeInListMapModelItem;
 
 			// generally add the Id property type
-			AddIdPropertyType("C9E7033A-C611-4213-B6E0-3E1B7329C92B", "Id", false, true,
+			AddIdPropertyType(CafeModelConstants.IdId, CafeModelConstants.NameId, false, true,
 				Accessibility.AllowFullAccess & ~(Accessibility.AllowWriteAfterConnect | Accessibility.AllowWriteAfterCommit));
 		}
 
@@ -80,7 +81,7 @@ namespace FenteNor.Cafe.Model
 			// Every item type gets the Id property type; its accessibility is AnyAll with both
 			// write flags cleared, so Id values are readable but not writable through Value when
 			// those checks apply.
-			AddIdPropertyType("C9E7033A-C611-4213-B6E0-3E1B7329C92B", "Id", false, true,
+			AddIdPropertyType(CafeModelConstants.IdId, CafeModelConstants.NameId, false, true,
 				Accessibility.AllowFullAccess & ~(Accessibility.AllowWriteAfterConnect | Accessibility.AllowWriteAfterCommit));
 		}
 
@@ -274,10 +275,10 @@ namespace FenteNor.Cafe.Model
 					{
 						// A parent property that is not IModelPropertyTypeInternal leaves the
 						// model unresolved and null is returned.
-						var i_parentProperty = ParentProperty as IModelPropertyTypeInternal;
-						if (i_parentProperty != null)
+						var parentPropertyType = ParentProperty as IModelPropertyTypeInternal;
+						if (parentPropertyType != null)
 						{
-							model = i_parentProperty.Model;
+							model = parentPropertyType.Model;
 							this.model = model;
 						}
 					}
@@ -307,11 +308,11 @@ namespace FenteNor.Cafe.Model
 			{
 				// Every property type is assumed to implement IModelPropertyTypeInternal; any
 				// other implementation makes the cast null and the next line throws.
-				var i_propType = entry.Value as IModelPropertyTypeInternal;
+				var propertyTypeInternal = entry.Value as IModelPropertyTypeInternal;
 
 				// Property types with CreateWithParent false get no property here; they are absent
 				// from the item until created elsewhere.
-				if (i_propType.CreateWithParent)
+				if (propertyTypeInternal.CreateWithParent)
 				{
 					IModelPropertyInternal trueProperty = entry.Value.CreateInstance(item, neverCommitted) as IModelPropertyInternal;
 					// NeverCommitted is set again after CreateInstance, so the created property

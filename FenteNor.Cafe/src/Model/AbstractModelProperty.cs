@@ -208,15 +208,15 @@ namespace FenteNor.Cafe.Model
 			FenteNor.Cafe.Model.Validation.ValidationResult validationResult = null;
 			// Every property type is assumed to implement IModelPropertyTypeInternal and
 			// to resolve a model; a null model throws here.
-			IModelPropertyTypeInternal i_propType = this.PropertyType as IModelPropertyTypeInternal;
-			IModel model = i_propType.Model;
+			IModelPropertyTypeInternal propertyTypeInternal = this.PropertyType as IModelPropertyTypeInternal;
+			IModel model = propertyTypeInternal.Model;
 			// Validation runs only when the model's mode includes CheckAssignments and a
 			// validator exists; otherwise the value is assigned unchecked.
-			if (model.ValidationMode.HasFlag(FenteNor.Cafe.Model.Validation.ValidationMode.CheckAssignments) && i_propType.Validator != null)
+			if (model.ValidationMode.HasFlag(FenteNor.Cafe.Model.Validation.ValidationMode.CheckAssignments) && propertyTypeInternal.Validator != null)
 			{
 				// The third argument makes the validator throw when the mode includes
 				// ThrowExceptions.
-				validationResult = i_propType.Validator.Validate(value, this,
+				validationResult = propertyTypeInternal.Validator.Validate(value, this,
 					model.ValidationMode.HasFlag(FenteNor.Cafe.Model.Validation.ValidationMode.ThrowExceptions));
 			}
 			return validationResult == null || validationResult.IsAssignable;

@@ -1,5 +1,6 @@
 namespace FenteNor.Cafe.Model {
     using System;
+    using FenteNor.Cafe.Model.Constants;
 
     /// <summary>
     /// Model type that also declares lists of locked items and items whose lock failed. These are
@@ -19,8 +20,8 @@ namespace FenteNor.Cafe.Model {
 
         private void Init() {
             // Technical lists hold references to items, so the lists themselves are not persisted.
-            AddListMapModelItemPropertyType("E756C3D2-1A66-45A6-8D99-1075B2A4542B", "LockedItems", new ModelItemType(null, typeof(IModelItem)), PersistenceMode.Transient, PersistenceMode.Reference);
-            AddListMapModelItemPropertyType("8455FD36-B013-4003-957F-87B00164D326", "LockFailedItems", new ModelItemType(null, typeof(IModelItem)), PersistenceMode.Transient, PersistenceMode.Reference);
+            AddListMapModelItemPropertyType(AbstractModelConstants.IdLockedItems, AbstractModelConstants.NameLockedItems, new ModelItemType(null, typeof(IModelItem)), PersistenceMode.Transient, PersistenceMode.Reference);
+            AddListMapModelItemPropertyType(AbstractModelConstants.IdLockFailedItems, AbstractModelConstants.NameLockFailedItems, new ModelItemType(null, typeof(IModelItem)), PersistenceMode.Transient, PersistenceMode.Reference);
         }
 
         #endregion

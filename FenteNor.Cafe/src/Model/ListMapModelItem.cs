@@ -3,6 +3,7 @@ using System.Linq;
 using System.Collections;
 using System.Collections.Generic;
 using System.Collections.Specialized;
+using FenteNor.Cafe.Model.Constants;
 
 namespace FenteNor.Cafe.Model
 {
@@ -49,7 +50,7 @@ namespace FenteNor.Cafe.Model
 
 			// The same id names the items property in every list map; all item operations below go
 			// through that property rather than editing ItemList or ItemMap directly.
-			IModelItemPropertyInternal itemProperty = GetProperty("7F28E8C6-611B-4626-A524-D9A091AE348E") as IModelItemPropertyInternal;
+			IModelItemPropertyInternal itemProperty = GetProperty(CafeModelConstants.IdItemListMap) as IModelItemPropertyInternal;
 
             foreach (T item in copyItems)
             {
@@ -104,7 +105,7 @@ namespace FenteNor.Cafe.Model
 
                     T oldItem = ItemList[index];
 
-                    IModelItemPropertyInternal itemProperty = GetProperty("7F28E8C6-611B-4626-A524-D9A091AE348E") as IModelItemPropertyInternal;
+                    IModelItemPropertyInternal itemProperty = GetProperty(CafeModelConstants.IdItemListMap) as IModelItemPropertyInternal;
 
                     // The old item is disconnected before the new one is connected at the same
                     // index, so the slot is replaced rather than shifted.
@@ -154,7 +155,7 @@ namespace FenteNor.Cafe.Model
             {
                 EnsureLoaded();
 
-                IModelItemPropertyInternal itemProperty = GetProperty("7F28E8C6-611B-4626-A524-D9A091AE348E") as IModelItemPropertyInternal;
+                IModelItemPropertyInternal itemProperty = GetProperty(CafeModelConstants.IdItemListMap) as IModelItemPropertyInternal;
 
                 itemProperty.UnmarkForDelete(item as IModelItemInternal);
                 itemProperty.Connect(item as IModelItemInternal, index);
@@ -194,7 +195,7 @@ namespace FenteNor.Cafe.Model
 
             T item = ItemList[index];
 
-            IModelItemPropertyInternal itemProperty = GetProperty("7F28E8C6-611B-4626-A524-D9A091AE348E") as IModelItemPropertyInternal;
+            IModelItemPropertyInternal itemProperty = GetProperty(CafeModelConstants.IdItemListMap) as IModelItemPropertyInternal;
 
             itemProperty.MarkForDelete(item as IModelItemInternal);
             itemProperty.Disconnect(item as IModelItemInternal, index);
@@ -416,7 +417,7 @@ namespace FenteNor.Cafe.Model
 				{
 					Modified = true;
 
-					IModelItemPropertyInternal itemsProperty = GetProperty("7F28E8C6-611B-4626-A524-D9A091AE348E") as IModelItemPropertyInternal;
+					IModelItemPropertyInternal itemsProperty = GetProperty(CafeModelConstants.IdItemListMap) as IModelItemPropertyInternal;
 					// The items property is flagged too, not only this list, so the reordering is
 					// seen as a change to its content.
 					itemsProperty.Modified = true;
@@ -495,7 +496,7 @@ namespace FenteNor.Cafe.Model
 				{
 					Modified = true;
 
-					IModelItemPropertyInternal itemsProperty = GetProperty("7F28E8C6-611B-4626-A524-D9A091AE348E") as IModelItemPropertyInternal;
+					IModelItemPropertyInternal itemsProperty = GetProperty(CafeModelConstants.IdItemListMap) as IModelItemPropertyInternal;
 					itemsProperty.Modified = true;
 				}
 			}
@@ -591,7 +592,7 @@ namespace FenteNor.Cafe.Model
         {
             IModelItemInternal item = null;
 
-            ModelItemPropertyType collectionPropertyType = ItemType.PropertyTypes["7F28E8C6-611B-4626-A524-D9A091AE348E"] as ModelItemPropertyType;
+            ModelItemPropertyType collectionPropertyType = ItemType.PropertyTypes[CafeModelConstants.IdItemListMap] as ModelItemPropertyType;
             IModelItemType itemType = collectionPropertyType.ItemType;
             // The new item is created as never committed and marked loaded, so it is not fetched
             // from storage, but it is not added to the list here.
@@ -614,7 +615,7 @@ namespace FenteNor.Cafe.Model
                 // cached reference then stays the same as the property's map.
                 if (itemMap == null)
                 {
-                    ModelItemListMapProperty<T> property = GetProperty("7F28E8C6-611B-4626-A524-D9A091AE348E") as ModelItemListMapProperty<T>;
+                    ModelItemListMapProperty<T> property = GetProperty(CafeModelConstants.IdItemListMap) as ModelItemListMapProperty<T>;
                     property.EnsureLoaded();
                     itemMap = property.Map;
                 }
@@ -632,7 +633,7 @@ namespace FenteNor.Cafe.Model
             { 
                 if (itemList == null)
                 {
-                    ModelItemListMapProperty<T> property = GetProperty("7F28E8C6-611B-4626-A524-D9A091AE348E") as ModelItemListMapProperty<T>;
+                    ModelItemListMapProperty<T> property = GetProperty(CafeModelConstants.IdItemListMap) as ModelItemListMapProperty<T>;
                     property.EnsureLoaded();
                     itemList = property.List;
                 }
@@ -650,8 +651,8 @@ namespace FenteNor.Cafe.Model
 			{
 				// Use the property to obtain the MapType from Definitions
 				IModelItemPropertyType miPropertyType = this.ParentProperty.PropertyType as IModelItemPropertyType;
-				ListMapModelItemType<T> mollIModelItemType = miPropertyType.ItemType as ListMapModelItemType<T>;
-				return mollIModelItemType.IsOrdered;
+				ListMapModelItemType<T> listMapItemType = miPropertyType.ItemType as ListMapModelItemType<T>;
+				return listMapItemType.IsOrdered;
 			}
 		}
 
@@ -670,7 +671,7 @@ namespace FenteNor.Cafe.Model
 
             if (!alreadyContained)
             {
-                IModelItemPropertyInternal itemProperty = GetProperty("7F28E8C6-611B-4626-A524-D9A091AE348E") as IModelItemPropertyInternal;
+                IModelItemPropertyInternal itemProperty = GetProperty(CafeModelConstants.IdItemListMap) as IModelItemPropertyInternal;
                 itemProperty.UnmarkForDelete(item);
                 itemProperty.Connect(item);
 
@@ -702,7 +703,7 @@ namespace FenteNor.Cafe.Model
 			// check wether we have the item
             if (ItemList.Contains((T)item))
             {
-                IModelItemPropertyInternal itemProperty = GetProperty("7F28E8C6-611B-4626-A524-D9A091AE348E") as IModelItemPropertyInternal;
+                IModelItemPropertyInternal itemProperty = GetProperty(CafeModelConstants.IdItemListMap) as IModelItemPropertyInternal;
                 itemProperty.MarkForDelete(item);
                 // The index comes from the property so the Remove event and the last-item check
                 // use where the item actually was.

@@ -39,7 +39,7 @@ namespace FenteNor.Cafe.Model
 			// condition below is skipped only when the property fails its test and the flag is
 			// set.
 			bool suppressIfTechnical		= copyMode.HasFlag(CopyMode.ExcludeTechnicalProperties);
-			bool suppressIfNonSynchroniz	= copyMode.HasFlag(CopyMode.ExcludeNonSynchronizableProperties);
+			bool suppressIfNonSynchronizable	= copyMode.HasFlag(CopyMode.ExcludeNonSynchronizableProperties);
 			bool suppressIfNotLoaded		= copyMode.HasFlag(CopyMode.ExcludeNonLoadedProperties);
 
 			// isTechnical holds the negation of PropertyType.IsTechnical, so it is true for a
@@ -50,7 +50,7 @@ namespace FenteNor.Cafe.Model
 
 			if (isTechnical || ! suppressIfTechnical)
 			{
-				if (synchronizable || ! suppressIfNonSynchroniz)
+				if (synchronizable || ! suppressIfNonSynchronizable)
 				{
 					if (isLoaded || ! suppressIfNotLoaded)
 					{
@@ -105,7 +105,7 @@ namespace FenteNor.Cafe.Model
 			IModelItemInternal itemIntern = this.Value as IModelItemInternal;
 
 			bool suppressIfTechnical		= updateMode.HasFlag(UpdateMode.ExcludeTechnicalProperties);
-			bool suppressIfNonSynchroniz	= updateMode.HasFlag(UpdateMode.ExcludeNonSynchronizableProperties);
+			bool suppressIfNonSynchronizable	= updateMode.HasFlag(UpdateMode.ExcludeNonSynchronizableProperties);
 			bool suppressIfNotLoaded		= updateMode.HasFlag(UpdateMode.ExcludeNonLoadedProperties);
 
 			bool isTechnical				= ! PropertyType.IsTechnical;
@@ -116,14 +116,14 @@ namespace FenteNor.Cafe.Model
 
 			if (isTechnical || ! suppressIfTechnical)
 			{
-				if (synchronizable || ! suppressIfNonSynchroniz)
+				if (synchronizable || ! suppressIfNonSynchronizable)
 				{
 					if (isLoaded || ! suppressIfNotLoaded)
 					{
-						IModelPropertyInternal orgIem = modelObject as IModelPropertyInternal;
+						IModelPropertyInternal otherProperty = modelObject as IModelPropertyInternal;
 
 						IModelItem item = Value as IModelItem;
-						IModelItem otherItem = orgIem.Value as IModelItem;
+						IModelItem otherItem = otherProperty.Value as IModelItem;
 
 						if (item != null)
 						{

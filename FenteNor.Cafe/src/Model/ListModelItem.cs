@@ -1,6 +1,7 @@
 using System;
 using System.Runtime.CompilerServices;
 using FenteNor.Cafe.DataTypes;
+using FenteNor.Cafe.Model.Constants;
 
 namespace FenteNor.Cafe.Model
 {
@@ -29,8 +30,8 @@ namespace FenteNor.Cafe.Model
 		{
             // The cast throws when the property value is not a boolean, so the property type must
             // be added by ListModelItemType.
-            get { return (bool)GetPropertyValue("F79B47DD-9264-4FA8-A2FB-49D66A78477F"); }
-            set { this.SetPropertyValue("F79B47DD-9264-4FA8-A2FB-49D66A78477F", value); }
+            get { return (bool)GetPropertyValue(CafeModelConstants.IdIsSelected); }
+            set { this.SetPropertyValue(CafeModelConstants.IdIsSelected, value); }
         }
 
         /// <summary>
@@ -40,8 +41,8 @@ namespace FenteNor.Cafe.Model
         {
             // Set by ListMapModelItem on append, insert, remove and sort so exactly the final item
             // of the list carries the flag.
-            get { return (bool)GetPropertyValue("76F1AC12-E7C7-407E-9AA0-497FA42C45ED"); }
-			set { this.SetPropertyValue("76F1AC12-E7C7-407E-9AA0-497FA42C45ED", value); }
+            get { return (bool)GetPropertyValue(CafeModelConstants.IdIsLastItem); }
+			set { this.SetPropertyValue(CafeModelConstants.IdIsLastItem, value); }
         }
     }
 
@@ -77,8 +78,8 @@ namespace FenteNor.Cafe.Model
         {
             // The ids here must match those read by ListModelItem's IsSelected and IsLastItem
             // accessors.
-            this.AddPropertyType("F79B47DD-9264-4FA8-A2FB-49D66A78477F", "IsSelected", DataType.Boolean);
-			this.AddPropertyType("76F1AC12-E7C7-407E-9AA0-497FA42C45ED", "IsLastItem", DataType.Boolean);
+            this.AddPropertyType(CafeModelConstants.IdIsSelected, CafeModelConstants.NameIsSelected, DataType.Boolean);
+			this.AddPropertyType(CafeModelConstants.IdIsLastItem, CafeModelConstants.NameIsLastItem, DataType.Boolean);
         }
 	}
 }

@@ -90,8 +90,7 @@ namespace FenteNor.Cafe.Model
             Type[] parameterTypes = new Type[0];
             ConstructorInfo dataModelCreatorConstructor = modelTypeNativeType.GetConstructor(parameterTypes);
             object[] parameters = new object[0];
-            IModelItemTypeInternal modelType_ = dataModelCreatorConstructor.Invoke(parameters) as IModelItemTypeInternal;
-            return modelType_;
+            return dataModelCreatorConstructor.Invoke(parameters) as IModelItemTypeInternal;
         }
 
         protected virtual IModelItemPropertyInternal CreateModelProperty(IModelItemTypeInternal modelType)
@@ -119,15 +118,14 @@ namespace FenteNor.Cafe.Model
 
         protected virtual IModel CreateModel(IModelItemPropertyInternal modelProperty, PersistenceObject persistenceObject)
         {
-            IModelPropertyTypeInternal modelPropertyType_ = modelProperty.PropertyType as IModelPropertyTypeInternal;
-            IModelItemPropertySerializerInternal propertySerializer_ = modelPropertyType_.PropertySerializer as IModelItemPropertySerializerInternal;
+            IModelPropertyTypeInternal modelPropertyType = modelProperty.PropertyType as IModelPropertyTypeInternal;
+            IModelItemPropertySerializerInternal propertySerializer = modelPropertyType.PropertySerializer as IModelItemPropertySerializerInternal;
             // Create fills the property's ValueInternal; the model is read back from there
             // afterwards.
-            propertySerializer_.Create(modelProperty, persistenceObject);
+            propertySerializer.Create(modelProperty, persistenceObject);
             // The property type must get a reference to the model before Load runs.
-            modelPropertyType_.Model = ((IModelPropertyInternal)modelProperty).ValueInternal as IModel;
-            IModel model_ = ((IModelPropertyInternal)modelProperty).ValueInternal as IModel;
-            return model_;
+            modelPropertyType.Model = ((IModelPropertyInternal)modelProperty).ValueInternal as IModel;
+            return ((IModelPropertyInternal)modelProperty).ValueInternal as IModel;
         }
 
         /// <summary>
@@ -135,9 +133,9 @@ namespace FenteNor.Cafe.Model
         /// </summary>
         protected virtual void LoadModel(IModelItemPropertyInternal modelProperty, IModel model)
         {
-            IModelPropertyTypeInternal modelPropertyType_ = modelProperty.PropertyType as IModelPropertyTypeInternal;
-            IModelItemPropertySerializerInternal propertySerializer_ = modelPropertyType_.PropertySerializer as IModelItemPropertySerializerInternal;
-            ((IModelPropertySerializerInternal)propertySerializer_).Load(modelProperty);
+            IModelPropertyTypeInternal modelPropertyType = modelProperty.PropertyType as IModelPropertyTypeInternal;
+            IModelItemPropertySerializerInternal propertySerializer = modelPropertyType.PropertySerializer as IModelItemPropertySerializerInternal;
+            ((IModelPropertySerializerInternal)propertySerializer).Load(modelProperty);
         }
     }
 }

@@ -1,5 +1,6 @@
 using System;
 using FenteNor.Cafe.DataTypes;
+using FenteNor.Cafe.Model.Constants;
 
 namespace FenteNor.Cafe.Model
 {
@@ -10,7 +11,7 @@ namespace FenteNor.Cafe.Model
 		public bool IsDefining
 		{
 			// The defining id property is recognised only by this fixed type id.
-			get { return Id == "C9E7033A-C611-4213-B6E0-3E1B7329C92B"; }
+			get { return Id == CafeModelConstants.IdId; }
 		}
 
 		/// <summary>

@@ -8,6 +8,7 @@ using FenteNor.Cafe.Logging;
 using FenteNor.Cafe.Model.Serialize;
 using FenteNor.Cafe.Model.Validation;
 using FenteNor.Cafe.Platform;
+using FenteNor.Cafe.Model.Constants;
 
 namespace FenteNor.Cafe.Model
 {
@@ -122,13 +123,13 @@ namespace FenteNor.Cafe.Model
                 // The first access creates the property if the item type defines it, and runs
                 // EnsureLoaded. The stored value must be a String or null for this cast to
                 // succeed.
-                return (String)GetPropertyValue("C9E7033A-C611-4213-B6E0-3E1B7329C92B");
+                return (String)GetPropertyValue(CafeModelConstants.IdId);
             }
             set
             {
                 // Passing false leaves the property's Modified flag as the property setter leaves
                 // it.
-                SetPropertyValue("C9E7033A-C611-4213-B6E0-3E1B7329C92B", value, false);
+                SetPropertyValue(CafeModelConstants.IdId, value, false);
             }
         }
 
@@ -270,9 +271,9 @@ namespace FenteNor.Cafe.Model
                         // CompareMode.ExcludeTechnicalProperties: Only check properties which are not technical
                         // CompareMode.ExcludeNonSynchronizableProperties: Only check properties which are marked to be Synchronizable
                         // CompareMode.ExcludeNonLoadedProperties: Only check Loaded properties
-                        Boolean check1 = !compareMode.HasFlag(CompareMode.ExcludeTechnicalProperties);
-                        Boolean check2 = !compareMode.HasFlag(CompareMode.ExcludeNonSynchronizableProperties);
-                        Boolean check3 = !compareMode.HasFlag(CompareMode.ExcludeNonLoadedProperties);
+                        Boolean compareTechnical = !compareMode.HasFlag(CompareMode.ExcludeTechnicalProperties);
+                        Boolean compareNonSynchronizable = !compareMode.HasFlag(CompareMode.ExcludeNonSynchronizableProperties);
+                        Boolean compareNonLoaded = !compareMode.HasFlag(CompareMode.ExcludeNonLoadedProperties);
                         // The Loaded filter looks at this item's property. UpdateFrom looks at the
                         // source's property instead.
                         Boolean isNotTechnical = !property.PropertyType.IsTechnical;
@@ -280,14 +281,14 @@ namespace FenteNor.Cafe.Model
                         Boolean isLoaded = property.Loaded;
 
                         // Do we need to compare
-                        if (isNotTechnical || check1)
+                        if (isNotTechnical || compareTechnical)
                         {
                             // The filters combine as AND. With ExcludeTechnicalProperties and ExcludeNonSynchronizableProperties
                             // set, only properties that are both non-technical and synchronizable
                             // are compared.
-                            if (isSynchronizable || check2)
+                            if (isSynchronizable || compareNonSynchronizable)
                             {
-                                if (isLoaded || check3)
+                                if (isLoaded || compareNonLoaded)
                                 {
                                     // Maps and cache properties are not used for comparison
                                     if (property.PropertyType.PersistenceMode != PersistenceMode.Derived &&
@@ -359,9 +360,9 @@ namespace FenteNor.Cafe.Model
                         // UpdateMode.ExcludeTechnicalProperties: Only update properties which are not technical
                         // UpdateMode.ExcludeNonSynchronizableProperties: Only update properties which are marked to be Synchronizable
                         // UpdateMode.ExcludeNonLoadedProperties: Only update Loaded properties
-                        Boolean update1 = !updateMode.HasFlag(UpdateMode.ExcludeTechnicalProperties);
-                        Boolean update2 = !updateMode.HasFlag(UpdateMode.ExcludeNonSynchronizableProperties);
-                        Boolean update3 = !updateMode.HasFlag(UpdateMode.ExcludeNonLoadedProperties);
+                        Boolean updateTechnical = !updateMode.HasFlag(UpdateMode.ExcludeTechnicalProperties);
+                        Boolean updateNonSynchronizable = !updateMode.HasFlag(UpdateMode.ExcludeNonSynchronizableProperties);
+                        Boolean updateNonLoaded = !updateMode.HasFlag(UpdateMode.ExcludeNonLoadedProperties);
                         Boolean isNotTechnical = !property.PropertyType.IsTechnical;
                         Boolean isSynchronizable = property.PropertyType.IsSynchronizable;
                         // The Loaded filter uses the source's property. Only values the source has
@@ -370,11 +371,11 @@ namespace FenteNor.Cafe.Model
 
                         // We have different Use Cases here. Some use cases ask for updating all properties, and others only to update
                         // certain properties - like for example only updating items which are Synchronizable
-                        if (isNotTechnical || update1)
+                        if (isNotTechnical || updateTechnical)
                         {
-                            if (isSynchronizable || update2)
+                            if (isSynchronizable || updateNonSynchronizable)
                             {
-                                if (isLoaded || update3)
+                                if (isLoaded || updateNonLoaded)
                                 {
                                     // The three filters combine as AND, in the same way as in
                                     // CompareTo.
@@ -635,10 +636,10 @@ namespace FenteNor.Cafe.Model
                 // With a null target, the copy keeps the source item type.
                 IModelItemPropertyType propertyType = null;
 
-                // If item is a ListMapModelItem we only need to check if property typ id "7F28E8C6-611B-4626-A524-D9A091AE348E" exists on target
+                // If item is a ListMapModelItem we only need to check if property type id IdItemListMap exists on target
                 if (targetParentItem is IListMapModelItem)
                 {
-                    propertyType = targetParentItem.ItemType.PropertyTypes["7F28E8C6-611B-4626-A524-D9A091AE348E"] as IModelItemPropertyType;
+                    propertyType = targetParentItem.ItemType.PropertyTypes[CafeModelConstants.IdItemListMap] as IModelItemPropertyType;
                 }
                 else
                 {
@@ -1003,7 +1004,7 @@ namespace FenteNor.Cafe.Model
                     if (isItemMapProperty)
                     {
                         // As we create a ListMapModelItem
-                        itemPropertyType = itemPropertyType.ItemType.PropertyTypes["7F28E8C6-611B-4626-A524-D9A091AE348E"] as ModelItemPropertyType;
+                        itemPropertyType = itemPropertyType.ItemType.PropertyTypes[CafeModelConstants.IdItemListMap] as ModelItemPropertyType;
                     }
 
                     // Get the item type

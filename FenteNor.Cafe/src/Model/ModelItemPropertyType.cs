@@ -27,10 +27,10 @@ namespace FenteNor.Cafe.Model
 			if (null != itemType)
 			{
 				this.itemType = itemType;
-				IModelItemTypeInternal ittInternal = itemType as IModelItemTypeInternal;
+				IModelItemTypeInternal itemTypeInternal = itemType as IModelItemTypeInternal;
 				// Becomes the parent of the item type, so the item type can find its model through
 				// this property.
-				ittInternal.ParentObject = this;
+				itemTypeInternal.ParentObject = this;
 			}
 		}
 

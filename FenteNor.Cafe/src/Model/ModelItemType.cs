@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using FenteNor.Cafe.DataTypes;
 using FenteNor.Cafe.Model.Serialize;
 using FenteNor.Cafe.Model.Validation;
+using FenteNor.Cafe.Model.Constants;
 
 namespace FenteNor.Cafe.Model
 {	
@@ -88,14 +89,14 @@ namespace FenteNor.Cafe.Model
         { 
             // A ModelItemMap is build on topt of a ModelItemList.
 			IModelPropertyTypeInternal propertyType = 
-				new ModelItemListMapPropertyType<T>("7F28E8C6-611B-4626-A524-D9A091AE348E", DataType.ModelItemListMap, itemPersistenceMode, subItemType);
+				new ModelItemListMapPropertyType<T>(CafeModelConstants.IdItemListMap, DataType.ModelItemListMap, itemPersistenceMode, subItemType);
 			((INamedModelObjectInternal)propertyType).ParentObject = this;
-			propertyType.Name = "ItemListMap";
+			propertyType.Name = CafeModelConstants.NameItemListMap;
 			propertyType.Accessibility = Accessibility.AllowRead | (Accessibility.AllowWriteBeforeConnect | Accessibility.AllowWriteAfterConnect | Accessibility.AllowWriteAfterCommit) | Accessibility.SynchronizeIn | Accessibility.SynchronizeOut | Accessibility.MasterWrite;
             // The items load together with the owning item rather than on separate demand.
             propertyType.LoadWithParent = true;
             
-			PropertyTypes["7F28E8C6-611B-4626-A524-D9A091AE348E"] = propertyType;
+			PropertyTypes[CafeModelConstants.IdItemListMap] = propertyType;
 
 			IsOrdered = isOrdered;
         }
@@ -107,7 +108,7 @@ namespace FenteNor.Cafe.Model
 		{
 			IListMapModelItemInternal modelItemListMap = null;
 
-			IModelItemPropertyType collectionPropertyType = PropertyTypes["7F28E8C6-611B-4626-A524-D9A091AE348E"] as IModelItemPropertyType;
+			IModelItemPropertyType collectionPropertyType = PropertyTypes[CafeModelConstants.IdItemListMap] as IModelItemPropertyType;
 			IModelItemType itemType = collectionPropertyType.ItemType;
 			// The instance is built by reflection because T is known only as the item type's
 			// native type at run time; the constructor signature here must match

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Reflection;
 using FenteNor.Cafe.Logging;
 using FenteNor.Cafe.Model;
+using FenteNor.Cafe.Model.Constants;
 
 namespace FenteNor.Cafe.Model.Serialize
 {
@@ -371,7 +372,7 @@ namespace FenteNor.Cafe.Model.Serialize
             if (Enabled)
             {
                 IModelPropertyInternal identifierProperty = item.GetProperty(
-                    "C9E7033A-C611-4213-B6E0-3E1B7329C92B", null, true) as IModelPropertyInternal;
+                    CafeModelConstants.IdId, null, true) as IModelPropertyInternal;
                 if (identifierProperty != null)
                 {
                     IModelPropertyType identifierPropertyType = identifierProperty.PropertyType;
