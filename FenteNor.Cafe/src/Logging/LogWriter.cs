@@ -56,12 +56,12 @@ namespace FenteNor.Cafe.Logging
             // With a base folder C:\App and module Orders the log is
             // C:\App\Logging\Orders.log.txt. The name is fixed here, so a later change to
             // ModuleName does not move the file.
-            FileFullName = Path.Combine(folderBaseFullName, "Logging", (moduleName + ".log.txt"));
+            FileFullName = Path.Combine(folderBaseFullName, LogConstants.LogFolderName, (moduleName + LogConstants.LogFileNameEnding));
             this.platformProvider = platformProvider;
 
             // The limit is 10,000,000 bytes in decimal, not 10,485,760. Rotation happens only once
             // the file is strictly larger than this.
-            MaxLogFileSize = 10 * 1000 * 1000;
+            MaxLogFileSize = LogConstants.DefaultMaxLogFileSize;
             // This class sets the counter only here and never reads it.
             LogChangeCounter = -1;
             // This is the zero value of the enum. Each importance is tested with HasFlag, so until

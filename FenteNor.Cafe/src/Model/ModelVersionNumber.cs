@@ -100,7 +100,7 @@ namespace FenteNor.Cafe.Model
         {
             if (versionNumberAsString == null)
             {
-                throw new ModelException(6, new Object[] { versionNumberAsString, System.Reflection.MethodBase.GetCurrentMethod().Name });
+                throw new ModelException(CafeModelErrorCodes.IllegalPropertyValue, new Object[] { versionNumberAsString, System.Reflection.MethodBase.GetCurrentMethod().Name });
             }
 
             if (versionNumberAsString == "")
@@ -119,7 +119,7 @@ namespace FenteNor.Cafe.Model
             }
             else
             {
-                throw new ModelException(6, new Object[] { versionNumberAsString, System.Reflection.MethodBase.GetCurrentMethod().Name });
+                throw new ModelException(CafeModelErrorCodes.IllegalPropertyValue, new Object[] { versionNumberAsString, System.Reflection.MethodBase.GetCurrentMethod().Name });
             }
         }
 
