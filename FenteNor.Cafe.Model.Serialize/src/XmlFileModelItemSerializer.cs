@@ -139,13 +139,12 @@ namespace FenteNor.Cafe.Model.Serialize
                     }
                     else
                     {
-                        int errorNumber = 15;
                         if (!model.LockFailedItems.Contains(item))
                         {
                             model.LockFailedItems.Add(item);
                         }
                         Object[] messageData = { item, fileInfo };
-                        throw new ModelException(errorNumber, messageData);
+                        throw new ModelException(CafeModelErrorCodes.LockFailed, messageData);
                     }
                 }
             }
@@ -206,7 +205,7 @@ namespace FenteNor.Cafe.Model.Serialize
         /// </summary>
         public override void CreateOrModify(IModelItemInternal item, IModelPropertyInternal parentProperty) 
         {
-            int wle = Log.WriteEnter(System.Reflection.MethodInfo.GetCurrentMethod());
+            int logId = Log.WriteEnter(System.Reflection.MethodInfo.GetCurrentMethod());
             Log.WriteInput("parentProperty id", parentProperty.Id);
             if (Enabled && item != null)
             {
@@ -236,10 +235,9 @@ namespace FenteNor.Cafe.Model.Serialize
                             }
                             catch (Exception ex)
                             {
-                                Log.Write(ex, wle);
-                                int errorNumber = 17;
+                                Log.Write(ex, logId);
                                 Object[] messageData = { folderName };
-                                throw new ModelException(errorNumber, ex, messageData);
+                                throw new ModelException(CafeModelErrorCodes.CreateDirectoryFailed, ex, messageData);
                             }
                         }
                         FileStream lockStream = null;
@@ -262,7 +260,7 @@ namespace FenteNor.Cafe.Model.Serialize
                     }
                 }
             }
-            Log.WriteLeave(System.Reflection.MethodInfo.GetCurrentMethod(), wle);
+            Log.WriteLeave(System.Reflection.MethodInfo.GetCurrentMethod(), logId);
         }
         /// <summary>
         /// Reads the item's XML file. Returns null when the file is missing. Malformed XML is
@@ -270,7 +268,7 @@ namespace FenteNor.Cafe.Model.Serialize
         /// </summary>
         public override PersistenceObject LoadPersistenceObject(IModelPropertyInternal parentProperty)
         {
-            int wle = Log.WriteEnter(System.Reflection.MethodInfo.GetCurrentMethod());
+            int logId = Log.WriteEnter(System.Reflection.MethodInfo.GetCurrentMethod());
 
             PersistenceObject persistenceObject = null;
             if (Enabled)
@@ -306,10 +304,9 @@ namespace FenteNor.Cafe.Model.Serialize
                     {
                         // The lock or read stream is closed, so the file is not left locked.
                         fileInfo.Close(lockStream);
-                        Log.Write(ex, wle);
-                        int errorNumber = 16;
+                        Log.Write(ex, logId);
                         Object[] messageData = { parentProperty, fileInfo };
-                        throw new ModelException(errorNumber, ex, messageData);
+                        throw new ModelException(CafeModelErrorCodes.LoadItemFromFileFailed, ex, messageData);
                     }
                     persistenceObject = new PersistenceObject();
                     persistenceObject.RootPersistenceObject = fileInfo;
@@ -323,7 +320,7 @@ namespace FenteNor.Cafe.Model.Serialize
                     Log.Write(LogImportance.Info, "File not found: '" + (fileInfo != null ? fileInfo.FullName : "") + "'.");
                 }
             }
-            Log.WriteLeave(System.Reflection.MethodInfo.GetCurrentMethod(), wle);
+            Log.WriteLeave(System.Reflection.MethodInfo.GetCurrentMethod(), logId);
             return persistenceObject;
         }
 

@@ -1,5 +1,6 @@
 using System;
 using System.Xml;
+using FenteNor.Cafe.Model.Constants;
 
 namespace FenteNor.Cafe.Model.Serialize
 {
@@ -33,7 +34,7 @@ namespace FenteNor.Cafe.Model.Serialize
     public override void PreloadIdentifier(IModelItemInternal item, IModelPropertyInternal parentProperty, PersistenceObject persistenceObject)
     {
       var typeProperty =
-        item.GetProperty("C9E7033A-C611-4213-B6E0-3E1B7329C92B", null, true) as
+        item.GetProperty(CafeModelConstants.IdId, null, true) as
         IModelPropertyInternal;
       if (typeProperty != null)
       {
@@ -153,7 +154,7 @@ namespace FenteNor.Cafe.Model.Serialize
       Type nativeTypeInListMapModelItem, Type nativeItemSerializerType)
     {
       // Property Serializer for nativeTypeInListMapModelItem.  Needed to serialize this type.
-      var nativePropertyType = base.ItemType.GetPropertyType("7F28E8C6-611B-4626-A524-D9A091AE348E") as ModelItemPropertyType;
+      var nativePropertyType = base.ItemType.GetPropertyType(CafeModelConstants.IdItemListMap) as ModelItemPropertyType;
 
       // The native item serializer type must have a public constructor taking a ModelItemType;
       // otherwise GetConstructor returns null and Invoke throws.

@@ -72,7 +72,7 @@ namespace FenteNor.Cafe.Model.Serialize
         DataType targetDataType = propertyType.DataType;
 
         // Only these seven type names are accepted; any other value, including a missing
-        // attribute, throws ModelException with code 5.
+        // attribute, throws ModelException with code UnsupportedXmlDataType.
         if(dataTypeString == "string")
           dataType = DataType.String;
         else if (dataTypeString == "Boolean")
@@ -88,7 +88,7 @@ namespace FenteNor.Cafe.Model.Serialize
         else if (dataTypeString == "time")
           dataType = DataType.Duration;
         else
-          throw new ModelException(5, dataTypeString);
+          throw new ModelException(CafeModelErrorCodes.UnsupportedXmlDataType, dataTypeString);
         
         // Converts from the type named in the XML to the property's own data type, so a stored
         // "int" can still load into an Enum property.
