@@ -5,6 +5,8 @@ using FenteNor.Cafe;
 using FenteNor.Cafe.Model;
 using FenteNor.Cafe.Model.Serialize;
 using FenteNor.Cafe.Platform;
+using FenteNor.Latte.Model.Constants;
+using FenteNor.Latte.Model.Serialize;
 using FenteNor.Latte.Windows;
 
 namespace FenteNor.Latte.Model
@@ -34,8 +36,7 @@ namespace FenteNor.Latte.Model
 			get
 			{
 				string personalFolderFullName = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal);
-				string result = Path.Combine(personalFolderFullName, "FenteNor");
-				return result; 
+				return Path.Combine(personalFolderFullName, "FenteNor");
 			}
 		}
 
@@ -43,8 +44,7 @@ namespace FenteNor.Latte.Model
 		{
 			get
 			{
-				string result = Path.Combine(DefaultUserDataFolderFullName, "TipPreferences.xml");
-				return result; 
+				return Path.Combine(DefaultUserDataFolderFullName, WellKnownLatteXmlFileNames.UserPreferences);
 			}
 		}
 
@@ -62,7 +62,7 @@ namespace FenteNor.Latte.Model
 				RegistryKey tipDeskKey = currentUserKey.OpenSubKey(LatteRegistryConstants.KeyFullNameTipDesk, false);
 				if (tipDeskKey != null)
 				{
-					string preferencesFile = tipDeskKey.GetValue("PreferencesFile", null) as string;
+					string preferencesFile = tipDeskKey.GetValue(LatteRegistryConstants.ValueNamePreferencesFileName, null) as string;
 					if (!string.IsNullOrEmpty(preferencesFile))
 					{
 						// A bare file name with no directory is resolved against the default data
@@ -91,20 +91,20 @@ namespace FenteNor.Latte.Model
 		public string SetDirectories(FileInfo userPreferencesFileInfo, bool initialize, bool defaultToSameFolder)
 		{
 			string preferencesFileFullName = null;
-			string requestedPreferencesFielFullName = null;
+			string requestedPreferencesFileFullName = null;
 			
 
 			if (userPreferencesFileInfo != null)
 			{
-				requestedPreferencesFielFullName = userPreferencesFileInfo.FullName;
+				requestedPreferencesFileFullName = userPreferencesFileInfo.FullName;
 			}
 
 			// A requested file wins whenever its parent directory exists, even if the file itself
 			// does not. With no request, GetDirectoryName(null) gives null, Directory.Exists(null)
 			// is false, and the registry is tried next.
-			if (Directory.Exists(Path.GetDirectoryName(requestedPreferencesFielFullName)))
+			if (Directory.Exists(Path.GetDirectoryName(requestedPreferencesFileFullName)))
 			{
-				preferencesFileFullName = requestedPreferencesFielFullName ;
+				preferencesFileFullName = requestedPreferencesFileFullName;
 			}
 			else if (File.Exists(RegistryUserPreferencesFileFullName))
 			{
@@ -115,16 +115,16 @@ namespace FenteNor.Latte.Model
 				preferencesFileFullName = DefaultUserPreferencesFileFullName;
 			}
 
-			IModelItemSerializer mis = ItemType.ItemSerializer;
-			if (mis != null)
+			IModelItemSerializer itemSerializer = ItemType.ItemSerializer;
+			if (itemSerializer != null)
 			{
-				IModelPropertySerializer ps = mis.GetPropertySerializer("1571F536-08ED-4536-9DD2-78097500C849");
-				if (ps != null)
+				IModelPropertySerializer preferencesSerializer = itemSerializer.GetPropertySerializer(LatteModelConstants.IdUserPreferences);
+				if (preferencesSerializer != null)
 				{
-					IFileModelItemSerializerInternal fmis = ps.ItemSerializer as IFileModelItemSerializerInternal;
+					IFileModelItemSerializerInternal fileItemSerializer = preferencesSerializer.ItemSerializer as IFileModelItemSerializerInternal;
 					// Points the preferences serializer at the chosen file, so the preferences are
 					// read from there.
-					fmis.FileFullName = preferencesFileFullName;
+					fileItemSerializer.FileFullName = preferencesFileFullName;
 				}
 			}
 
@@ -172,22 +172,21 @@ namespace FenteNor.Latte.Model
 				zipFolderFullName = prefs.GetStringValue("Paths", "RepDefDirPathName", DefaultUserDataFolderFullName);
 			}
 
-			IModelObjectSerializer mos = mis; // for nice formatting of the parameters.
 			EnumerateSerializersMode enumMode = 
 				EnumerateSerializersMode.ExcludePropertySerializers |
 				EnumerateSerializersMode.PerformRecursive ;
 			// Only enabled serializers, including contained ones, are visited. Property ids not
 			// listed keep their current folders.
-			foreach (IModelItemSerializerInternal serializer in mos.EnumerateSerializers(enumMode))
+			foreach (IModelItemSerializerInternal serializer in itemSerializer.EnumerateSerializers(enumMode))
 			{
 				string propertyId = serializer.ParentPropertySerializer.PropertyType.Id;
 				switch(propertyId)
 				{
-					case "EB1F7C27-D3BE-4476-AB84-014AC87459B7":
-					case "C8FF8C22-CBAC-4A1C-9A31-AF59A940E288":
+					case LatteModelConstants.IdCategoryDictionary:
+					case LatteModelConstants.IdDraftItemRepository:
 						(serializer as IFolderModelItemSerializerInternal).FolderFullName = configFolderFullName;
 						break;
-					case "F3BE3B0D-1C4F-4735-ACB6-4893691D5440":
+					case LatteModelConstants.IdUserCategoryDictionary:
 						// When config and data folders differ, this store is read from the data
 						// folder and marked shared; when they are equal it is disabled.
 						if (configFolderFullName != dataFolderFullName)
@@ -200,19 +199,19 @@ namespace FenteNor.Latte.Model
 							serializer.Enabled = false;
 						}
 						break;
-					case "87767E57-C5DD-4809-B86B-036488713195":
+					case LatteModelConstants.IdActivityDays:
 						(serializer as IFolderModelItemSerializerInternal).FolderFullName = dataFolderFullName;
 						break;
-					case "9010E4A5-0073-427E-B1F3-69D3CF8D4AC9":
+					case LatteModelConstants.IdCalendarDays:
 						(serializer as IFolderModelItemSerializerInternal).FolderFullName = dataFolderFullName;
 						break;
-					case "68D7D7A9-E846-4BF0-81A8-37582CA9EEEB":
+					case LatteModelConstants.IdDayViewSidePaneDescriptor:
 						(serializer as IFolderModelItemSerializerInternal).FolderFullName = favFolderFullName;
 						break;
-					case "CA9CFD98-E93C-4523-9E19-2CF370AA3FDB":
+					case LatteModelConstants.IdReportViewSidePaneDescriptor:
 						(serializer as IFolderModelItemSerializerInternal).FolderFullName = repDefFolderFullName;
 						break;
-					case "2CD4937B-5773-4A3E-AF14-A6D075BAD2C3":
+					case LatteModelConstants.IdReportConfiguration:
 						(serializer as IFolderModelItemSerializerInternal).FolderFullName = zipFolderFullName;
 						break;
 

@@ -4,13 +4,15 @@ using FenteNor.Cafe;
 using FenteNor.Cafe.Model;
 using FenteNor.Cafe.Model.Serialize;
 using FenteNor.Cafe.Platform;
+using FenteNor.Latte.Model.Constants;
+using FenteNor.Latte.Model.Serialize;
 
 namespace FenteNor.Latte.Model
 {
 	public class LatteModelWinCreator : ModelCreator
     {
         #region constructor
-        public LatteModelWinCreator() : base("CF8984DB-114F-4F13-8A64-FA8A1C58FA80", "LatteModel") { }
+        public LatteModelWinCreator() : base(LatteModelConstants.IdLatteModel, LatteModelConstants.NameLatteModel) { }
         #endregion
         #region methods
         public ILatteModel CreateLatteModel(string folderFullName, bool initialize, ILatteLocalizationProvider localizationProvider = null, bool autoAdjustLanguage = false)
@@ -89,8 +91,8 @@ namespace FenteNor.Latte.Model
 			if (this.userPreferencesFileInfo == null && !String.IsNullOrEmpty(this.folderFullName))
 			{
 				// only do this if the userPreffiles is not specified and the folderFullName was specified.
-				string preferencesFilFullName = Path.Combine(this.folderFullName, "TipPreferences.xml");
-				this.userPreferencesFileInfo = new FileInfo(preferencesFilFullName);
+				string preferencesFileFullName = Path.Combine(this.folderFullName, WellKnownLatteXmlFileNames.UserPreferences);
+				this.userPreferencesFileInfo = new FileInfo(preferencesFileFullName);
 			}
 
 			return base.CreateModelType(modelTypeNativeType);
@@ -99,9 +101,6 @@ namespace FenteNor.Latte.Model
 		// this method is used not to get the directory, but to get the round-trip name based on the file name. It still has to exist.
 		protected override PersistenceObject CreatePersistanceObject(IModelItemPropertyInternal modelProperty)
 		{
-			IModelPropertyTypeInternal modelPropertyType = modelProperty.PropertyType as IModelPropertyTypeInternal;
-			IModelPropertySerializer piSerializer = modelPropertyType.PropertySerializer;
-
 			PersistenceObject result = new PersistenceObject();
 			// Placeholder directory, so code that expects an outer persistence object has one. The
 			// real locations are set in SetDirectories.
