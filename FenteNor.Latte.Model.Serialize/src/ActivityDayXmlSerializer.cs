@@ -3,6 +3,8 @@ using FenteNor.Cafe;
 using FenteNor.Cafe.Model;
 using FenteNor.Cafe.Model.Serialize;
 using FenteNor.Cafe.Platform;
+using FenteNor.Cafe.Model.Constants;
+using FenteNor.Latte.Model.Constants;
 
 namespace FenteNor.Latte.Model.Serialize
 {
@@ -14,15 +16,14 @@ namespace FenteNor.Latte.Model.Serialize
     public ActivityDayXmlSerializer(IModelItemType modelItemType)
       : base(modelItemType)
     {
-      AddXmlModelPropertySerializer("FBE56BBC-ABD5-4F30-8074-44E1996B42B3",
+      AddXmlModelPropertySerializer(ActivityDayConstants.IdVersionNumber,
         "tipVersion", typeof(XmlSimpleAttributeValuePropertySerializer));
 
-      const String _modelPropertyId = "7D4E798E-D690-4BE1-BAD7-0C9E2A6F1474";
       // LastWriteTimeUtc is read from the file itself rather than from the XML content.
-      AddModelPropertySerializer(_modelPropertyId, "LastWriteTimeUtc",
+      AddModelPropertySerializer(ActivityDayConstants.IdModificationDateUtc, "LastWriteTimeUtc",
         typeof(FilePropertySerializer), true);
 
-      AddXmlModelItemListMapPropertySerializer("DBFBFD0F-11F8-43C9-AC30-B7E469FEF2BB",
+      AddXmlModelItemListMapPropertySerializer(ActivityDayConstants.IdActivities,
         "RecJobs", "RecJob", typeof(IActivity), typeof(ActivityXmlSerializer),
         false, false);
     }
@@ -31,14 +32,14 @@ namespace FenteNor.Latte.Model.Serialize
       IModelPropertyInternal parentProperty, PersistenceObject persistenceObject)
     {
       IModelPropertyInternal dayIdProperty = item.GetProperty(
-        "C9E7033A-C611-4213-B6E0-3E1B7329C92B") as IModelPropertyInternal;
+        CafeModelConstants.IdId) as IModelPropertyInternal;
 
       if (dayIdProperty != null)
       {
         // The parent property Id is a relative path such as year\month\day, and its separators,
         // either one, become dashes to form the identifier.
-        String sParentPropertyAsDate = parentProperty.Id;
-        dayIdProperty.ValueInternal = sParentPropertyAsDate.Replace(@"\", "-").Replace("/", "-");
+        String parentPropertyId = parentProperty.Id;
+        dayIdProperty.ValueInternal = parentPropertyId.Replace(@"\", "-").Replace("/", "-");
         dayIdProperty.Loaded = true;
       }
     }

@@ -4,6 +4,8 @@ using System.Linq;
 using FenteNor.Cafe.Model;
 using FenteNor.Cafe.Model.Serialize;
 using FenteNor.Cafe.Platform;
+using FenteNor.Cafe.Model.Constants;
+using FenteNor.Latte.Model.Constants;
 
 namespace FenteNor.Latte.Model.Serialize
 {
@@ -16,7 +18,7 @@ namespace FenteNor.Latte.Model.Serialize
     public ActivityDaysXmlSerializer(IModelItemType modelItemType)
       : base(modelItemType)
     {
-      AddModelItemPropertySerializer("270DDA1A-635A-425D-B7F8-29F6A1F2E053",
+      AddModelItemPropertySerializer(ActivityDaysConstants.IdDay,
         typeof(ActivityDayXmlSerializer), true);
     }
 
@@ -68,7 +70,7 @@ namespace FenteNor.Latte.Model.Serialize
       // The identifier is taken from the parent property type's Id, not from anything stored on
       // disk.
       IModelPropertyInternal idProperty = item.GetProperty(
-        "C9E7033A-C611-4213-B6E0-3E1B7329C92B") as IModelPropertyInternal;
+        CafeModelConstants.IdId) as IModelPropertyInternal;
       
       idProperty.ValueInternal = parentProperty.PropertyType.Id;
       idProperty.Loaded = true;

@@ -1,6 +1,8 @@
 using System;
 using FenteNor.Cafe.Model;
 using FenteNor.Cafe.Model.Serialize;
+using FenteNor.Cafe.Model.Constants;
+using FenteNor.Latte.Model.Constants;
 
 namespace FenteNor.Latte.Model.Serialize
 {
@@ -13,47 +15,47 @@ namespace FenteNor.Latte.Model.Serialize
       : base(modelItemType)
     {
       // Start and end times use the legacy date-time format so existing files still read back.
-      AddXmlModelPropertySerializer("93CEC9C6-9572-44FB-95AA-10E6545AA07F", 
+      AddXmlModelPropertySerializer(ActivityConstants.IdStartTime, 
         "StartTime", typeof(XmlLegacyDateTimePropertySerializer));
-      AddXmlModelPropertySerializer("D4CFEF42-4F66-4EE1-AF7E-64E9CA9CB429",
+      AddXmlModelPropertySerializer(ActivityConstants.IdEndTime,
         "EndTime", typeof(XmlLegacyDateTimePropertySerializer));
-      AddXmlModelPropertySerializer("D70A5ACC-F9F1-4D0C-9A92-EC1B80913124",
+      AddXmlModelPropertySerializer(ActivityConstants.IdWorkTypeId,
         "WorkTypeId");
-      AddXmlModelPropertySerializer("99D4112A-AA0A-433C-B768-00FECA0DD6D0",
+      AddXmlModelPropertySerializer(ActivityConstants.IdProjectId,
         "ProjectId");
-      AddXmlModelPropertySerializer("E8A03086-04B5-40F1-A619-A9D937588637",
+      AddXmlModelPropertySerializer(ActivityConstants.IdCollaborationTypeId,
         "TeamworkId");
-      AddXmlModelPropertySerializer("5ABD35F2-B132-44E3-9D7B-8C1F093EEF0D",
+      AddXmlModelPropertySerializer(ActivityConstants.IdComment,
         "Comment");
-      AddXmlModelPropertySerializer("E5B37CAB-A4C3-4528-BD3E-24C11183D050",
+      AddXmlModelPropertySerializer(ActivityConstants.IdTitle,
         "Title");
       
       // The person ids are kept as a nested RecPersonIds list of RecPersonId elements.
       AddXmlModelItemListMapPropertySerializer(
-        "22C3989B-5D68-441B-86D4-AC6B84F29785",
+        ActivityConstants.IdPersonIds,
         "RecPersonIds", "RecPersonId",
         typeof(IPersonId), typeof(PersonIdXmlSerializer),
         false, false);
 
-      AddXmlModelPropertySerializer("283DABAD-257B-4AE3-9104-D2E1B8ABC29D",
+      AddXmlModelPropertySerializer(ActivityConstants.IdFlags,
         "Flag");
       AddXmlModelPropertySerializer("97DE9799-730A-4EB5-84F7-6DE8E5BE0DD2", 
         "ModificationDateUTC");
-      AddXmlModelPropertySerializer("C9E7033A-C611-4213-B6E0-3E1B7329C92B",
+      AddXmlModelPropertySerializer(CafeModelConstants.IdId,
         "JobId");
-      AddXmlModelPropertySerializer("68928A8B-8158-493C-9D05-328C7DAFDC36",
+      AddXmlModelPropertySerializer(ActivityConstants.IdIndex,
         "Index");
-      AddXmlModelPropertySerializer("1283EB16-F0FD-4461-B5DF-148F2EE39446",
+      AddXmlModelPropertySerializer(ActivityConstants.IdDurationSeconds,
         "DurationSeconds");
-      AddXmlModelPropertySerializer("CAC63227-2E12-46B1-9C2A-435B638B4FAD",
+      AddXmlModelPropertySerializer(ActivityConstants.IdFixedCostCents,
         "FixedCostCents");
-      AddXmlModelPropertySerializer("8EEA360D-B11C-40CF-B697-B8567BDAB735",
+      AddXmlModelPropertySerializer(ActivityConstants.IdFixedCostCurrencySymbol,
         "FixedCostCurrencySymbol");
       AddXmlModelPropertySerializer("3AC4C950-80FA-4A4F-AF75-42EB7376A28D",
         "FixedCostQuantityHundredths");
-      AddXmlModelPropertySerializer("7A93407B-DF89-4F13-A701-EE8C468E5DAC",
+      AddXmlModelPropertySerializer(ActivityConstants.IdFixedCostQuantityUnit,
         "FixedCostQuantityUnit");
-      AddXmlModelPropertySerializer("83EED738-6160-4D92-A457-6CFEAC523EF9", 
+      AddXmlModelPropertySerializer(ActivityConstants.IdEntryType, 
         "EntryType");
     }
 

@@ -3,6 +3,7 @@ using FenteNor.Cafe;
 using FenteNor.Cafe.DataTypes;
 using FenteNor.Cafe.Model;
 using FenteNor.Cafe.Model.Serialize;
+using FenteNor.Cafe.Model.Constants;
 
 namespace FenteNor.Latte.Model.Serialize
 {
@@ -18,7 +19,7 @@ namespace FenteNor.Latte.Model.Serialize
         "dayOfYear", typeof(XmlSimpleAttributeValuePropertySerializer));
       // The identifier property is kept as a Date element typed as date, the form of the day
       // ids.
-      AddXmlModelPropertySerializer("C9E7033A-C611-4213-B6E0-3E1B7329C92B", "Date", 
+      AddXmlModelPropertySerializer(CafeModelConstants.IdId, "Date", 
         null, false, DataType.Date);
       // Enum values such as Type and the time units use the enum value serializer.
       AddXmlModelPropertySerializer("E22F26EF-FB5C-4A65-BB52-F115079C6E3D", "Type",

@@ -2,6 +2,7 @@ using System;
 using FenteNor.Cafe.Model;
 using FenteNor.Cafe.Model.Serialize;
 using FenteNor.Cafe.Platform;
+using FenteNor.Cafe.Model.Constants;
 
 namespace FenteNor.Latte.Model.Serialize
 {
@@ -62,7 +63,7 @@ namespace FenteNor.Latte.Model.Serialize
       IModelPropertyInternal parentProperty, PersistenceObject persistenceObject)
     {
       IModelPropertyInternal idProperty = item.GetProperty(
-        "C9E7033A-C611-4213-B6E0-3E1B7329C92B") as IModelPropertyInternal;
+        CafeModelConstants.IdId) as IModelPropertyInternal;
       
       // Unlike activity days, the identifier here is the parent property's own Id, not its type's
       // Id.

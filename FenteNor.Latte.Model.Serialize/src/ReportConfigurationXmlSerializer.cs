@@ -76,7 +76,7 @@ namespace FenteNor.Latte.Model.Serialize
         }
 
 
-        public const string C_CONFIG_FILE_NAME = "TipRepConfiguration.xml";
+        public const string C_CONFIG_FILE_NAME = WellKnownLatteXmlFileNames.ReportConfiguration;
         private const string C_XML_ROOT_NODE_NAME = "TipRepConfiguration";
 
     }

@@ -9,6 +9,8 @@ using System.IO;
 
 
 using FenteNor.Cafe.DataTypes;
+using FenteNor.Cafe.Model.Constants;
+using FenteNor.Latte.Model.Constants;
 
 namespace FenteNor.Latte.Model.Serialize
 {
@@ -44,7 +46,7 @@ namespace FenteNor.Latte.Model.Serialize
             if (fileInfo != null)
             {
                 // The GUID is the same Id GUID that the other serializers register.
-                var idProperty = item.GetProperty("C9E7033A-C611-4213-B6E0-3E1B7329C92B", null, true) as IModelPropertyInternal;
+                var idProperty = item.GetProperty(CafeModelConstants.IdId, null, true) as IModelPropertyInternal;
                 idProperty.ValueInternal = Path.GetFileNameWithoutExtension(fileInfo.FullName);
             }
         }
@@ -120,7 +122,7 @@ namespace FenteNor.Latte.Model.Serialize
             if (item != null)
             {
                 var reportViewSidePaneTabDescriptor = ((INamedModelObjectInternal)parentProperty).ParentObject as ReportViewSidePaneTabDescriptor;
-                var fileNameProperty = reportViewSidePaneTabDescriptor.GetProperty("CAC6B905-EC8C-4043-96D9-96F55D520A06", null, true) as IModelPropertyInternal;
+                var fileNameProperty = reportViewSidePaneTabDescriptor.GetProperty(ReportViewSidePaneTabDescriptorConstants.IdFileName, null, true) as IModelPropertyInternal;
                 if (String.IsNullOrEmpty(fileNameProperty.Value as String))
                 {
                     //select a filename
@@ -142,13 +144,13 @@ namespace FenteNor.Latte.Model.Serialize
                     // until a name is free both on disk and among the tabs.
                     do
                     {
-                        fileName = "TipFavRep" + ((i == 0) ? "" : i.ToString()) + ".xml";
+                        fileName = WellKnownLatteXmlFileNames.ReportDescriptorsPrefix + ((i == 0) ? "" : i.ToString()) + ".xml";
                         fullFileName = Path.Combine(directoryInfo.FullName, fileName);
                         i += 1;
                     } while (File.Exists(fullFileName) || existingFiles.Contains(fileName));
                     // The Id is set to match the chosen file name, which keeps it in line with the
                     // rule in PreloadIdentifier.
-                    var idProperty = item.GetProperty("C9E7033A-C611-4213-B6E0-3E1B7329C92B", null, true) as IModelPropertyInternal;
+                    var idProperty = item.GetProperty(CafeModelConstants.IdId, null, true) as IModelPropertyInternal;
                     idProperty.ValueInternal = Path.GetFileNameWithoutExtension(fullFileName);
                     // The file name is stored on the tab and marked for commit so it is saved
                     // along with the report list.

@@ -5,6 +5,7 @@ using FenteNor.Cafe.Platform;
 
 
 using FenteNor.Cafe.DataTypes;
+using FenteNor.Cafe.Model.Constants;
 
 namespace FenteNor.Latte.Model.Serialize
 {
@@ -17,7 +18,7 @@ namespace FenteNor.Latte.Model.Serialize
             : base(modelItemType)
         {
             //CompletePropertyDescription
-            base.AddXmlModelPropertySerializer("C9E7033A-C611-4213-B6E0-3E1B7329C92B", "Id", null, false, DataType.String);
+            base.AddXmlModelPropertySerializer(CafeModelConstants.IdId, "Id", null, false, DataType.String);
             base.AddXmlModelPropertySerializer("059F2926-96A5-4764-B888-D21E5D9EAA74", "Title", null, false, DataType.String);
             // UserGroupId holds a group Id as text, which matches the Id of a GroupDescriptor in
             // the report configuration.

@@ -5,6 +5,7 @@ using FenteNor.Cafe.Platform;
 
 
 using FenteNor.Cafe.DataTypes;
+using FenteNor.Cafe.Model.Constants;
 
 namespace FenteNor.Latte.Model.Serialize
 {
@@ -17,7 +18,7 @@ namespace FenteNor.Latte.Model.Serialize
             : base(modelItemType)
         {
             //CompletePropertyDescription
-            base.AddXmlModelPropertySerializer("C9E7033A-C611-4213-B6E0-3E1B7329C92B", "Id", null, false, DataType.String);
+            base.AddXmlModelPropertySerializer(CafeModelConstants.IdId, "Id", null, false, DataType.String);
             //EndOfPropertyDescription
         }
     }

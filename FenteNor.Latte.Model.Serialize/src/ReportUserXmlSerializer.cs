@@ -5,6 +5,7 @@ using FenteNor.Cafe.Platform;
 
 
 using FenteNor.Cafe.DataTypes;
+using FenteNor.Cafe.Model.Constants;
 
 namespace FenteNor.Latte.Model.Serialize
 {
@@ -17,7 +18,7 @@ namespace FenteNor.Latte.Model.Serialize
             : base(modelItemType)
         {
             //CompletePropertyDescription
-            base.AddXmlModelPropertySerializer("C9E7033A-C611-4213-B6E0-3E1B7329C92B", "Id", null, false, DataType.String);
+            base.AddXmlModelPropertySerializer(CafeModelConstants.IdId, "Id", null, false, DataType.String);
             base.AddXmlModelPropertySerializer("5E4D8B07-6C73-4813-8D7C-3E433C899B74", "Name", null, false, DataType.String);
             base.AddXmlModelPropertySerializer("D3FFCC0C-3325-4FE6-9012-FC63E3D68A9B", "DataDirPathName", null, false, DataType.String);
             // This ModificationDateUTC GUID is different from the one the other model serializers

@@ -7,6 +7,7 @@ using System.IO;
 
 
 using FenteNor.Cafe.DataTypes;
+using FenteNor.Latte.Model.Constants;
 
 namespace FenteNor.Latte.Model.Serialize
 {
@@ -20,12 +21,12 @@ namespace FenteNor.Latte.Model.Serialize
             : base(modelItemType)
         {
             //CompletePropertyDescription
-            base.AddXmlModelPropertySerializer("0E270EF9-B0E7-455B-B52B-829D1FAE7F45", "tipVersion", typeof(XmlSimpleAttributeValuePropertySerializer), false, DataType.String);
-            base.AddXmlModelPropertySerializer("6F9A27E9-101C-431C-A051-042EAC7AB29A", "productCode", typeof(XmlSimpleAttributeValuePropertySerializer), false, DataType.String);
-            base.AddModelPropertySerializer("20C695C5-0AC2-4E40-AF63-7D6F32409AB4", "LastWriteTimeUtc", typeof(FilePropertySerializer), true);
+            base.AddXmlModelPropertySerializer(ReportViewSidePaneDescriptorConstants.IdVersionNumber, "tipVersion", typeof(XmlSimpleAttributeValuePropertySerializer), false, DataType.String);
+            base.AddXmlModelPropertySerializer(ReportViewSidePaneDescriptorConstants.IdProductCodeNumber, "productCode", typeof(XmlSimpleAttributeValuePropertySerializer), false, DataType.String);
+            base.AddModelPropertySerializer(ReportViewSidePaneDescriptorConstants.IdModificationDateUtc, "LastWriteTimeUtc", typeof(FilePropertySerializer), true);
             // This is the only list in these files registered with both flags true; each tab has
             // its own favourites file, chosen in ReportDescriptorListXmlSerializer.
-            base.AddXmlModelItemListMapPropertySerializer("0255E8B0-FC27-445B-96F6-7C31247F5947", "PaneDescriptors", "PaneDescriptor", typeof(IReportViewSidePaneTabDescriptor), typeof(ReportViewSidePaneTabDescriptorXmlSerializer), true, true);
+            base.AddXmlModelItemListMapPropertySerializer(ReportViewSidePaneDescriptorConstants.IdSidePaneTabDescriptors, "PaneDescriptors", "PaneDescriptor", typeof(IReportViewSidePaneTabDescriptor), typeof(ReportViewSidePaneTabDescriptorXmlSerializer), true, true);
             //EndOfPropertyDescription
 
         }
@@ -75,6 +76,6 @@ namespace FenteNor.Latte.Model.Serialize
         }
 
         public const string C_XML_ROOT_NODE_NAME = "PaneDescriptors";
-        public const string C_FILE_NAME = "TipReportViewPanes.xml";
+        public const string C_FILE_NAME = WellKnownLatteXmlFileNames.ReportViewSidePaneDescriptor;
     }
 }

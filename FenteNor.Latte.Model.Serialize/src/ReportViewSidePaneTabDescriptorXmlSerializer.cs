@@ -3,6 +3,8 @@ using FenteNor.Cafe.DataTypes;
 using FenteNor.Cafe.Model;
 using FenteNor.Cafe.Model.Serialize;
 using FenteNor.Cafe.Platform;
+using FenteNor.Cafe.Model.Constants;
+using FenteNor.Latte.Model.Constants;
 namespace FenteNor.Latte.Model.Serialize
 {
     /// <summary>
@@ -20,19 +22,19 @@ namespace FenteNor.Latte.Model.Serialize
             : base(modelItemType)
         {
             // ModelProperty Id
-            this.AddXmlModelPropertySerializer(@"C9E7033A-C611-4213-B6E0-3E1B7329C92B", @"Id", null,
+            this.AddXmlModelPropertySerializer(CafeModelConstants.IdId, @"Id", null,
                 false, DataType.Object);
 
             // ModelProperty Title
-            this.AddXmlModelPropertySerializer(@"1147E5C0-EC38-4FE3-BC57-E8DE6ED50ECB", @"Title", null,
+            this.AddXmlModelPropertySerializer(ReportViewSidePaneTabDescriptorConstants.IdTitle, @"Title", null,
                 false, DataType.Object);
 
             // ModelProperty ReportDescriptors
-            this.AddModelItemPropertySerializer(@"2602A865-B61B-4C6B-A3DC-03E5FE250C53",
+            this.AddModelItemPropertySerializer(ReportViewSidePaneTabDescriptorConstants.IdReportDescriptorList,
                 typeof(ReportDescriptorListXmlSerializer), true);
 
             // ModelProperty FileName
-            this.AddXmlModelPropertySerializer(@"CAC6B905-EC8C-4043-96D9-96F55D520A06", @"FileName", null,
+            this.AddXmlModelPropertySerializer(ReportViewSidePaneTabDescriptorConstants.IdFileName, @"FileName", null,
                 false, DataType.Object);
 
             // ModelProperty Visible
@@ -40,11 +42,11 @@ namespace FenteNor.Latte.Model.Serialize
                 false, DataType.Object);
 
             // ModelProperty Expanded
-            this.AddXmlModelPropertySerializer(@"DED91F16-7AD6-40C5-AE56-369E7AF4510F", @"Expanded", null,
+            this.AddXmlModelPropertySerializer(ReportViewSidePaneTabDescriptorConstants.IdIsExpanded, @"Expanded", null,
                 false, DataType.Object);
 
             // ModelProperty Flags
-            this.AddXmlModelPropertySerializer(@"3F0A9993-D5C1-4A0A-91D6-7F3757843353", @"Flags", null,
+            this.AddXmlModelPropertySerializer(ReportViewSidePaneTabDescriptorConstants.IdFlags, @"Flags", null,
                 false, DataType.Object);
         }
         #endregion

@@ -3,6 +3,7 @@ using FenteNor.Cafe.DataTypes;
 using FenteNor.Cafe.Model;
 using FenteNor.Cafe.Model.Serialize;
 using FenteNor.Cafe.Platform;
+using FenteNor.Latte.Model.Constants;
 
 namespace FenteNor.Latte.Model.Serialize
 {
@@ -21,43 +22,43 @@ namespace FenteNor.Latte.Model.Serialize
             : base(modelItemType)
         {
             // ModelProperty TipVersion
-            this.AddXmlModelPropertySerializer(@"0D7B5EEC-8416-49E1-A767-67C378A367CF", @"tipVersion", typeof(XmlSimpleAttributeValuePropertySerializer),
+            this.AddXmlModelPropertySerializer(CategoryDictionaryConstants.IdVersionNumber, @"tipVersion", typeof(XmlSimpleAttributeValuePropertySerializer),
                 false, DataType.Object);
 
             // ModelProperty ProductCode
-            this.AddXmlModelPropertySerializer(@"E02B654B-4476-4FAB-8910-A2752FD3D6AF", @"productCode", typeof(XmlSimpleAttributeValuePropertySerializer),
+            this.AddXmlModelPropertySerializer(CategoryDictionaryConstants.IdProductCodeNumber, @"productCode", typeof(XmlSimpleAttributeValuePropertySerializer),
                 false, DataType.Object);
 
             // ModelProperty MinCompatibleTipVersion
-            this.AddXmlModelPropertySerializer(@"9D59FCED-A4FA-4C7A-B0D4-7EE5167F2C7C", @"tipMinCompatibleVersion", typeof(XmlSimpleAttributeValuePropertySerializer),
+            this.AddXmlModelPropertySerializer(CategoryDictionaryConstants.IdMinimumCompatibleVersionNumber, @"tipMinCompatibleVersion", typeof(XmlSimpleAttributeValuePropertySerializer),
                 false, DataType.Object);
 
             // ModelProperty WorkTypes
-            this.AddXmlModelItemListMapPropertySerializer(@"6078775E-FF5D-4CD6-8FC1-DD28170ECCEB", @"WorkTypes", @"WorkType", typeof(IWorkType),
+            this.AddXmlModelItemListMapPropertySerializer(CategoryDictionaryConstants.IdWorkTypes, @"WorkTypes", @"WorkType", typeof(IWorkType),
                 typeof(SharedWorkTypeXmlSerializer), false, false);
 
             // ModelProperty Projects
-            this.AddXmlModelItemListMapPropertySerializer(@"DAB20D31-F56C-4277-81E5-3F72783F093F", @"Projects", @"Project", typeof(IProject),
+            this.AddXmlModelItemListMapPropertySerializer(CategoryDictionaryConstants.IdProjects, @"Projects", @"Project", typeof(IProject),
                 typeof(SharedProjectXmlSerializer), false, false);
 
             // ModelProperty CollaborationTypes
-            this.AddXmlModelItemListMapPropertySerializer(@"56321013-C168-49B0-9254-1F1DCC225CA3", @"Teamworks", @"Teamwork", typeof(ICollaborationType),
+            this.AddXmlModelItemListMapPropertySerializer(CategoryDictionaryConstants.IdCollaborationTypes, @"Teamworks", @"Teamwork", typeof(ICollaborationType),
                 typeof(SharedCollaborationTypeXmlSerializer), false, false);
 
             // ModelProperty Persons
-            this.AddXmlModelItemListMapPropertySerializer(@"63CA78DF-DF12-4726-8CDD-F2A430F3B18F", @"Persons", @"Person", typeof(IPerson),
+            this.AddXmlModelItemListMapPropertySerializer(CategoryDictionaryConstants.IdPersons, @"Persons", @"Person", typeof(IPerson),
                 typeof(SharedPersonXmlSerializer), false, false);
 
             // ModelProperty LeaveTypes
-            this.AddXmlModelItemListMapPropertySerializer(@"D5BAA33D-E943-4279-9BEF-AC1F35D0AE05", @"LeaveTypes", @"LeaveType", typeof(ILeaveType),
+            this.AddXmlModelItemListMapPropertySerializer(CategoryDictionaryConstants.IdLeaveTypes, @"LeaveTypes", @"LeaveType", typeof(ILeaveType),
                 typeof(SharedLeaveTypeXmlSerializer), false, false);
 
             // ModelProperty HourlyRates
-            this.AddXmlModelItemListMapPropertySerializer(@"09F257A3-715A-470E-901C-13E1132D13A2", @"HourlyRates", @"HourlyRate", typeof(IHourlyRate),
+            this.AddXmlModelItemListMapPropertySerializer(CategoryDictionaryConstants.IdHourlyRates, @"HourlyRates", @"HourlyRate", typeof(IHourlyRate),
                 typeof(SharedHourlyRateXmlSerializer), false, false);
 
             // ModelProperty WorkWeek
-            this.AddXmlModelItemListMapPropertySerializer(@"C4F498E3-D7EA-4EDF-A5DB-AF4FE1D309FE", @"DayOfWeekDescriptors", @"DayOfWeekDescriptor", typeof(IWeekdayDescriptor),
+            this.AddXmlModelItemListMapPropertySerializer(CategoryDictionaryConstants.IdWeekdayDescriptors, @"DayOfWeekDescriptors", @"DayOfWeekDescriptor", typeof(IWeekdayDescriptor),
                 typeof(WeekdayDescriptorXmlSerializer), false, false);
         }
         #endregion
@@ -88,11 +89,11 @@ namespace FenteNor.Latte.Model.Serialize
             string folderFullName = null;
             if (string.IsNullOrEmpty(this.FolderFullName))
             {
-                folderFullName = System.IO.Path.Combine(directoryInfo.FullName, "TipConfiguration.xml");
+                folderFullName = System.IO.Path.Combine(directoryInfo.FullName, WellKnownLatteXmlFileNames.CategoryDictionary);
             }
             else
             {
-                folderFullName = System.IO.Path.Combine(this.FolderFullName, "TipConfiguration.xml");
+                folderFullName = System.IO.Path.Combine(this.FolderFullName, WellKnownLatteXmlFileNames.CategoryDictionary);
             }
             return folderFullName;
         }

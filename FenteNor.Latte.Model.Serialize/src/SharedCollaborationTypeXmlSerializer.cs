@@ -3,6 +3,7 @@ using FenteNor.Cafe.DataTypes;
 using FenteNor.Cafe.Model;
 using FenteNor.Cafe.Model.Serialize;
 using FenteNor.Cafe.Platform;
+using FenteNor.Latte.Model.Constants;
 
 namespace FenteNor.Latte.Model.Serialize
 {
@@ -40,7 +41,7 @@ namespace FenteNor.Latte.Model.Serialize
                 if (sharedCategoryDictionary != null)
                 {
                     // get the associated properties
-                    IModelPropertyInternal isVisibleProperty = collaborationType.GetProperty(@"D0F8BB3E-28A7-41C3-96C8-8C0AD8546B10", null, true) as IModelPropertyInternal;
+                    IModelPropertyInternal isVisibleProperty = collaborationType.GetProperty(CategoryConstants.IdIsVisible, null, true) as IModelPropertyInternal;
                     // We don't actually want to commit this as it comes from the shared category dictionary
                     // not this file.
                     isVisibleProperty.AllowPersist = false;

@@ -2,6 +2,7 @@ using FenteNor.Cafe.DataTypes;
 using FenteNor.Cafe.Model;
 using FenteNor.Cafe.Model.Serialize;
 using FenteNor.Cafe.Platform;
+using FenteNor.Latte.Model.Constants;
 
 namespace FenteNor.Latte.Model.Serialize
 {
@@ -16,40 +17,40 @@ namespace FenteNor.Latte.Model.Serialize
             : base(modelItemType)
         {
             // ModelProperty UserPreferences
-            this.AddModelItemPropertySerializer(@"1571F536-08ED-4536-9DD2-78097500C849",
+            this.AddModelItemPropertySerializer(LatteModelConstants.IdUserPreferences,
                 typeof(UserPreferencesXmlSerializer), true);
 
             // SHARED
             // ModelProperty CategoryDictionary
-            this.AddModelItemPropertySerializer(@"EB1F7C27-D3BE-4476-AB84-014AC87459B7",
+            this.AddModelItemPropertySerializer(LatteModelConstants.IdCategoryDictionary,
                 typeof(SharedCategoryDictionaryXmlSerializer), true);
 
             // ModelProperty UserCategoryDictionary
-            this.AddModelItemPropertySerializer(@"F3BE3B0D-1C4F-4735-ACB6-4893691D5440",
+            this.AddModelItemPropertySerializer(LatteModelConstants.IdUserCategoryDictionary,
                 typeof(CategoryDictionaryXmlSerializer), true);
 
             // ModelProperty ActivityDays
-            this.AddModelItemPropertySerializer(@"87767E57-C5DD-4809-B86B-036488713195",
+            this.AddModelItemPropertySerializer(LatteModelConstants.IdActivityDays,
                 typeof(ActivityDaysXmlSerializer), true);
 
             // ModelProperty CalenderDays
-            this.AddModelItemPropertySerializer(@"9010E4A5-0073-427E-B1F3-69D3CF8D4AC9",
+            this.AddModelItemPropertySerializer(LatteModelConstants.IdCalendarDays,
                 typeof(CalendarDaysXmlSerializer), true);
 
             // ModelProperty SidePaneDescriptor
-            this.AddModelItemPropertySerializer(@"68D7D7A9-E846-4BF0-81A8-37582CA9EEEB",
+            this.AddModelItemPropertySerializer(LatteModelConstants.IdDayViewSidePaneDescriptor,
                 typeof(DayViewSidePaneDescriptorXmlSerializer), true);
 
             //ModelProperty ReportSidePaneDescriptor
-            this.AddModelItemPropertySerializer(@"CA9CFD98-E93C-4523-9E19-2CF370AA3FDB",
+            this.AddModelItemPropertySerializer(LatteModelConstants.IdReportViewSidePaneDescriptor,
                 typeof(ReportViewSidePaneDescriptorXmlSerializer), true);
 
             // ModelProperty ReportConfiguration
-            this.AddModelItemPropertySerializer(@"2CD4937B-5773-4A3E-AF14-A6D075BAD2C3",
+            this.AddModelItemPropertySerializer(LatteModelConstants.IdReportConfiguration,
                 typeof(ReportConfigurationXmlSerializer), true);
 
             // ModelProperty DraftItems
-            this.AddModelItemPropertySerializer(@"C8FF8C22-CBAC-4A1C-9A31-AF59A940E288",
+            this.AddModelItemPropertySerializer(LatteModelConstants.IdDraftItemRepository,
                 typeof(DraftItemRepositoryXmlSerializer), true);
             // END SHARED
         }
@@ -72,7 +73,7 @@ namespace FenteNor.Latte.Model.Serialize
             LatteModel latteModel = item as LatteModel;
             if (latteModel != null && latteModel.IsSharedCategoryDictionary == true)
             {
-                IModelPropertyInternal sharedCategoryDictionaryProperty = latteModel.GetProperty(@"EB1F7C27-D3BE-4476-AB84-014AC87459B7", null, true) as IModelPropertyInternal;
+                IModelPropertyInternal sharedCategoryDictionaryProperty = latteModel.GetProperty(LatteModelConstants.IdCategoryDictionary, null, true) as IModelPropertyInternal;
                 if (sharedCategoryDictionaryProperty.Loaded == true)
                 {
                     // SHARED prep for categories

@@ -3,6 +3,7 @@ using FenteNor.Cafe.DataTypes;
 using FenteNor.Cafe.Model;
 using FenteNor.Cafe.Model.Serialize;
 using FenteNor.Cafe.Platform;
+using FenteNor.Latte.Model.Constants;
 
 namespace FenteNor.Latte.Model.Serialize
 {
@@ -36,7 +37,7 @@ namespace FenteNor.Latte.Model.Serialize
                 if (sharedCategoryDictionary != null)
                 {
                     // get the associated properties
-                    IModelPropertyInternal isVisibleProperty = project.GetProperty(@"D0F8BB3E-28A7-41C3-96C8-8C0AD8546B10", null, true) as IModelPropertyInternal;
+                    IModelPropertyInternal isVisibleProperty = project.GetProperty(CategoryConstants.IdIsVisible, null, true) as IModelPropertyInternal;
                     // We don't actually want to commit this as it comes from the shared category dictionary
                     // not this file.
                     isVisibleProperty.AllowPersist = false;
@@ -44,7 +45,7 @@ namespace FenteNor.Latte.Model.Serialize
                     // We're currently using a different dictionary so we don't care about the real data
                     // but we do care about the counts and visible fields as these are taken from the shared
                     // dictionary.  So ensure they are set up and marked as loaded.
-                    IModelPropertyInternal usageCountProperty = project.GetProperty(@"F1ACC43E-121D-4C19-8880-78738ACD4667", null, true) as IModelPropertyInternal;
+                    IModelPropertyInternal usageCountProperty = project.GetProperty(CategoryConstants.IdUseCount, null, true) as IModelPropertyInternal;
                     usageCountProperty.AllowPersist = false;
 
                     IProject sharedProject = null;

@@ -1,5 +1,6 @@
 using FenteNor.Cafe.Model;
 using FenteNor.Cafe.Model.Serialize;
+using FenteNor.Latte.Model.Constants;
 
 namespace FenteNor.Latte.Model.Serialize
 {
@@ -23,14 +24,14 @@ namespace FenteNor.Latte.Model.Serialize
 				ICategoryDictionary userCat = latteModel.UserCategoryDictionary;
 				if (userCat != null)
 				{
-					IModelPropertyInternal prop = workType.GetProperty(
-							"D0F8BB3E-28A7-41C3-96C8-8C0AD8546B10", null, true) as IModelPropertyInternal;
+					IModelPropertyInternal isVisibleProperty = workType.GetProperty(
+							CategoryConstants.IdIsVisible, null, true) as IModelPropertyInternal;
 					// Not persisted with the shared work type, so one user's value is never
 					// written into the shared data.
-					prop.AllowPersist = false;
-					IModelPropertyInternal prop2 = workType.GetProperty(
-						"F1ACC43E-121D-4C19-8880-78738ACD4667", null, true) as IModelPropertyInternal;
-					prop2.AllowPersist = false;
+					isVisibleProperty.AllowPersist = false;
+					IModelPropertyInternal useCountProperty = workType.GetProperty(
+						CategoryConstants.IdUseCount, null, true) as IModelPropertyInternal;
+					useCountProperty.AllowPersist = false;
 
 					IWorkType sharedWorkType = null;
 					// When the user's dictionary has no entry for this id, both properties keep
@@ -38,11 +39,10 @@ namespace FenteNor.Latte.Model.Serialize
 					if (userCat.WorkTypes.ContainsId(workType.Id))
 					{
 						sharedWorkType = userCat.WorkTypes[workType.Id];
-						prop.ValueInternal = sharedWorkType.IsVisible;
-						prop.Loaded = true;
-						sharedWorkType = userCat.WorkTypes[workType.Id];
-						prop2.ValueInternal = sharedWorkType.UseCount;
-						prop2.Loaded = true;
+						isVisibleProperty.ValueInternal = sharedWorkType.IsVisible;
+						isVisibleProperty.Loaded = true;
+						useCountProperty.ValueInternal = sharedWorkType.UseCount;
+						useCountProperty.Loaded = true;
 					}
 				}
 			}
@@ -65,21 +65,21 @@ namespace FenteNor.Latte.Model.Serialize
 				ICategoryDictionary userCat = latteModel.UserCategoryDictionary;
 				if (userCat != null)
 				{
-					WorkType wt = item as WorkType;
+					WorkType workType = item as WorkType;
 					// First commit for this id adds a copy to the user's dictionary; later commits
 					// update it only when the item is marked for commit.
-					if (!userCat.WorkTypes.ContainsId(wt.Id))
+					if (!userCat.WorkTypes.ContainsId(workType.Id))
 					{
 						IWorkType sharedWorkType = userCat.CreateWorkType();
-						sharedWorkType.UpdateFrom(wt, UpdateMode.Unspecified);
+						sharedWorkType.UpdateFrom(workType, UpdateMode.Unspecified);
 						userCat.WorkTypes.Add(sharedWorkType);
 					}
-					else if (wt.MarkedForCommit)
+					else if (workType.MarkedForCommit)
 					{
-						IWorkType sharedWorkType = userCat.WorkTypes[wt.Id];
+						IWorkType sharedWorkType = userCat.WorkTypes[workType.Id];
 						// The copy is updated from the shared item while its own marked-for-commit
 						// state is ignored.
-						sharedWorkType.UpdateFrom(wt, UpdateMode.Unspecified);
+						sharedWorkType.UpdateFrom(workType, UpdateMode.Unspecified);
 					}
 				}
 			}

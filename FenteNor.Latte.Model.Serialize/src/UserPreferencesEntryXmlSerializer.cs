@@ -2,6 +2,8 @@ using System;
 using FenteNor.Cafe.DataTypes;
 using FenteNor.Cafe.Model;
 using FenteNor.Cafe.Model.Serialize;
+using FenteNor.Cafe.Model.Constants;
+using FenteNor.Latte.Model.Constants;
 
 namespace FenteNor.Latte.Model.Serialize
 {
@@ -16,13 +18,13 @@ namespace FenteNor.Latte.Model.Serialize
 				: base(modelItemType)
 		{
 			this.AddXmlModelPropertySerializer(
-					"C9E7033A-C611-4213-B6E0-3E1B7329C92B",
+					CafeModelConstants.IdId,
 					"name",
 					typeof(XmlSimpleAttributeValuePropertySerializer), false, DataType.String);
 			// Empty node name means the value is the element's own text rather than a child
 			// element or attribute.
 			this.AddXmlModelPropertySerializer(
-					"FC5AB966-80C0-4057-B729-CE9D3896F41B", "",
+					UserPreferencesEntryConstants.IdValue, "",
 					typeof(XmlSimpleInnerTextValuePropertySerializer), false, DataType.Object);
 		}
 	}

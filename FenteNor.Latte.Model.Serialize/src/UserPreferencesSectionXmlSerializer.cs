@@ -2,6 +2,8 @@ using System;
 using FenteNor.Cafe.DataTypes;
 using FenteNor.Cafe.Model;
 using FenteNor.Cafe.Model.Serialize;
+using FenteNor.Cafe.Model.Constants;
+using FenteNor.Latte.Model.Constants;
 
 namespace FenteNor.Latte.Model.Serialize
 {
@@ -16,11 +18,11 @@ namespace FenteNor.Latte.Model.Serialize
 				: base(modelItemType)
 		{
 			this.AddXmlModelPropertySerializer(
-					"C9E7033A-C611-4213-B6E0-3E1B7329C92B",
+					CafeModelConstants.IdId,
 					"name",
 					typeof(XmlSimpleAttributeValuePropertySerializer), false, DataType.String);
 			base.AddXmlModelItemListMapPropertySerializer(
-					"0AAC6999-A4B9-4469-B660-B6544439276C", "Section", "Entry",
+					UserPreferencesSectionConstants.IdEntries, "Section", "Entry",
 					typeof(IUserPreferencesEntry), typeof(UserPreferencesEntryXmlSerializer), true, false);
 		}
 	}

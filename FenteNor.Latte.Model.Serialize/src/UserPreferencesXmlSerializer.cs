@@ -3,6 +3,7 @@ using FenteNor.Cafe.DataTypes;
 using FenteNor.Cafe.Model;
 using FenteNor.Cafe.Model.Serialize;
 using FenteNor.Cafe.Platform;
+using FenteNor.Latte.Model.Constants;
 
 namespace FenteNor.Latte.Model.Serialize
 {
@@ -19,15 +20,15 @@ namespace FenteNor.Latte.Model.Serialize
 				: base(modelItemType)
 		{
 			this.AddXmlModelPropertySerializer(
-					"14F4E90A-CA8F-488B-AE45-4B1C9643F6DA",
+					UserPreferencesConstants.IdVersionNumber,
 					"tipVersion",
 					typeof(XmlSimpleAttributeValuePropertySerializer), false, DataType.String);
 			this.AddXmlModelPropertySerializer(
-					"915654AF-712B-4213-B894-BE24FFAE6679",
+					UserPreferencesConstants.IdProductCodeNumber,
 					"productCode",
 					typeof(XmlSimpleAttributeValuePropertySerializer), false, DataType.String);
 			base.AddXmlModelItemListMapPropertySerializer(
-					"183EF49F-2F2C-4DA1-8D4D-C624ED4725A2", "Sections", "Section",
+					UserPreferencesConstants.IdSections, "Sections", "Section",
 					typeof(IUserPreferencesSection), typeof(UserPreferencesSectionXmlSerializer), true, false);
 		}
 
@@ -55,7 +56,7 @@ namespace FenteNor.Latte.Model.Serialize
 			{
 				// The createDirectory flag is not used here, so the directory is never created by
 				// this method.
-				ret = System.IO.Path.Combine(directoryInfo.FullName, "TipPreferences.xml");
+				ret = System.IO.Path.Combine(directoryInfo.FullName, WellKnownLatteXmlFileNames.UserPreferences);
 			}
 			else
 			{

@@ -1,5 +1,6 @@
 using System.IO;
 using FenteNor.Cafe.Model;
+using FenteNor.Latte.Model.Serialize;
 
 namespace FenteNor.Latte.Model
 {
@@ -24,8 +25,8 @@ namespace FenteNor.Latte.Model
 		{
             // Path.Combine throws on a null folder. The file name is fixed, and FileInfo does not
             // require the file to exist.
-            string path1 = Path.Combine(folderFullName, "TipPreferences.xml");
-            FileInfo userPreferencesFileInfo = new FileInfo(path1);
+            string preferencesFileFullName = Path.Combine(folderFullName, WellKnownLatteXmlFileNames.UserPreferences);
+            FileInfo userPreferencesFileInfo = new FileInfo(preferencesFileFullName);
             return LatteModelWinXml.Create(userPreferencesFileInfo, initialize, localizationProvider, autoAdjustLanguage);
         }
 

@@ -1,5 +1,6 @@
 using FenteNor.Cafe.Model;
 using FenteNor.Cafe.Model.Serialize;
+using FenteNor.Latte.Model.Constants;
 
 namespace FenteNor.Latte.Model.Serialize
 {
@@ -19,8 +20,8 @@ namespace FenteNor.Latte.Model.Serialize
 			: base(modelItemType)
 		{
 			// m_FavoriteActivity
-			this.AddXmlModelPropertySerializer("6FF821D2-C3F8-4CFC-A5B1-B42BC6040AB7", "KeyboardShortcut");
-			this.AddXmlModelPropertySerializer("2DF5B2B3-A976-4571-8795-0F09F4C27077", "IgnoreCurrentProject");
+			this.AddXmlModelPropertySerializer(FavoriteActivityConstants.IdKeyboardShortcut, "KeyboardShortcut");
+			this.AddXmlModelPropertySerializer(FavoriteActivityConstants.IdIgnoreCurrentProject, "IgnoreCurrentProject");
 		}
 	}
 }

@@ -6,6 +6,7 @@ using FenteNor.Cafe.Model.Serialize;
 using System.IO;
 using FenteNor.Cafe.DataTypes;
 using FenteNor.Cafe.Platform;
+using FenteNor.Latte.Model.Constants;
 
 namespace FenteNor.Latte.Model.Serialize
 {
@@ -27,18 +28,18 @@ namespace FenteNor.Latte.Model.Serialize
 			: base(modelItemType)
 		{
 			// m_LeaveTypeDictionary
-			this.AddXmlModelPropertySerializer("0D7B5EEC-8416-49E1-A767-67C378A367CF", "tipVersion", typeof(XmlSimpleAttributeValuePropertySerializer), false, DataType.Unspecified);
-			this.AddXmlModelPropertySerializer("E02B654B-4476-4FAB-8910-A2752FD3D6AF", "productCode", typeof(XmlSimpleAttributeValuePropertySerializer), false, DataType.Unspecified);
-			this.AddXmlModelPropertySerializer("9D59FCED-A4FA-4C7A-B0D4-7EE5167F2C7C", "tipMinCompatibleVersion", typeof(XmlSimpleAttributeValuePropertySerializer), false, DataType.Unspecified);
+			this.AddXmlModelPropertySerializer(CategoryDictionaryConstants.IdVersionNumber, "tipVersion", typeof(XmlSimpleAttributeValuePropertySerializer), false, DataType.Unspecified);
+			this.AddXmlModelPropertySerializer(CategoryDictionaryConstants.IdProductCodeNumber, "productCode", typeof(XmlSimpleAttributeValuePropertySerializer), false, DataType.Unspecified);
+			this.AddXmlModelPropertySerializer(CategoryDictionaryConstants.IdMinimumCompatibleVersionNumber, "tipMinCompatibleVersion", typeof(XmlSimpleAttributeValuePropertySerializer), false, DataType.Unspecified);
 			// Each list is written as a container element with one child per item, for example
 			// "WorkTypes" holding "WorkType" elements.
-			this.AddXmlModelItemListMapPropertySerializer("6078775E-FF5D-4CD6-8FC1-DD28170ECCEB", "WorkTypes", "WorkType", typeof(IWorkType), typeof(WorkTypeXmlSerializer), false, false);
-			this.AddXmlModelItemListMapPropertySerializer("DAB20D31-F56C-4277-81E5-3F72783F093F", "Projects", "Project", typeof(IProject), typeof(ProjectXmlSerializer), false, false);
-			this.AddXmlModelItemListMapPropertySerializer("56321013-C168-49B0-9254-1F1DCC225CA3", "Teamworks", "Teamwork", typeof(ICollaborationType), typeof(CollaborationTypeXmlSerializer), false, false);
-			this.AddXmlModelItemListMapPropertySerializer("63CA78DF-DF12-4726-8CDD-F2A430F3B18F", "Persons", "Person", typeof(IPerson), typeof(PersonXmlSerializer), false, false);
-			this.AddXmlModelItemListMapPropertySerializer("D5BAA33D-E943-4279-9BEF-AC1F35D0AE05", "LeaveTypes", "LeaveType", typeof(ILeaveType), typeof(LeaveTypeXmlSerializer), false, false);
-			this.AddXmlModelItemListMapPropertySerializer("09F257A3-715A-470E-901C-13E1132D13A2", "HourlyRates", "HourlyRate", typeof(IHourlyRate), typeof(HourlyRateXmlSerializer), false, false);
-			this.AddXmlModelItemListMapPropertySerializer("C4F498E3-D7EA-4EDF-A5DB-AF4FE1D309FE", "DayOfWeekDescriptors", "DayOfWeekDescriptor", typeof(IWeekdayDescriptor), typeof(WeekdayDescriptorXmlSerializer), false, false);
+			this.AddXmlModelItemListMapPropertySerializer(CategoryDictionaryConstants.IdWorkTypes, "WorkTypes", "WorkType", typeof(IWorkType), typeof(WorkTypeXmlSerializer), false, false);
+			this.AddXmlModelItemListMapPropertySerializer(CategoryDictionaryConstants.IdProjects, "Projects", "Project", typeof(IProject), typeof(ProjectXmlSerializer), false, false);
+			this.AddXmlModelItemListMapPropertySerializer(CategoryDictionaryConstants.IdCollaborationTypes, "Teamworks", "Teamwork", typeof(ICollaborationType), typeof(CollaborationTypeXmlSerializer), false, false);
+			this.AddXmlModelItemListMapPropertySerializer(CategoryDictionaryConstants.IdPersons, "Persons", "Person", typeof(IPerson), typeof(PersonXmlSerializer), false, false);
+			this.AddXmlModelItemListMapPropertySerializer(CategoryDictionaryConstants.IdLeaveTypes, "LeaveTypes", "LeaveType", typeof(ILeaveType), typeof(LeaveTypeXmlSerializer), false, false);
+			this.AddXmlModelItemListMapPropertySerializer(CategoryDictionaryConstants.IdHourlyRates, "HourlyRates", "HourlyRate", typeof(IHourlyRate), typeof(HourlyRateXmlSerializer), false, false);
+			this.AddXmlModelItemListMapPropertySerializer(CategoryDictionaryConstants.IdWeekdayDescriptors, "DayOfWeekDescriptors", "DayOfWeekDescriptor", typeof(IWeekdayDescriptor), typeof(WeekdayDescriptorXmlSerializer), false, false);
 		}
 
 		/// <summary>
@@ -61,11 +62,11 @@ namespace FenteNor.Latte.Model.Serialize
 
 			if (String.IsNullOrEmpty(this.FolderFullName))
 			{
-				fileFullName = Path.Combine(directoryInfo.FullName, "TipConfiguration.xml");
+				fileFullName = Path.Combine(directoryInfo.FullName, WellKnownLatteXmlFileNames.CategoryDictionary);
 			}
 			else
 			{
-				fileFullName = Path.Combine(this.FolderFullName, "TipConfiguration.xml");
+				fileFullName = Path.Combine(this.FolderFullName, WellKnownLatteXmlFileNames.CategoryDictionary);
 			}
 
 			// done

@@ -6,6 +6,7 @@ using FenteNor.Cafe.Model.Serialize;
 using FenteNor.Cafe.Platform;
 
 using System.IO;
+using FenteNor.Latte.Model.Constants;
 
 namespace FenteNor.Latte.Model.Serialize
 {
@@ -27,16 +28,16 @@ namespace FenteNor.Latte.Model.Serialize
 			: base(modelItemType)
 		{
 			// m_DraftItemRepository
-			this.AddXmlModelPropertySerializer("21623483-2FB3-42EE-9543-EA1BA343DA8B", "tipVersion", typeof(XmlSimpleAttributeValuePropertySerializer), false, DataType.Unspecified);
-			this.AddXmlModelPropertySerializer("20A5C120-1E53-4D28-BA8B-690CF13F15A0", "productCode", typeof(XmlSimpleAttributeValuePropertySerializer), false, DataType.Unspecified);
+			this.AddXmlModelPropertySerializer(DraftItemRepositoryConstants.IdVersionNumber, "tipVersion", typeof(XmlSimpleAttributeValuePropertySerializer), false, DataType.Unspecified);
+			this.AddXmlModelPropertySerializer(DraftItemRepositoryConstants.IdProductCodeNumber, "productCode", typeof(XmlSimpleAttributeValuePropertySerializer), false, DataType.Unspecified);
 			// Recurring jobs are written as "RecJob" elements by ActivityXmlSerializer.
-			this.AddXmlModelItemListMapPropertySerializer("C8DE89D7-2546-4F9D-8FE7-F1331F9E80FE", "RecJobs", "RecJob", typeof(IActivity), typeof(ActivityXmlSerializer), false, false);
-			this.AddXmlModelItemListMapPropertySerializer("8CDCDB4E-8FD5-4A5E-9579-86DED3F93A5D", "FavoriteActivities", "FavoriteActivity", typeof(IFavoriteActivity), typeof(FavoriteActivityXmlSerializer), false, false);
-			this.AddXmlModelItemListMapPropertySerializer("2B45F8FB-C708-4C9C-9F5F-F114D25FD5CA", "WorkTypes", "WorkType", typeof(IWorkType), typeof(WorkTypeXmlSerializer), false, false);
-			this.AddXmlModelItemListMapPropertySerializer("ECFEA5DB-CB29-4822-BFC6-01AF5550CC9A", "Projects", "Project", typeof(IProject), typeof(ProjectXmlSerializer), false, false);
-			this.AddXmlModelItemListMapPropertySerializer("995FE45D-672F-4F8C-983E-4CD4FAEB85BB", "Persons", "Person", typeof(IPerson), typeof(PersonXmlSerializer), false, false);
-			this.AddXmlModelItemListMapPropertySerializer("ADF89D4F-1584-4B6D-9637-ED56F661ED76", "HourlyRates", "HourlyRate", typeof(IHourlyRate), typeof(HourlyRateXmlSerializer), false, false);
-			this.AddXmlModelItemListMapPropertySerializer("6898466E-1B1A-4F8E-B7AC-D5050E6CD481", "HourlyRateExceptions", "HourlyRateException", typeof(IHourlyRateException), typeof(HourlyRateExceptionXmlSerializer), false, false);
+			this.AddXmlModelItemListMapPropertySerializer(DraftItemRepositoryConstants.IdActivities, "RecJobs", "RecJob", typeof(IActivity), typeof(ActivityXmlSerializer), false, false);
+			this.AddXmlModelItemListMapPropertySerializer(DraftItemRepositoryConstants.IdFavoriteActivities, "FavoriteActivities", "FavoriteActivity", typeof(IFavoriteActivity), typeof(FavoriteActivityXmlSerializer), false, false);
+			this.AddXmlModelItemListMapPropertySerializer(DraftItemRepositoryConstants.IdWorkTypes, "WorkTypes", "WorkType", typeof(IWorkType), typeof(WorkTypeXmlSerializer), false, false);
+			this.AddXmlModelItemListMapPropertySerializer(DraftItemRepositoryConstants.IdProjects, "Projects", "Project", typeof(IProject), typeof(ProjectXmlSerializer), false, false);
+			this.AddXmlModelItemListMapPropertySerializer(DraftItemRepositoryConstants.IdPersons, "Persons", "Person", typeof(IPerson), typeof(PersonXmlSerializer), false, false);
+			this.AddXmlModelItemListMapPropertySerializer(DraftItemRepositoryConstants.IdHourlyRates, "HourlyRates", "HourlyRate", typeof(IHourlyRate), typeof(HourlyRateXmlSerializer), false, false);
+			this.AddXmlModelItemListMapPropertySerializer(DraftItemRepositoryConstants.IdHourlyRateExceptions, "HourlyRateExceptions", "HourlyRateException", typeof(IHourlyRateException), typeof(HourlyRateExceptionXmlSerializer), false, false);
 		}
 
 		public String FolderFullName
@@ -55,11 +56,11 @@ namespace FenteNor.Latte.Model.Serialize
 
 			if (String.IsNullOrEmpty(this.FolderFullName))
 			{
-				fileFullName = Path.Combine(directoryInfo.FullName, "TipDraftItemRepository.xml");
+				fileFullName = Path.Combine(directoryInfo.FullName, WellKnownLatteXmlFileNames.DraftItemRepository);
 			}
 			else
 			{
-				fileFullName = Path.Combine(this.FolderFullName, "TipDraftItemRepository.xml");
+				fileFullName = Path.Combine(this.FolderFullName, WellKnownLatteXmlFileNames.DraftItemRepository);
 			}
 
 			// done

@@ -8,6 +8,8 @@ using FenteNor.Cafe.Model.Serialize;
 using FenteNor.Cafe.Platform;
 
 using System.IO;
+using FenteNor.Cafe.Model.Constants;
+using FenteNor.Latte.Model.Constants;
 
 namespace FenteNor.Latte.Model.Serialize
 {
@@ -26,10 +28,10 @@ namespace FenteNor.Latte.Model.Serialize
 			: base(modelItemType)
 		{
 			// m_FavoriteActivityCollection
-			this.AddXmlModelPropertySerializer("E81008B4-AD8B-4F1B-A613-E44F451589EB", "tipVersion", typeof(XmlSimpleAttributeValuePropertySerializer), false, DataType.Unspecified);
-			this.AddXmlModelPropertySerializer("2CBD567F-2EF2-4022-A2AE-DB9E538D23ED", "productCode", typeof(XmlSimpleAttributeValuePropertySerializer), false, DataType.Unspecified);
-			this.AddModelPropertySerializer("E3C9901D-8534-4E9B-B512-688D4A58EAD2", "LastWriteTimeUtc", typeof(FilePropertySerializer), true);
-			this.AddXmlModelItemListMapPropertySerializer("9102D519-C24F-4D41-9CE6-2AB6FA67AE96", "RecJobs", "RecJob", typeof(IFavoriteActivity), typeof(FavoriteActivityXmlSerializer), false, false);
+			this.AddXmlModelPropertySerializer(FavoriteActivityListConstants.IdVersionNumber, "tipVersion", typeof(XmlSimpleAttributeValuePropertySerializer), false, DataType.Unspecified);
+			this.AddXmlModelPropertySerializer(FavoriteActivityListConstants.IdProductCodeNumber, "productCode", typeof(XmlSimpleAttributeValuePropertySerializer), false, DataType.Unspecified);
+			this.AddModelPropertySerializer(FavoriteActivityListConstants.IdModificationDateUtc, "LastWriteTimeUtc", typeof(FilePropertySerializer), true);
+			this.AddXmlModelItemListMapPropertySerializer(FavoriteActivityListConstants.IdFavoriteActivities, "RecJobs", "RecJob", typeof(IFavoriteActivity), typeof(FavoriteActivityXmlSerializer), false, false);
 		}
 
 		/// <summary>
@@ -44,8 +46,8 @@ namespace FenteNor.Latte.Model.Serialize
 			ICafeFileInfo f = persistenceObject?.RootPersistenceObject as ICafeFileInfo;
 			if (f != null)
 			{
-				IModelPropertyInternal p = item.GetProperty("C9E7033A-C611-4213-B6E0-3E1B7329C92B") as IModelPropertyInternal;
-				p.ValueInternal = System.IO.Path.GetFileNameWithoutExtension(f.FullName);
+				IModelPropertyInternal idProperty = item.GetProperty(CafeModelConstants.IdId) as IModelPropertyInternal;
+				idProperty.ValueInternal = System.IO.Path.GetFileNameWithoutExtension(f.FullName);
 			}
 		}
 
@@ -60,16 +62,16 @@ namespace FenteNor.Latte.Model.Serialize
 			DayViewSidePaneTabDescriptor tabDescriptor = (parentProperty as IModelPropertyInternal).ParentObject as DayViewSidePaneTabDescriptor;
 			if (!String.IsNullOrEmpty(tabDescriptor.FileName))
 			{
-				IFolderModelItemSerializerInternal sis = this.GetParentFolderModelItemSerializerInternal();
-				if (sis != null)
+				IFolderModelItemSerializerInternal folderSerializer = this.GetParentFolderModelItemSerializerInternal();
+				if (folderSerializer != null)
 				{
-					if (String.IsNullOrEmpty(sis.FolderFullName))
+					if (String.IsNullOrEmpty(folderSerializer.FolderFullName))
 					{
 						fileFullName = System.IO.Path.Combine(directoryInfo.FullName, tabDescriptor.FileName);
 					}
 					else
 					{
-						fileFullName = System.IO.Path.Combine(sis.FolderFullName, tabDescriptor.FileName);
+						fileFullName = System.IO.Path.Combine(folderSerializer.FolderFullName, tabDescriptor.FileName);
 					}
 				}
 			}
@@ -85,16 +87,16 @@ namespace FenteNor.Latte.Model.Serialize
 		{
 			String folderFullName = null;
 
-			IFolderModelItemSerializerInternal sis = this.GetParentFolderModelItemSerializerInternal();
-			if (sis != null)
+			IFolderModelItemSerializerInternal folderSerializer = this.GetParentFolderModelItemSerializerInternal();
+			if (folderSerializer != null)
 			{
-				if (String.IsNullOrEmpty(sis.FolderFullName))
+				if (String.IsNullOrEmpty(folderSerializer.FolderFullName))
 				{
 					folderFullName = directoryInfo.FullName;
 				}
 				else
 				{
-					folderFullName = sis.FolderFullName;
+					folderFullName = folderSerializer.FolderFullName;
 				}
 			}
 
@@ -114,9 +116,9 @@ namespace FenteNor.Latte.Model.Serialize
 		/// </summary>
 		protected override Object GetParentPersistenceObject(IModelPropertyInternal parentProperty)
 		{
-			IModelItemInternal cs = (parentProperty as IModelPropertyInternal).ParentObject.ParentObject.ParentObject.ParentObject.ParentObject.ParentObject.ParentObject as IModelItemInternal;
-			IModelItemSerializerInternal msi = cs.ItemType.ItemSerializer as IModelItemSerializerInternal;
-			return msi.GetCreatePersistenceObject(cs, false);
+			IModelItemInternal folderItem = parentProperty.ParentObject.ParentObject.ParentObject.ParentObject.ParentObject.ParentObject.ParentObject as IModelItemInternal;
+			IModelItemSerializerInternal itemSerializer = folderItem.ItemType.ItemSerializer as IModelItemSerializerInternal;
+			return itemSerializer.GetCreatePersistenceObject(folderItem, false);
 		}
 
 		/// <summary>
@@ -129,9 +131,9 @@ namespace FenteNor.Latte.Model.Serialize
 
 			if (item != null)
 			{
-				DayViewSidePaneTabDescriptor tabDescriptor = (parentProperty as IModelPropertyInternal).ParentObject as DayViewSidePaneTabDescriptor;
-				IModelPropertyInternal p = tabDescriptor.GetProperty("10BD396C-C123-47A4-B3B5-99B4F6BD3BF6") as IModelPropertyInternal;
-				if (String.IsNullOrEmpty(p.Value as String))
+				DayViewSidePaneTabDescriptor tabDescriptor = parentProperty.ParentObject as DayViewSidePaneTabDescriptor;
+				IModelPropertyInternal fileNameProperty = tabDescriptor.GetProperty(DayViewSidePaneTabDescriptorConstants.IdFileName) as IModelPropertyInternal;
+				if (String.IsNullOrEmpty(fileNameProperty.Value as String))
 				{
 					// this is a new favorite activity list, no file name has been assigned yet, so do it in here
 				   
@@ -139,13 +141,13 @@ namespace FenteNor.Latte.Model.Serialize
 					HashSet<String> assignedFileNames = new HashSet<String>();
 					// Goes up four levels to reach the side pane descriptor, so names already used
 					// by other tabs are reserved even if their files do not exist yet.
-					IDayViewSidePaneDescriptor pd = tabDescriptor.ParentObject.ParentObject.ParentObject.ParentObject as IDayViewSidePaneDescriptor;
-					foreach (IDayViewSidePaneTabDescriptor td in pd.SidePaneTabDescriptors)
+					IDayViewSidePaneDescriptor paneDescriptor = tabDescriptor.ParentObject.ParentObject.ParentObject.ParentObject as IDayViewSidePaneDescriptor;
+					foreach (IDayViewSidePaneTabDescriptor otherTab in paneDescriptor.SidePaneTabDescriptors)
 					{
-						DayViewSidePaneTabDescriptor ttd = (DayViewSidePaneTabDescriptor)td;
-						if (!String.IsNullOrEmpty(ttd.FileName))
+						DayViewSidePaneTabDescriptor otherTabDescriptor = (DayViewSidePaneTabDescriptor)otherTab;
+						if (!String.IsNullOrEmpty(otherTabDescriptor.FileName))
 						{
-							assignedFileNames.Add(ttd.FileName);
+							assignedFileNames.Add(otherTabDescriptor.FileName);
 						}
 					}
 
@@ -158,7 +160,7 @@ namespace FenteNor.Latte.Model.Serialize
 					{
 						// Tries "TipFavorites.xml" first, then "TipFavorites1.xml",
 						// "TipFavorites2.xml" and so on.
-						potentialFileName = "TipFavorites" + (number == 0 ? "" : number.ToString()) + ".xml";
+						potentialFileName = WellKnownLatteXmlFileNames.FavoriteActivitiesPrefix + (number == 0 ? "" : number.ToString()) + ".xml";
 						potentialFileFullName = Path.Combine(parentDirectory.FullName, potentialFileName);
 						++number;
 					}
@@ -167,16 +169,16 @@ namespace FenteNor.Latte.Model.Serialize
 					// ASSERT: new file found, we are done
 
 					// set iid of favorite activity collecion
-					IModelPropertyInternal ip = item.GetProperty("C9E7033A-C611-4213-B6E0-3E1B7329C92B") as IModelPropertyInternal;
+					IModelPropertyInternal idProperty = item.GetProperty(CafeModelConstants.IdId) as IModelPropertyInternal;
 					// The Id must match the file name, just as PreloadIdentifier derives it when
 					// the file is loaded.
-					ip.ValueInternal = System.IO.Path.GetFileNameWithoutExtension(potentialFileFullName);
+					idProperty.ValueInternal = System.IO.Path.GetFileNameWithoutExtension(potentialFileFullName);
 
 					// set file name of tab descriptor
-					p.Value = potentialFileName;
+					fileNameProperty.Value = potentialFileName;
 					// Marks the tab property for commit so the new FileName is saved with the side
 					// pane file.
-					p.MarkedForCommit = true;
+					fileNameProperty.MarkedForCommit = true;
 				}
 			}
 

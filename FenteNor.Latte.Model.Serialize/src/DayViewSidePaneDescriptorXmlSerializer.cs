@@ -5,6 +5,7 @@ using FenteNor.Cafe.Model;
 using FenteNor.Cafe.Model.Serialize;
 
 using System.IO;
+using FenteNor.Latte.Model.Constants;
 
 namespace FenteNor.Latte.Model.Serialize
 {
@@ -26,14 +27,14 @@ namespace FenteNor.Latte.Model.Serialize
 			: base(modelItemType)
 		{
 			// m_SidePaneDescriptor
-			this.AddXmlModelPropertySerializer("862A15EE-4776-4E70-850C-45F15F4EC95B", "tipVersion", typeof(XmlSimpleAttributeValuePropertySerializer), false, DataType.Unspecified);
-			this.AddXmlModelPropertySerializer("62D633CD-4A87-400D-9D58-D991851E1DA5", "productCode", typeof(XmlSimpleAttributeValuePropertySerializer), false, DataType.Unspecified);
+			this.AddXmlModelPropertySerializer(DayViewSidePaneDescriptorConstants.IdVersionNumber, "tipVersion", typeof(XmlSimpleAttributeValuePropertySerializer), false, DataType.Unspecified);
+			this.AddXmlModelPropertySerializer(DayViewSidePaneDescriptorConstants.IdProductCodeNumber, "productCode", typeof(XmlSimpleAttributeValuePropertySerializer), false, DataType.Unspecified);
 			// LastWriteTimeUtc comes from the file through FilePropertySerializer, not from an XML
 			// node.
-			this.AddModelPropertySerializer("5BDA4B89-D2C5-486C-A45C-B5996AA153A4", "LastWriteTimeUtc", typeof(FilePropertySerializer), true);
+			this.AddModelPropertySerializer(DayViewSidePaneDescriptorConstants.IdModificationDateUtc, "LastWriteTimeUtc", typeof(FilePropertySerializer), true);
 			// Each pane tab is written as a "PaneDescriptor" by
 			// DayViewSidePaneTabDescriptorXmlSerializer.
-			this.AddXmlModelItemListMapPropertySerializer("A58E748E-3865-445F-86EC-9FB39999A7B5", "PaneDescriptors", "PaneDescriptor", typeof(IDayViewSidePaneTabDescriptor), typeof(DayViewSidePaneTabDescriptorXmlSerializer), true, true);
+			this.AddXmlModelItemListMapPropertySerializer(DayViewSidePaneDescriptorConstants.IdSidePaneTabDescriptors, "PaneDescriptors", "PaneDescriptor", typeof(IDayViewSidePaneTabDescriptor), typeof(DayViewSidePaneTabDescriptorXmlSerializer), true, true);
 		}
 
 		public String FolderFullName
@@ -52,11 +53,11 @@ namespace FenteNor.Latte.Model.Serialize
 
 			if (String.IsNullOrEmpty(this.FolderFullName))
 			{
-				fileFullName = Path.Combine(directoryInfo.FullName, "TipDayViewPanes.xml");
+				fileFullName = Path.Combine(directoryInfo.FullName, WellKnownLatteXmlFileNames.DayViewSidePaneDescriptor);
 			}
 			else
 			{
-				fileFullName = Path.Combine(this.FolderFullName, "TipDayViewPanes.xml");
+				fileFullName = Path.Combine(this.FolderFullName, WellKnownLatteXmlFileNames.DayViewSidePaneDescriptor);
 			}
 
 			// done

@@ -6,6 +6,8 @@ using FenteNor.Cafe.DataTypes;
 using FenteNor.Cafe.Platform;
 
 using System.IO;
+using FenteNor.Cafe.Model.Constants;
+using FenteNor.Latte.Model.Constants;
 
 namespace FenteNor.Latte.Model.Serialize
 {
@@ -25,14 +27,14 @@ namespace FenteNor.Latte.Model.Serialize
 			: base(modelItemType)
 		{
 			// m_DayDescriptors
-			this.AddXmlModelPropertySerializer("C9E7033A-C611-4213-B6E0-3E1B7329C92B", "year", typeof(XmlSimpleAttributeValuePropertySerializer), false, DataType.Unspecified);
+			this.AddXmlModelPropertySerializer(CafeModelConstants.IdId, "year", typeof(XmlSimpleAttributeValuePropertySerializer), false, DataType.Unspecified);
 			// Version and product markers are written as attributes on the root "Calendar"
 			// element.
-			this.AddXmlModelPropertySerializer("5A0D92F6-3A9E-406D-A704-6A26CAE41DEA", "tipVersion", typeof(XmlSimpleAttributeValuePropertySerializer), false, DataType.Unspecified);
-			this.AddXmlModelPropertySerializer("BA3A9399-2119-424E-96FA-6F39BE4FF7B6", "productCode", typeof(XmlSimpleAttributeValuePropertySerializer), false, DataType.Unspecified);
-			this.AddXmlModelPropertySerializer("3BF21D78-1199-4CA1-84AB-D12C9E11ABDA", "tipMinCompatibleVersion", typeof(XmlSimpleAttributeValuePropertySerializer), false, DataType.Unspecified);
+			this.AddXmlModelPropertySerializer(CalendarYearConstants.IdVersionNumber, "tipVersion", typeof(XmlSimpleAttributeValuePropertySerializer), false, DataType.Unspecified);
+			this.AddXmlModelPropertySerializer(CalendarYearConstants.IdProductCodeNumber, "productCode", typeof(XmlSimpleAttributeValuePropertySerializer), false, DataType.Unspecified);
+			this.AddXmlModelPropertySerializer(CalendarYearConstants.IdMinimumCompatibleVersionNumber, "tipMinCompatibleVersion", typeof(XmlSimpleAttributeValuePropertySerializer), false, DataType.Unspecified);
 			// Days are a list map of ICalendarDay items, each written by CalendarDayXmlSerializer.
-			this.AddXmlModelItemListMapPropertySerializer("19283A3F-5E5E-46C3-B910-7EB30C555C08", "Days", "Day", typeof(ICalendarDay), typeof(CalendarDayXmlSerializer), true, false);
+			this.AddXmlModelItemListMapPropertySerializer(CalendarYearConstants.IdCalendarYearDays, "Days", "Day", typeof(ICalendarDay), typeof(CalendarDayXmlSerializer), true, false);
 
 		}
 
@@ -42,13 +44,13 @@ namespace FenteNor.Latte.Model.Serialize
 		/// </summary>
 		public override void PreloadIdentifier(IModelItemInternal item, IModelPropertyInternal parentProperty, FenteNor.Cafe.Model.Serialize.PersistenceObject persistenceObject)
 		{
-			IModelPropertyInternal p = item.GetProperty("C9E7033A-C611-4213-B6E0-3E1B7329C92B") as IModelPropertyInternal;
-			if (p != null)
+			IModelPropertyInternal idProperty = item.GetProperty(CafeModelConstants.IdId) as IModelPropertyInternal;
+			if (idProperty != null)
 			{
 				// The parent property must be an INamedModelObject, or this line throws a
 				// NullReferenceException.
-				p.ValueInternal = (parentProperty as INamedModelObject).Id;
-				p.Loaded = true;
+				idProperty.ValueInternal = (parentProperty as INamedModelObject).Id;
+				idProperty.Loaded = true;
 			}
 		}
 
@@ -63,13 +65,13 @@ namespace FenteNor.Latte.Model.Serialize
 			// During a mass delete the folder is left in place.
 			if (item.MarkedForMassDelete == false)
 			{
-				IModelPropertyTypeInternal mpt = parentProperty.PropertyType as IModelPropertyTypeInternal;
-				ILatteModel model = mpt.Model as ILatteModel;
+				IModelPropertyTypeInternal propertyType = parentProperty.PropertyType as IModelPropertyTypeInternal;
+				ILatteModel model = propertyType.Model as ILatteModel;
 				if (model.AutoDeleteEmptyParentFolders)
 				{
 					ICafeDirectoryInfo directoryInfo = this.GetParentPersistenceObject(parentProperty) as ICafeDirectoryInfo;
-					IModelInternal im = mpt.Model as IModelInternal;
-					IPlatformProvider provider = im.PlatformProvider;
+					IModelInternal modelInternal = propertyType.Model as IModelInternal;
+					IPlatformProvider provider = modelInternal.PlatformProvider;
 					// With no platform provider, no folder is removed.
 					if (provider == null)
 					{
@@ -100,9 +102,9 @@ namespace FenteNor.Latte.Model.Serialize
 			// create the directory name for calendar, we name the directory after the calendar's GUID
 			if (createDirectory)
 			{
-				IModelPropertyTypeInternal mpt = parentProperty.PropertyType as IModelPropertyTypeInternal;
-				IModelInternal im = mpt.Model as IModelInternal;
-				IPlatformProvider provider = im.PlatformProvider;
+				IModelPropertyTypeInternal propertyType = parentProperty.PropertyType as IModelPropertyTypeInternal;
+				IModelInternal modelInternal = propertyType.Model as IModelInternal;
+				IPlatformProvider provider = modelInternal.PlatformProvider;
 				// With no platform provider, the path is still returned but no folder is created.
 				if (provider != null)
 				{
