@@ -4,6 +4,7 @@ using FenteNor.Cafe.Model;
 using FenteNor.Cafe.Model.Serialize;
 using FenteNor.Cafe.Platform;
 using FenteNor.Latte.Model.Serialize;
+using FenteNor.Latte.Model.Constants;
 
 namespace FenteNor.Latte.Model
 {
@@ -19,37 +20,37 @@ namespace FenteNor.Latte.Model
 
     public DateTime Date
     {
-      get { return (DateTime)GetPropertyValue("9AE6D729-42B6-4780-BAA8-F6DCAC67B4BF"); }
+      get { return (DateTime)GetPropertyValue(ActivityDayConstants.IdDate); }
     }
 
     public IListMapModelItem<IActivity> Activities
     {
-      get { return GetPropertyValue("DBFBFD0F-11F8-43C9-AC30-B7E469FEF2BB") as IListMapModelItem<IActivity>; }
+      get { return GetPropertyValue(ActivityDayConstants.IdActivities) as IListMapModelItem<IActivity>; }
     }
 
     public IActivity CreateActivity()
     {
-      return CreateItem("DBFBFD0F-11F8-43C9-AC30-B7E469FEF2BB") as IActivity;
+      return CreateItem(ActivityDayConstants.IdActivities) as IActivity;
     }
 
     public TimeSpan ChargeableDuration
     {
       get
       {
-        return (TimeSpan)GetPropertyValue("C23ED6F8-07DB-431F-ACF5-1CE6DEF1BCD2");
+        return (TimeSpan)GetPropertyValue(ActivityDayConstants.IdChargeableDuration);
       }
     }
 
     public IModelVersionNumber VersionNumber
     {
-      get { return GetPropertyValue("FBE56BBC-ABD5-4F30-8074-44E1996B42B3") as IModelVersionNumber; }
-      set { SetPropertyValue("FBE56BBC-ABD5-4F30-8074-44E1996B42B3", value, false); }
+      get { return GetPropertyValue(ActivityDayConstants.IdVersionNumber) as IModelVersionNumber; }
+      set { SetPropertyValue(ActivityDayConstants.IdVersionNumber, value, false); }
     }
 
     public virtual DateTime ModificationDateUtc
     {
-      get { return (DateTime)GetPropertyValue("7D4E798E-D690-4BE1-BAD7-0C9E2A6F1474"); }
-      set { SetPropertyValue("7D4E798E-D690-4BE1-BAD7-0C9E2A6F1474", value, false); }
+      get { return (DateTime)GetPropertyValue(ActivityDayConstants.IdModificationDateUtc); }
+      set { SetPropertyValue(ActivityDayConstants.IdModificationDateUtc, value, false); }
     }
 
     /// <summary>
@@ -71,12 +72,12 @@ namespace FenteNor.Latte.Model
     {
       base.PreprocessCommit();
 
-      IModelPropertyInternal activities = GetProperty("DBFBFD0F-11F8-43C9-AC30-B7E469FEF2BB", null, true) as IModelPropertyInternal;
+      IModelPropertyInternal activities = GetProperty(ActivityDayConstants.IdActivities, null, true) as IModelPropertyInternal;
       // An activity list that is not loaded is not inspected, so that day is kept.
       if (activities != null && activities.Loaded)
       {
-        IListMapModelItem<IActivity> la = activities.ValueInternal as IListMapModelItem<IActivity>;
-        if (la.Count == 0)
+        IListMapModelItem<IActivity> activityList = activities.ValueInternal as IListMapModelItem<IActivity>;
+        if (activityList.Count == 0)
         {
           // The day's parent is its property, and that property's parent is expected to be the
           // IActivityDays container.
@@ -87,27 +88,27 @@ namespace FenteNor.Latte.Model
 
       if (MarkedForCommit)
       {
-        IModelPropertyInternal modificationDateProperty = GetProperty("7D4E798E-D690-4BE1-BAD7-0C9E2A6F1474", null, true) as IModelPropertyInternal;
-        var fps = modificationDateProperty.PropertyType.PropertySerializer is FilePropertySerializer;
+        IModelPropertyInternal modificationDateProperty = GetProperty(ActivityDayConstants.IdModificationDateUtc, null, true) as IModelPropertyInternal;
+        var isFileProperty = modificationDateProperty.PropertyType.PropertySerializer is FilePropertySerializer;
         // The modification date is not stamped when this property is serialized by
         // FilePropertySerializer.
-        if (! fps)
+        if (! isFileProperty)
         {
           // Passing true keeps a modification date that was already changed before this commit.
           UpdateModificationDateUtc(true);
         }
 
-        IModelPropertyInternal versionNumberProperty = GetProperty("FBE56BBC-ABD5-4F30-8074-44E1996B42B3", null, true) as IModelPropertyInternal;
+        IModelPropertyInternal versionNumberProperty = GetProperty(ActivityDayConstants.IdVersionNumber, null, true) as IModelPropertyInternal;
         // A version number already changed anywhere below this property is kept. Otherwise it is
         // read from the model assembly, and only when a platform provider exists.
         if (! versionNumberProperty.ModifiedRecursive)
         {
           IModelInternal model = (ItemType as IModelItemTypeInternal).Model as IModelInternal;
-          IPlatformProvider pp = model.PlatformProvider;
-          if (pp != null)
+          IPlatformProvider platformProvider = model.PlatformProvider;
+          if (platformProvider != null)
           {
-            IModelVersionNumber vn = versionNumberProperty.Value as IModelVersionNumber;
-            pp.ReadVersionNumberFromExecutingAssembly(AssemblyVersionKind.Version, vn);
+            IModelVersionNumber versionNumber = versionNumberProperty.Value as IModelVersionNumber;
+            platformProvider.ReadVersionNumberFromExecutingAssembly(AssemblyVersionKind.Version, versionNumber);
             versionNumberProperty.MarkedForCommit = true;
           }
         }
@@ -124,7 +125,7 @@ namespace FenteNor.Latte.Model
       object derivedValue = null;
       switch (property.Id)
       {
-        case "C23ED6F8-07DB-431F-ACF5-1CE6DEF1BCD2": // ChargeableDuration
+        case ActivityDayConstants.IdChargeableDuration: // ChargeableDuration
           TimeSpan chargeableDuration = TimeSpan.Zero;
           foreach (IActivity activity in Activities)
           {
@@ -155,10 +156,10 @@ namespace FenteNor.Latte.Model
     public override void HandleListMapModelItemSort(IListMapModelItemInternal listMapModelItem)
     {
       IModelProperty property = listMapModelItem.ParentObject as IModelProperty;
-      if (property.PropertyType.Id == "DBFBFD0F-11F8-43C9-AC30-B7E469FEF2BB")
+      if (property.PropertyType.Id == ActivityDayConstants.IdActivities)
       {
-        IListMapModelItem<IActivity> la = listMapModelItem as ListMapModelItem<IActivity>;
-        la.Sort<DateTime?, DateTime?>(
+        IListMapModelItem<IActivity> activityList = listMapModelItem as ListMapModelItem<IActivity>;
+        activityList.Sort<DateTime?, DateTime?>(
             a => a.StartTime, this, true,
             a => a.EndTime, this, true);
       }
@@ -170,11 +171,11 @@ namespace FenteNor.Latte.Model
     /// </summary>
     protected virtual void UpdateModificationDateUtc(bool onlyIfUnmodified)
     {
-      IModelPropertyInternal mpd = GetProperty("7D4E798E-D690-4BE1-BAD7-0C9E2A6F1474", null, true) as IModelPropertyInternal;
-      if (! onlyIfUnmodified || ! mpd.Modified)
+      IModelPropertyInternal modificationDateProperty = GetProperty(ActivityDayConstants.IdModificationDateUtc, null, true) as IModelPropertyInternal;
+      if (! onlyIfUnmodified || ! modificationDateProperty.Modified)
       {
-        IModelPropertyTypeInternal mpt = mpd.PropertyType as IModelPropertyTypeInternal;
-        IModel model = mpt.Model;
+        IModelPropertyTypeInternal propertyType = modificationDateProperty.PropertyType as IModelPropertyTypeInternal;
+        IModel model = propertyType.Model;
         DateTime dt = DateTime.UtcNow;
         // Both branches rebuild the value from its parts, so sub-millisecond ticks are always
         // dropped. Rounding also drops milliseconds: 12:34:56.789 becomes 12:34:56.000.
@@ -186,7 +187,7 @@ namespace FenteNor.Latte.Model
         {
           ModificationDateUtc = new DateTime(dt.Year, dt.Month, dt.Day, dt.Hour, dt.Minute, dt.Second, dt.Millisecond, DateTimeKind.Utc);
         }
-        mpd.MarkedForCommit = true;
+        modificationDateProperty.MarkedForCommit = true;
       }
     }
   }

@@ -59,16 +59,16 @@ namespace FenteNor.Latte.Model
     /// </summary>
     public DateTime ConvertActivityDayIdToDate(string activityDayId)
     {
-      DateTime res = DateTime.MinValue;
+      DateTime result = DateTime.MinValue;
       string[] parts = activityDayId.Split('-');
       if (3 == parts.Length)
       {
         int year = Convert.ToInt32(parts[0]);
         int month = Convert.ToInt32(parts[1]);
         int day = Convert.ToInt32(parts[2]);
-        res = new DateTime(year, month, day);
+        result = new DateTime(year, month, day);
       }
-      return res;
+      return result;
     }
 
     public DateTime DateOfFirstActivityDay

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using FenteNor.Cafe.Model;
+using FenteNor.Latte.Model.Constants;
 
 namespace FenteNor.Latte.Model
 {
@@ -10,9 +11,9 @@ namespace FenteNor.Latte.Model
     public ActivityDaysType()
       : base(typeof(ActivityDays), typeof(IActivityDays))
     {
-      AddModelItemPropertyType("270DDA1A-635A-425D-B7F8-29F6A1F2E053", "Day", new ActivityDayType(), true, false);
+      AddModelItemPropertyType(ActivityDaysConstants.IdDay, "Day", new ActivityDayType(), true, false);
       // Days are created as sub-items under the "Day" property declared just above.
-      SimpleSubModelItemPropertyTypeId = "270DDA1A-635A-425D-B7F8-29F6A1F2E053";
+      SimpleSubModelItemPropertyTypeId = ActivityDaysConstants.IdDay;
     }
 
     /// <summary>

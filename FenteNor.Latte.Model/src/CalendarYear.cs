@@ -3,6 +3,7 @@ using FenteNor.Cafe.Model;
 using FenteNor.Cafe.DataTypes;
 using System.Reflection;
 using FenteNor.Cafe.Platform;
+using FenteNor.Latte.Model.Constants;
 
 
 namespace FenteNor.Latte.Model
@@ -18,7 +19,7 @@ namespace FenteNor.Latte.Model
     {
       get
       {
-        return (int)GetPropertyValue( "DBB78DA4-8F8C-46E8-9981-DD66CEBBA6AF");
+        return (int)GetPropertyValue( CalendarYearConstants.IdYear);
       }
     }
 
@@ -26,12 +27,12 @@ namespace FenteNor.Latte.Model
     {
       get
       {
-        return GetPropertyValue("19283A3F-5E5E-46C3-B910-7EB30C555C08") as IListMapModelItem<ICalendarDay>;
+        return GetPropertyValue(CalendarYearConstants.IdCalendarYearDays) as IListMapModelItem<ICalendarDay>;
       }
     }
     public ICalendarDay CreateCalendarDay(DateTime date)
     {
-      CalendarDay newDay = CreateItem("19283A3F-5E5E-46C3-B910-7EB30C555C08") as CalendarDay;
+      CalendarDay newDay = CreateItem(CalendarYearConstants.IdCalendarYearDays) as CalendarDay;
 
       // For a date of 1 February, DayOfYear is 32.
       newDay.Id = CafeConvert.ToValue(date, DataType.Date, DataType.String) as string;
@@ -43,12 +44,12 @@ namespace FenteNor.Latte.Model
     {
       get
       {
-        return GetPropertyValue("5A0D92F6-3A9E-406D-A704-6A26CAE41DEA") as IModelVersionNumber;
+        return GetPropertyValue(CalendarYearConstants.IdVersionNumber) as IModelVersionNumber;
       }
 
       set
       {
-        SetPropertyValue("5A0D92F6-3A9E-406D-A704-6A26CAE41DEA", value);
+        SetPropertyValue(CalendarYearConstants.IdVersionNumber, value);
       }
     }
 
@@ -56,12 +57,12 @@ namespace FenteNor.Latte.Model
     {
       get
       {
-        return (int)GetPropertyValue("BA3A9399-2119-424E-96FA-6F39BE4FF7B6");
+        return (int)GetPropertyValue(CalendarYearConstants.IdProductCodeNumber);
       }
 
       set
       {
-        SetPropertyValue("BA3A9399-2119-424E-96FA-6F39BE4FF7B6", value);
+        SetPropertyValue(CalendarYearConstants.IdProductCodeNumber, value);
       }
     }
 
@@ -69,12 +70,12 @@ namespace FenteNor.Latte.Model
     {
       get
       {
-        return (TipProductCode)GetPropertyValue("D789498D-B0C4-4492-94C8-C89E5F69734D");
+        return (TipProductCode)GetPropertyValue(CalendarYearConstants.IdProductCode);
       }
 
       set
       {
-        SetPropertyValue("D789498D-B0C4-4492-94C8-C89E5F69734D", value);
+        SetPropertyValue(CalendarYearConstants.IdProductCode, value);
       }
     }
 
@@ -82,12 +83,12 @@ namespace FenteNor.Latte.Model
     {
       get
       {
-        return GetPropertyValue("3BF21D78-1199-4CA1-84AB-D12C9E11ABDA") as IModelVersionNumber;
+        return GetPropertyValue(CalendarYearConstants.IdMinimumCompatibleVersionNumber) as IModelVersionNumber;
       }
 
       set
       {
-        SetPropertyValue("3BF21D78-1199-4CA1-84AB-D12C9E11ABDA", value);
+        SetPropertyValue(CalendarYearConstants.IdMinimumCompatibleVersionNumber, value);
       }
     }
 
@@ -102,7 +103,7 @@ namespace FenteNor.Latte.Model
 
       if (MarkedForCommit)
       {
-        IModelPropertyInternal versionNumberProperty = GetProperty("5A0D92F6-3A9E-406D-A704-6A26CAE41DEA") as IModelPropertyInternal;
+        IModelPropertyInternal versionNumberProperty = GetProperty(CalendarYearConstants.IdVersionNumber) as IModelPropertyInternal;
 
         if (!versionNumberProperty.ModifiedRecursive)
         {
@@ -122,13 +123,13 @@ namespace FenteNor.Latte.Model
 
       // An unloaded day list is never counted as empty, so a year whose days were not read is not
       // removed.
-      IModelPropertyInternal calendarYearDaysProperty = GetProperty("19283A3F-5E5E-46C3-B910-7EB30C555C08") as IModelPropertyInternal;
+      IModelPropertyInternal calendarYearDaysProperty = GetProperty(CalendarYearConstants.IdCalendarYearDays) as IModelPropertyInternal;
 
       if (calendarYearDaysProperty != null && calendarYearDaysProperty.Loaded)
       {
-        IListMapModelItem<ICalendarDay> cyd = calendarYearDaysProperty.ValueInternal as IListMapModelItem<ICalendarDay>;
+        IListMapModelItem<ICalendarDay> calendarDays = calendarYearDaysProperty.ValueInternal as IListMapModelItem<ICalendarDay>;
 
-        if (cyd.Count == 0)
+        if (calendarDays.Count == 0)
         {
           // The year is removed through the collection two levels up, so a year left with no days
           // is dropped on commit.
@@ -146,7 +147,7 @@ namespace FenteNor.Latte.Model
 
       // The product code is derived from the stored number. Enum.ToObject also accepts numbers
       // with no named member.
-      if (property.Id == "D789498D-B0C4-4492-94C8-C89E5F69734D")//Product code
+      if (property.Id == CalendarYearConstants.IdProductCode)//Product code
       {
         returnValue = Enum.ToObject(typeof( TipProductCode), ProductCodeNumber);
       }
@@ -156,7 +157,7 @@ namespace FenteNor.Latte.Model
 
     public override void SetDerivedPropertyValue(IModelProperty property, object value)
     {
-      if (property.Id == "D789498D-B0C4-4492-94C8-C89E5F69734D")//ProductCode
+      if (property.Id == CalendarYearConstants.IdProductCode)//ProductCode
       {
         ProductCodeNumber = Convert.ToInt32(value);
       }

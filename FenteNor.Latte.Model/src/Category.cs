@@ -6,6 +6,7 @@ using FenteNor.Cafe;
 using FenteNor.Cafe.DataTypes;
 using FenteNor.Cafe.Model;
 using FenteNor.Latte.Model;
+using FenteNor.Latte.Model.Constants;
 
 namespace FenteNor.Latte.Model
 {
@@ -19,50 +20,50 @@ namespace FenteNor.Latte.Model
 
 		public virtual IModelLocalizableString Names
 		{
-			get { return GetPropertyValue("BBDB2BFC-C435-4A8A-88D5-C4A6A31CCA6E") as IModelLocalizableString; }
-			set { SetPropertyValue("BBDB2BFC-C435-4A8A-88D5-C4A6A31CCA6E", value, false); }
+			get { return GetPropertyValue(CategoryConstants.IdNames) as IModelLocalizableString; }
+			set { SetPropertyValue(CategoryConstants.IdNames, value, false); }
 		}
 
 		public virtual string Name
 		{
-			get { return (string) GetPropertyValue("A65B35C7-8196-4925-A912-DA7375BC4439"); }
-			set { SetPropertyValue("A65B35C7-8196-4925-A912-DA7375BC4439", value, false); }
+			get { return (string) GetPropertyValue(CategoryConstants.IdName); }
+			set { SetPropertyValue(CategoryConstants.IdName, value, false); }
 		}
 
 		public virtual string LongName
 		{
-			get { return (string) GetPropertyValue("2A15FEC2-2793-4BA5-912B-67FFC52F3B22"); }
-			set { SetPropertyValue("2A15FEC2-2793-4BA5-912B-67FFC52F3B22", value, false); }
+			get { return (string) GetPropertyValue(CategoryConstants.IdLongName); }
+			set { SetPropertyValue(CategoryConstants.IdLongName, value, false); }
 		}
 
 		public virtual string Comment
 		{
-			get { return (string) GetPropertyValue("727DAE72-7376-4F28-B248-58B88AA76F4B"); }
-			set { SetPropertyValue("727DAE72-7376-4F28-B248-58B88AA76F4B", value, false); }
+			get { return (string) GetPropertyValue(CategoryConstants.IdComment); }
+			set { SetPropertyValue(CategoryConstants.IdComment, value, false); }
 		}
 
 		public virtual bool IsVisible
 		{
-			get { return (bool) GetPropertyValue("D0F8BB3E-28A7-41C3-96C8-8C0AD8546B10"); }
-			set { SetPropertyValue("D0F8BB3E-28A7-41C3-96C8-8C0AD8546B10", value, false); }
+			get { return (bool) GetPropertyValue(CategoryConstants.IdIsVisible); }
+			set { SetPropertyValue(CategoryConstants.IdIsVisible, value, false); }
 		}
 
 		public virtual string ParentCategoryId
 		{
-			get { return (string) GetPropertyValue("7F68BB57-C0EC-4F5B-B5E3-F7D37E165295"); }
-			set { SetPropertyValue("7F68BB57-C0EC-4F5B-B5E3-F7D37E165295", value, false); }
+			get { return (string) GetPropertyValue(CategoryConstants.IdParentCategoryId); }
+			set { SetPropertyValue(CategoryConstants.IdParentCategoryId, value, false); }
 		}
 
 		public virtual ICategory ParentCategory
 		{
-			get { return GetPropertyValue("41A466EF-3B98-488B-9A95-BE81D9B2CF78") as ICategory; }
-			set { SetPropertyValue("41A466EF-3B98-488B-9A95-BE81D9B2CF78", value, false); }
+			get { return GetPropertyValue(CategoryConstants.IdParentCategory) as ICategory; }
+			set { SetPropertyValue(CategoryConstants.IdParentCategory, value, false); }
 		}
 
 		public virtual int UseCount
 		{
-			get { return (int) GetPropertyValue("F1ACC43E-121D-4C19-8880-78738ACD4667"); }
-			set { SetPropertyValue("F1ACC43E-121D-4C19-8880-78738ACD4667", value, false); }
+			get { return (int) GetPropertyValue(CategoryConstants.IdUseCount); }
+			set { SetPropertyValue(CategoryConstants.IdUseCount, value, false); }
 		}
 
 		public virtual bool IsSystemCategory
@@ -72,14 +73,14 @@ namespace FenteNor.Latte.Model
 
 		public virtual DateTime CreationDate
 		{
-			get { return (DateTime) GetPropertyValue("9557F463-DA4E-4F0D-A500-B2C8BAE7F198"); }
-			set { SetPropertyValue("9557F463-DA4E-4F0D-A500-B2C8BAE7F198", value, false); }
+			get { return (DateTime) GetPropertyValue(CategoryConstants.IdCreationDate); }
+			set { SetPropertyValue(CategoryConstants.IdCreationDate, value, false); }
 		}
 
 		public virtual DateTime ModificationDateUtc
 		{
-			get { return (DateTime)GetPropertyValue("2458F5A4-74CA-4767-A97B-001E8188AC37"); }
-			set { SetPropertyValue("2458F5A4-74CA-4767-A97B-001E8188AC37", value, false); }
+			get { return (DateTime)GetPropertyValue(CategoryConstants.IdModificationDateUtc); }
+			set { SetPropertyValue(CategoryConstants.IdModificationDateUtc, value, false); }
 		}
 
 		#region IModelItem methods
@@ -93,7 +94,7 @@ namespace FenteNor.Latte.Model
 
 			switch (property.Id)
 			{
-				case "A65B35C7-8196-4925-A912-DA7375BC4439":
+				case CategoryConstants.IdName:
 					// With no Names set, Name stays null instead of falling back to another
 					// source.
 					IModelLocalizableString names = Names;
@@ -107,7 +108,7 @@ namespace FenteNor.Latte.Model
 						result = names.GetString(langCode, true);
 					}
 					break;
-				case "2A15FEC2-2793-4BA5-912B-67FFC52F3B22":
+				case CategoryConstants.IdLongName:
 					// LongName prefixes each ancestor name; with separator "." and parents A then
 					// B, the result is "B.A.Name".
 					IModelItemTypeInternal itemType = ItemType as IModelItemTypeInternal;
@@ -133,10 +134,10 @@ namespace FenteNor.Latte.Model
 					}
 					result = sb.ToString();
 					break;
-				case "41A466EF-3B98-488B-9A95-BE81D9B2CF78":
+				case CategoryConstants.IdParentCategory:
 					// ParentCategory is resolved through the id property, so it always reflects
 					// the current ParentCategoryId; a type without that property has no parent.
-					ModelIdValueProperty idValueProp = GetProperty("7F68BB57-C0EC-4F5B-B5E3-F7D37E165295", null, true) as ModelIdValueProperty;
+					ModelIdValueProperty idValueProp = GetProperty(CategoryConstants.IdParentCategoryId, null, true) as ModelIdValueProperty;
 					result = (idValueProp == null) ? null : idValueProp.ReferencedItem as ICategory;
 					break;
 			}
@@ -153,7 +154,7 @@ namespace FenteNor.Latte.Model
 
 			switch (id)
 			{
-				case "A65B35C7-8196-4925-A912-DA7375BC4439":
+				case CategoryConstants.IdName:
 					ILatteModel latteModel = (ItemType as IModelItemTypeInternal).Model as ILatteModel;
 					ILatteLocalizationProvider localizationProvider = latteModel.LocalizationProvider;
 					IModelLocalizableString names = Names;
@@ -162,7 +163,7 @@ namespace FenteNor.Latte.Model
 					// the name is stored only for the current language.
 					names.SetString(localizationProvider.LanguageCode, value as string);
 					break;
-				case "41A466EF-3B98-488B-9A95-BE81D9B2CF78":
+				case CategoryConstants.IdParentCategory:
 					ICategory parentCategory = value as ICategory;
 					// Setting the parent stores only its id, and null clears the link.
 					ParentCategoryId = (parentCategory == null) ? null : parentCategory.Id;
@@ -203,7 +204,7 @@ namespace FenteNor.Latte.Model
 					{
 						// Names changes also change the derived Name, so listeners are told about
 						// Name as well.
-						case "BBDB2BFC-C435-4A8A-88D5-C4A6A31CCA6E":
+						case CategoryConstants.IdNames:
 							FirePropertyChanged("Name");
 							break;
 					}
@@ -220,7 +221,7 @@ namespace FenteNor.Latte.Model
 
 		protected virtual void UpdateModificationDateUtc(bool onlyIfUnmodified)
 		{
-			IModelPropertyInternal property = GetProperty("2458F5A4-74CA-4767-A97B-001E8188AC37", null, true) as IModelPropertyInternal;
+			IModelPropertyInternal property = GetProperty(CategoryConstants.IdModificationDateUtc, null, true) as IModelPropertyInternal;
 			// When onlyIfUnmodified is true, a value the caller already set wins over the
 			// automatic timestamp.
 			if (onlyIfUnmodified == false || property.Modified == false)
@@ -245,13 +246,13 @@ namespace FenteNor.Latte.Model
 
 		protected virtual void UpdateCreationDate(bool onlyIfUnmodified)
 		{
-			IModelPropertyInternal property = GetProperty("9557F463-DA4E-4F0D-A500-B2C8BAE7F198", null, true) as IModelPropertyInternal;
+			IModelPropertyInternal property = GetProperty(CategoryConstants.IdCreationDate, null, true) as IModelPropertyInternal;
 			if (onlyIfUnmodified == false || property.Modified == false)
 			{
 				// Unlike the modification date, CreationDate uses local time and is never rounded.
 				DateTime now = DateTime.Now;
 				CreationDate = new DateTime(now.Year, now.Month, now.Day, now.Hour, now.Minute, now.Second, now.Millisecond, DateTimeKind.Local);
-				(GetProperty("9557F463-DA4E-4F0D-A500-B2C8BAE7F198", null, true) as IModelPropertyInternal).MarkedForCommit = true;
+				(GetProperty(CategoryConstants.IdCreationDate, null, true) as IModelPropertyInternal).MarkedForCommit = true;
 			}
 		}
 

@@ -5,6 +5,7 @@ using System.Runtime.CompilerServices;
 
 using FenteNor.Cafe.Model;
 using FenteNor.Cafe.Platform;
+using FenteNor.Latte.Model.Constants;
 
 namespace FenteNor.Latte.Model
 {
@@ -27,66 +28,66 @@ namespace FenteNor.Latte.Model
         #region WorkType methods
         public IListMapModelItem<IWorkType> WorkTypes
         {
-            get { return (this.GetPropertyValue("6078775E-FF5D-4CD6-8FC1-DD28170ECCEB") as IListMapModelItem<IWorkType>); }
+            get { return (this.GetPropertyValue(CategoryDictionaryConstants.IdWorkTypes) as IListMapModelItem<IWorkType>); }
         }
         public IWorkType CreateWorkType()
         {
-            return (this.CreateItem("6078775E-FF5D-4CD6-8FC1-DD28170ECCEB") as IWorkType);
+            return (this.CreateItem(CategoryDictionaryConstants.IdWorkTypes) as IWorkType);
         }
         #endregion // WorkType methods
 
         #region Project methods
         public IListMapModelItem<IProject> Projects
         {
-            get { return (this.GetPropertyValue("DAB20D31-F56C-4277-81E5-3F72783F093F") as IListMapModelItem<IProject>); }
+            get { return (this.GetPropertyValue(CategoryDictionaryConstants.IdProjects) as IListMapModelItem<IProject>); }
         }
         public IProject CreateProject()
         {
-            return (this.CreateItem("DAB20D31-F56C-4277-81E5-3F72783F093F") as IProject);
+            return (this.CreateItem(CategoryDictionaryConstants.IdProjects) as IProject);
         }
         #endregion // Project methods
 
         #region CollaborationType methods
         public IListMapModelItem<ICollaborationType> CollaborationTypes
         {
-            get { return (this.GetPropertyValue("56321013-C168-49B0-9254-1F1DCC225CA3") as IListMapModelItem<ICollaborationType>); }
+            get { return (this.GetPropertyValue(CategoryDictionaryConstants.IdCollaborationTypes) as IListMapModelItem<ICollaborationType>); }
         }
         public ICollaborationType CreateCollaborationType()
         {
-            return (this.CreateItem("56321013-C168-49B0-9254-1F1DCC225CA3") as ICollaborationType);
+            return (this.CreateItem(CategoryDictionaryConstants.IdCollaborationTypes) as ICollaborationType);
         }
         #endregion // CollaborationType methods
 
         #region Person methods
         public IListMapModelItem<IPerson> Persons
         {
-            get { return (this.GetPropertyValue("63CA78DF-DF12-4726-8CDD-F2A430F3B18F") as IListMapModelItem<IPerson>); }
+            get { return (this.GetPropertyValue(CategoryDictionaryConstants.IdPersons) as IListMapModelItem<IPerson>); }
         }
         public IPerson CreatePerson()
         {
-            return (this.CreateItem("63CA78DF-DF12-4726-8CDD-F2A430F3B18F") as IPerson);
+            return (this.CreateItem(CategoryDictionaryConstants.IdPersons) as IPerson);
         }
         #endregion // Person methods
 
         #region LeaveType methods
         public IListMapModelItem<ILeaveType> LeaveTypes
         {
-            get { return (this.GetPropertyValue("D5BAA33D-E943-4279-9BEF-AC1F35D0AE05") as IListMapModelItem<ILeaveType>); }
+            get { return (this.GetPropertyValue(CategoryDictionaryConstants.IdLeaveTypes) as IListMapModelItem<ILeaveType>); }
         }
         public ILeaveType CreateLeaveType()
         {
-            return (this.CreateItem("D5BAA33D-E943-4279-9BEF-AC1F35D0AE05") as ILeaveType);
+            return (this.CreateItem(CategoryDictionaryConstants.IdLeaveTypes) as ILeaveType);
         }
         #endregion // LeaveType methods
 
         #region HourlyRate methods
         public IListMapModelItem<IHourlyRate> HourlyRates
         {
-            get { return (this.GetPropertyValue("09F257A3-715A-470E-901C-13E1132D13A2") as IListMapModelItem<IHourlyRate>); }
+            get { return (this.GetPropertyValue(CategoryDictionaryConstants.IdHourlyRates) as IListMapModelItem<IHourlyRate>); }
         }
         public IHourlyRate CreateHourlyRate()
         {
-            return (this.CreateItem("09F257A3-715A-470E-901C-13E1132D13A2") as IHourlyRate);
+            return (this.CreateItem(CategoryDictionaryConstants.IdHourlyRates) as IHourlyRate);
         }
         #endregion // HourlyRate methods
 
@@ -129,11 +130,11 @@ namespace FenteNor.Latte.Model
         #region Weekday methods
         public IListMapModelItem<IWeekdayDescriptor> WeekdayDescriptors
         {
-            get { return (this.GetPropertyValue("C4F498E3-D7EA-4EDF-A5DB-AF4FE1D309FE") as IListMapModelItem<IWeekdayDescriptor>); }
+            get { return (this.GetPropertyValue(CategoryDictionaryConstants.IdWeekdayDescriptors) as IListMapModelItem<IWeekdayDescriptor>); }
         }
         public IWeekdayDescriptor CreateWeekdayDescriptor()
         {
-            return (this.CreateItem("C4F498E3-D7EA-4EDF-A5DB-AF4FE1D309FE") as IWeekdayDescriptor);
+            return (this.CreateItem(CategoryDictionaryConstants.IdWeekdayDescriptors) as IWeekdayDescriptor);
         }
         /// <summary>
         /// Uses the enum's integer value directly as a list index. Returns null for a negative
@@ -183,16 +184,16 @@ namespace FenteNor.Latte.Model
         #region Model item property methods
         public IModelVersionNumber VersionNumber
         {
-            get { return (this.GetPropertyValue("0D7B5EEC-8416-49E1-A767-67C378A367CF") as IModelVersionNumber); }
-            set { this.SetPropertyValue("0D7B5EEC-8416-49E1-A767-67C378A367CF", value); }
+            get { return (this.GetPropertyValue(CategoryDictionaryConstants.IdVersionNumber) as IModelVersionNumber); }
+            set { this.SetPropertyValue(CategoryDictionaryConstants.IdVersionNumber, value); }
         }
 	    /// <summary>
 	    /// Stored integer behind ProductCode; this is the value that gets persisted.
 	    /// </summary>
 	    public Int32 ProductCodeNumber 
         { 
-            get { return (Int32)(this.GetPropertyValue("E02B654B-4476-4FAB-8910-A2752FD3D6AF")); }
-            set { this.SetPropertyValue("E02B654B-4476-4FAB-8910-A2752FD3D6AF", value); } 
+            get { return (Int32)(this.GetPropertyValue(CategoryDictionaryConstants.IdProductCodeNumber)); }
+            set { this.SetPropertyValue(CategoryDictionaryConstants.IdProductCodeNumber, value); } 
         }
         /// <summary>
         /// Derived value. Reading and writing go through GetDerivedPropertyValue and
@@ -200,13 +201,13 @@ namespace FenteNor.Latte.Model
         /// </summary>
         public TipProductCode ProductCode
         {
-            get { return (TipProductCode)(this.GetPropertyValue("76303BDF-FEF4-4BEC-B9DE-87BC62004FFE")); }
-            set { this.SetPropertyValue("76303BDF-FEF4-4BEC-B9DE-87BC62004FFE", value); }
+            get { return (TipProductCode)(this.GetPropertyValue(CategoryDictionaryConstants.IdProductCode)); }
+            set { this.SetPropertyValue(CategoryDictionaryConstants.IdProductCode, value); }
         }
 	    public IModelVersionNumber MinimumCompatibleVersionNumber
 	    {
-		    get { return (this.GetPropertyValue("9D59FCED-A4FA-4C7A-B0D4-7EE5167F2C7C") as IModelVersionNumber); }
-		    set { this.SetPropertyValue("9D59FCED-A4FA-4C7A-B0D4-7EE5167F2C7C", value); }
+		    get { return (this.GetPropertyValue(CategoryDictionaryConstants.IdMinimumCompatibleVersionNumber) as IModelVersionNumber); }
+		    set { this.SetPropertyValue(CategoryDictionaryConstants.IdMinimumCompatibleVersionNumber, value); }
 	    }
         /// <summary>
         /// Any derived property other than ProductCode yields null.
@@ -214,7 +215,7 @@ namespace FenteNor.Latte.Model
         public override object GetDerivedPropertyValue(IModelProperty property)
         {
             object propertyValue = null;
-            if (property.Id == "76303BDF-FEF4-4BEC-B9DE-87BC62004FFE")
+            if (property.Id == CategoryDictionaryConstants.IdProductCode)
             {
                 // Enum.ToObject accepts numbers with no named TipProductCode member, so an unknown
                 // stored code still loads without throwing.
@@ -224,7 +225,7 @@ namespace FenteNor.Latte.Model
         }
         public override void SetDerivedPropertyValue(IModelProperty property, object value)
         {
-            if (property.Id == "76303BDF-FEF4-4BEC-B9DE-87BC62004FFE")
+            if (property.Id == CategoryDictionaryConstants.IdProductCode)
             {
                 // Convert.ToInt32 accepts the enum or any convertible number. A value that is not
                 // convertible throws here.
@@ -244,7 +245,7 @@ namespace FenteNor.Latte.Model
             if (this.MarkedForCommit)
             {
                 // Update version number information.
-                IModelPropertyInternal prop = this.GetProperty("0D7B5EEC-8416-49E1-A767-67C378A367CF") as IModelPropertyInternal;
+                IModelPropertyInternal prop = this.GetProperty(CategoryDictionaryConstants.IdVersionNumber) as IModelPropertyInternal;
                 // A version number the caller already changed is kept. Otherwise the executing
                 // assembly's file version is written into the existing version object.
                 if (!prop.ModifiedRecursive)
@@ -261,7 +262,7 @@ namespace FenteNor.Latte.Model
                     }
                 }
 
-                IModelPropertyInternal prodPr = this.GetProperty("E02B654B-4476-4FAB-8910-A2752FD3D6AF") as IModelPropertyInternal;
+                IModelPropertyInternal prodPr = this.GetProperty(CategoryDictionaryConstants.IdProductCodeNumber) as IModelPropertyInternal;
                 // Fills the product code from the model only when the caller has not set it.
                 if (!prodPr.ModifiedRecursive)
                 {
@@ -270,7 +271,7 @@ namespace FenteNor.Latte.Model
                     prodPr.MarkedForCommit = true;
                 }
 
-                IModelPropertyInternal minPr = this.GetProperty("9D59FCED-A4FA-4C7A-B0D4-7EE5167F2C7C") as IModelPropertyInternal;
+                IModelPropertyInternal minPr = this.GetProperty(CategoryDictionaryConstants.IdMinimumCompatibleVersionNumber) as IModelPropertyInternal;
                 // The minimum compatible version is reset to "5.0" on every commit unless the
                 // caller changed it. Parse writes into the existing object rather than replacing
                 // it.

@@ -2,6 +2,7 @@ using System;
 
 using FenteNor.Cafe.Model;
 using FenteNor.Latte.Model;
+using FenteNor.Latte.Model.Constants;
 
 namespace FenteNor.Latte.Model
 {
@@ -18,14 +19,14 @@ namespace FenteNor.Latte.Model
 
 		public bool IsSoloEffort
 		{
-			get { return (bool) GetPropertyValue("8E28E77D-5794-4661-876B-F19F1F9E3F4F"); }
-			set { SetPropertyValue("8E28E77D-5794-4661-876B-F19F1F9E3F4F", value, false); }
+			get { return (bool) GetPropertyValue(CollaborationTypeConstants.IdIsSoloEffort); }
+			set { SetPropertyValue(CollaborationTypeConstants.IdIsSoloEffort, value, false); }
 		}
 
 		public bool IsInterrupting
 		{
-			get { return (bool)GetPropertyValue("D1C4DA4C-4730-4796-BDE7-5E60BA445802"); }
-			set { SetPropertyValue("D1C4DA4C-4730-4796-BDE7-5E60BA445802", value, false); }
+			get { return (bool)GetPropertyValue(CollaborationTypeConstants.IdIsInterrupting); }
+			set { SetPropertyValue(CollaborationTypeConstants.IdIsInterrupting, value, false); }
 		}
 
 		#region Overridden Category properties

@@ -2,6 +2,7 @@ using System;
 
 using FenteNor.Cafe.DataTypes;
 using FenteNor.Cafe.Model;
+using FenteNor.Latte.Model.Constants;
 
 namespace FenteNor.Latte.Model
 {
@@ -19,14 +20,14 @@ namespace FenteNor.Latte.Model
 			// =============================
 			// Added properties
 
-			AddPropertyType("8E28E77D-5794-4661-876B-F19F1F9E3F4F", "IsSoloEffort", DataType.Boolean, true, null, null, Accessibility.AllowFullAccess, false, true, null);
-			AddPropertyType("D1C4DA4C-4730-4796-BDE7-5E60BA445802", "IsInterrupting", DataType.Boolean, true, null, null, Accessibility.AllowFullAccess, false, true, null);
+			AddPropertyType(CollaborationTypeConstants.IdIsSoloEffort, "IsSoloEffort", DataType.Boolean, true, null, null, Accessibility.AllowFullAccess, false, true, null);
+			AddPropertyType(CollaborationTypeConstants.IdIsInterrupting, "IsInterrupting", DataType.Boolean, true, null, null, Accessibility.AllowFullAccess, false, true, null);
 
 			// =============================
 			// Removed properties
-			RemovePropertyType("727DAE72-7376-4F28-B248-58B88AA76F4B");
-			RemovePropertyType("7F68BB57-C0EC-4F5B-B5E3-F7D37E165295");
-			RemovePropertyType("F1ACC43E-121D-4C19-8880-78738ACD4667");
+			RemovePropertyType(CategoryConstants.IdComment);
+			RemovePropertyType(CategoryConstants.IdParentCategoryId);
+			RemovePropertyType(CategoryConstants.IdUseCount);
 		}
 	}
 }

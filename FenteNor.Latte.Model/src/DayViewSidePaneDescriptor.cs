@@ -2,6 +2,7 @@ using System;
 
 using FenteNor.Cafe.Model;
 using FenteNor.Cafe.Platform;
+using FenteNor.Latte.Model.Constants;
 
 namespace FenteNor.Latte.Model
 {
@@ -16,44 +17,44 @@ namespace FenteNor.Latte.Model
 
 		public IListMapModelItem<IDayViewSidePaneTabDescriptor> SidePaneTabDescriptors
 		{
-			get { return GetPropertyValue("A58E748E-3865-445F-86EC-9FB39999A7B5") as IListMapModelItem<IDayViewSidePaneTabDescriptor>; }
+			get { return GetPropertyValue(DayViewSidePaneDescriptorConstants.IdSidePaneTabDescriptors) as IListMapModelItem<IDayViewSidePaneTabDescriptor>; }
 		}
 
 		public IDayViewSidePaneTabDescriptor CreateSidePaneTabDescriptor()
 		{
-			return CreateItem("A58E748E-3865-445F-86EC-9FB39999A7B5") as IDayViewSidePaneTabDescriptor;
+			return CreateItem(DayViewSidePaneDescriptorConstants.IdSidePaneTabDescriptors) as IDayViewSidePaneTabDescriptor;
 		}
 
 		#endregion
 
 		public IModelVersionNumber VersionNumber
 		{
-			get { return GetPropertyValue("862A15EE-4776-4E70-850C-45F15F4EC95B") as IModelVersionNumber; }
-			set { SetPropertyValue("862A15EE-4776-4E70-850C-45F15F4EC95B", value, false); }
+			get { return GetPropertyValue(DayViewSidePaneDescriptorConstants.IdVersionNumber) as IModelVersionNumber; }
+			set { SetPropertyValue(DayViewSidePaneDescriptorConstants.IdVersionNumber, value, false); }
 		}
 
 		public int ProductCodeNumber
 		{
-			get { return (int) GetPropertyValue("62D633CD-4A87-400D-9D58-D991851E1DA5"); }
-			set { SetPropertyValue("62D633CD-4A87-400D-9D58-D991851E1DA5", value, false); }
+			get { return (int) GetPropertyValue(DayViewSidePaneDescriptorConstants.IdProductCodeNumber); }
+			set { SetPropertyValue(DayViewSidePaneDescriptorConstants.IdProductCodeNumber, value, false); }
 		}
 
 		public TipProductCode ProductCode
 		{
-			get { return (TipProductCode) GetPropertyValue("C2C75BAE-D7D0-4034-B5DB-2F605BE43E76"); }
-			set { SetPropertyValue("C2C75BAE-D7D0-4034-B5DB-2F605BE43E76", value, false); }
+			get { return (TipProductCode) GetPropertyValue(DayViewSidePaneDescriptorConstants.IdProductCode); }
+			set { SetPropertyValue(DayViewSidePaneDescriptorConstants.IdProductCode, value, false); }
 		}
 
 		public virtual DateTime ModificationDateUtc
 		{
-			get { return (DateTime)GetPropertyValue("5BDA4B89-D2C5-486C-A45C-B5996AA153A4"); }
+			get { return (DateTime)GetPropertyValue(DayViewSidePaneDescriptorConstants.IdModificationDateUtc); }
 		}
 
 		public override object GetDerivedPropertyValue(IModelProperty property)
 		{
 			object result = null;
 
-			if (property.Id == "C2C75BAE-D7D0-4034-B5DB-2F605BE43E76")
+			if (property.Id == DayViewSidePaneDescriptorConstants.IdProductCode)
 			{
 				result = Enum.ToObject(typeof(TipProductCode), ProductCodeNumber);
 			}
@@ -62,7 +63,7 @@ namespace FenteNor.Latte.Model
 
 		public override void SetDerivedPropertyValue(IModelProperty property, object value)
 		{
-			if (property.Id == "C2C75BAE-D7D0-4034-B5DB-2F605BE43E76")
+			if (property.Id == DayViewSidePaneDescriptorConstants.IdProductCode)
 			{
 				// Convert.ToInt32 accepts the boxed enum as well as other numeric boxes, where a
 				// direct (int) cast would fail.
@@ -77,26 +78,26 @@ namespace FenteNor.Latte.Model
 			if (MarkedForCommit)
 			{
 				// Version number update
-				IModelPropertyInternal versionNumberProperty = GetProperty("862A15EE-4776-4E70-850C-45F15F4EC95B", null, true) as IModelPropertyInternal;
+				IModelPropertyInternal versionNumberProperty = GetProperty(DayViewSidePaneDescriptorConstants.IdVersionNumber, null, true) as IModelPropertyInternal;
 				// Version and product code are stamped on every commit unless the caller changed
 				// them first.
 				if (versionNumberProperty.ModifiedRecursive == false)
 				{
 					IModelInternal model = (ItemType as IModelItemTypeInternal).Model as IModelInternal;
-					IPlatformProvider platformProv = model.PlatformProvider;
+					IPlatformProvider platformProvider = model.PlatformProvider;
 					// With no platform provider, the stored version number stays as it was.
-					if (platformProv != null)
+					if (platformProvider != null)
 					{
-						IModelVersionNumber ver = versionNumberProperty.Value as IModelVersionNumber;
+						IModelVersionNumber versionNumber = versionNumberProperty.Value as IModelVersionNumber;
 						// Fills the existing version object in place, then flags it so the new
 						// values are saved.
-						platformProv.ReadVersionNumberFromExecutingAssembly(AssemblyVersionKind.Version, ver);
+						platformProvider.ReadVersionNumberFromExecutingAssembly(AssemblyVersionKind.Version, versionNumber);
 						versionNumberProperty.MarkedForCommit = true;
 					}
 				}
 
 				// Product code number update
-				IModelPropertyInternal productCodeNumberProperty = GetProperty("62D633CD-4A87-400D-9D58-D991851E1DA5", null, true) as IModelPropertyInternal;
+				IModelPropertyInternal productCodeNumberProperty = GetProperty(DayViewSidePaneDescriptorConstants.IdProductCodeNumber, null, true) as IModelPropertyInternal;
 				if (productCodeNumberProperty.ModifiedRecursive == false)
 				{
 					ILatteModel model = (ItemType as IModelItemTypeInternal).Model as ILatteModel;

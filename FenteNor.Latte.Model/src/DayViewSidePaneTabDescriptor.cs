@@ -2,6 +2,7 @@ using System;
 
 using FenteNor.Cafe.Model;
 using FenteNor.Cafe.Model.Exceptions;
+using FenteNor.Latte.Model.Constants;
 
 namespace FenteNor.Latte.Model
 {
@@ -32,26 +33,26 @@ namespace FenteNor.Latte.Model
 
         public string Title
         {
-            get { return (System.String)GetPropertyValue("29C992D0-E9E4-4BF3-B3C2-51F222AE4DB6"); }
-            set { SetPropertyValue("29C992D0-E9E4-4BF3-B3C2-51F222AE4DB6", value, false); }
+            get { return (System.String)GetPropertyValue(DayViewSidePaneTabDescriptorConstants.IdTitle); }
+            set { SetPropertyValue(DayViewSidePaneTabDescriptorConstants.IdTitle, value, false); }
         }
 
         public IFavoriteActivityList FavoriteActivityList
         {
-            get { return GetPropertyValue("41A9C376-FC55-47F3-94E4-A0AB2099FAC4") as IFavoriteActivityList; }
+            get { return GetPropertyValue(DayViewSidePaneTabDescriptorConstants.IdFavoriteActivityList) as IFavoriteActivityList; }
             set
             {
                 // The calendar tab refuses a favorite activity list. All other kinds accept one.
                 if (Kind == DayViewSidePaneTabDescriptorKind.Calendar)
                     throw new ModelException(9, new object[0]);
 
-                SetPropertyValue("41A9C376-FC55-47F3-94E4-A0AB2099FAC4", value, false); 
+                SetPropertyValue(DayViewSidePaneTabDescriptorConstants.IdFavoriteActivityList, value, false); 
             }
         }
 
         public IFavoriteActivityList CreateFavoriteActivityList()
         {
-            return CreateItem("41A9C376-FC55-47F3-94E4-A0AB2099FAC4") as IFavoriteActivityList;
+            return CreateItem(DayViewSidePaneTabDescriptorConstants.IdFavoriteActivityList) as IFavoriteActivityList;
         }
 
         public DayViewSidePaneTabDescriptorKind Kind
@@ -107,8 +108,8 @@ namespace FenteNor.Latte.Model
 
         public string FileName
         {
-            get { return (System.String)GetPropertyValue("10BD396C-C123-47A4-B3B5-99B4F6BD3BF6"); }
-            set { SetPropertyValue("10BD396C-C123-47A4-B3B5-99B4F6BD3BF6", value, false); }
+            get { return (System.String)GetPropertyValue(DayViewSidePaneTabDescriptorConstants.IdFileName); }
+            set { SetPropertyValue(DayViewSidePaneTabDescriptorConstants.IdFileName, value, false); }
         }
 
         public bool IsVisible
@@ -119,8 +120,8 @@ namespace FenteNor.Latte.Model
 
         public bool IsExpanded
         {
-            get { return (System.Boolean)GetPropertyValue("EFB975A8-0941-455F-835A-7300168B25FF"); }
-            set { SetPropertyValue("EFB975A8-0941-455F-835A-7300168B25FF", value, false); }
+            get { return (System.Boolean)GetPropertyValue(DayViewSidePaneTabDescriptorConstants.IdIsExpanded); }
+            set { SetPropertyValue(DayViewSidePaneTabDescriptorConstants.IdIsExpanded, value, false); }
         }
 
         /// <summary>
@@ -129,61 +130,61 @@ namespace FenteNor.Latte.Model
         /// </summary>
         public int Flags
         {
-            get { return (System.Int32)GetPropertyValue("E39D94F7-5256-4F1F-B7D5-0D385EFCFF45"); }
-            set { SetPropertyValue("E39D94F7-5256-4F1F-B7D5-0D385EFCFF45", value, false); }
+            get { return (System.Int32)GetPropertyValue(DayViewSidePaneTabDescriptorConstants.IdFlags); }
+            set { SetPropertyValue(DayViewSidePaneTabDescriptorConstants.IdFlags, value, false); }
         }
 
         public bool EnableCurrentProject
         {
-            get { return (System.Boolean)GetPropertyValue("A2E47F3C-A017-41EC-B0A6-BDF2800AD0CF"); }
-            set { SetPropertyValue("A2E47F3C-A017-41EC-B0A6-BDF2800AD0CF", value, false); }
+            get { return (System.Boolean)GetPropertyValue(DayViewSidePaneTabDescriptorConstants.IdEnableCurrentProject); }
+            set { SetPropertyValue(DayViewSidePaneTabDescriptorConstants.IdEnableCurrentProject, value, false); }
         }
 
         public string CurrentProjectId
         {
-            get { return (System.String)GetPropertyValue("EDD5CF2C-DE1E-461E-A106-8304736089A7"); }
-            set { SetPropertyValue("EDD5CF2C-DE1E-461E-A106-8304736089A7", value, false); }
+            get { return (System.String)GetPropertyValue(DayViewSidePaneTabDescriptorConstants.IdCurrentProjectId); }
+            set { SetPropertyValue(DayViewSidePaneTabDescriptorConstants.IdCurrentProjectId, value, false); }
         }
 
         public IProject CurrentProject
         {
-            get { return GetPropertyValue("7BDB1806-8174-4881-9409-4760BF851E05") as IProject; }
-            set { SetPropertyValue("7BDB1806-8174-4881-9409-4760BF851E05", value, false); }
+            get { return GetPropertyValue(DayViewSidePaneTabDescriptorConstants.IdCurrentProject) as IProject; }
+            set { SetPropertyValue(DayViewSidePaneTabDescriptorConstants.IdCurrentProject, value, false); }
         }
 
         public string CurrentProjectDisplayText
         {
             // Read-only. The value is always computed and is never stored.
-            get { return (System.String)GetPropertyValue("B6D7D9D8-93A9-462F-BC2B-7A5E250AD3CA"); }
+            get { return (System.String)GetPropertyValue(DayViewSidePaneTabDescriptorConstants.IdCurrentProjectDisplayText); }
         }
 
         public bool AddCurrentProjectToTitle
         {
-            get { return (System.Boolean)GetPropertyValue("00961614-35A0-443B-A91B-281FE2C8253D"); }
-            set { SetPropertyValue("00961614-35A0-443B-A91B-281FE2C8253D", value, false); }
+            get { return (System.Boolean)GetPropertyValue(DayViewSidePaneTabDescriptorConstants.IdAddCurrentProjectToTitle); }
+            set { SetPropertyValue(DayViewSidePaneTabDescriptorConstants.IdAddCurrentProjectToTitle, value, false); }
         }
         public SidePaneTabDescriptorIconMode IconMode
         {
-            get { return (SidePaneTabDescriptorIconMode)GetPropertyValue("7271C798-2B15-4150-A407-3812D4AD8913"); }
-            set { SetPropertyValue("7271C798-2B15-4150-A407-3812D4AD8913", value, false); }
+            get { return (SidePaneTabDescriptorIconMode)GetPropertyValue(DayViewSidePaneTabDescriptorConstants.IdIconMode); }
+            set { SetPropertyValue(DayViewSidePaneTabDescriptorConstants.IdIconMode, value, false); }
         }
 
         public bool ShowInTrayMenu
         {
-            get { return (System.Boolean)GetPropertyValue("833B2DD6-8392-4287-9A2F-DE059672130A"); }
-            set { SetPropertyValue("833B2DD6-8392-4287-9A2F-DE059672130A", value, false); }
+            get { return (System.Boolean)GetPropertyValue(DayViewSidePaneTabDescriptorConstants.IdShowInTrayMenu); }
+            set { SetPropertyValue(DayViewSidePaneTabDescriptorConstants.IdShowInTrayMenu, value, false); }
         }
 
         public bool ShowAsTraySubMenu
         {
-            get { return (System.Boolean)GetPropertyValue("EE117015-4C9D-4117-85BB-68846FF5CA88"); }
-            set { SetPropertyValue("EE117015-4C9D-4117-85BB-68846FF5CA88", value, false); }
+            get { return (System.Boolean)GetPropertyValue(DayViewSidePaneTabDescriptorConstants.IdShowAsTraySubMenu); }
+            set { SetPropertyValue(DayViewSidePaneTabDescriptorConstants.IdShowAsTraySubMenu, value, false); }
         }
 
         public int MaxCount
         {
-            get { return (System.Int32)GetPropertyValue("0E83C2EA-55C8-4BB1-AEB0-285E07C730F0"); }
-            set { SetPropertyValue("0E83C2EA-55C8-4BB1-AEB0-285E07C730F0", value, false); }
+            get { return (System.Int32)GetPropertyValue(DayViewSidePaneTabDescriptorConstants.IdMaxCount); }
+            set { SetPropertyValue(DayViewSidePaneTabDescriptorConstants.IdMaxCount, value, false); }
         }
 
         public override void NotifyPropertyChanged(IModelPropertyInternal property)
@@ -195,7 +196,7 @@ namespace FenteNor.Latte.Model
                 // CurrentProjectDisplayText is derived from CurrentProjectId and has no stored
                 // value. A change to the id is therefore turned into a change notification for the
                 // display text here.
-                if (property.PropertyType.Id == "EDD5CF2C-DE1E-461E-A106-8304736089A7")
+                if (property.PropertyType.Id == DayViewSidePaneTabDescriptorConstants.IdCurrentProjectId)
                     FirePropertyChanged("CurrentProjectDisplayText");
             }
         }
@@ -218,10 +219,10 @@ namespace FenteNor.Latte.Model
 
             switch (property.Id)
             {
-                case "A2E47F3C-A017-41EC-B0A6-BDF2800AD0CF":
+                case DayViewSidePaneTabDescriptorConstants.IdEnableCurrentProject:
                     value = ((Flags & FlagsEnableCurrentProject) != 0);
                     break;
-                case "7271C798-2B15-4150-A407-3812D4AD8913":
+                case DayViewSidePaneTabDescriptorConstants.IdIconMode:
                     value = SidePaneTabDescriptorIconMode.Unspecified;
 
                     // Only a single icon bit maps to a mode. Zero or a mix such as 6 (small | no
@@ -240,27 +241,27 @@ namespace FenteNor.Latte.Model
                     }
 
                     break;
-                case "833B2DD6-8392-4287-9A2F-DE059672130A":
+                case DayViewSidePaneTabDescriptorConstants.IdShowInTrayMenu:
                     value = ((Flags & FlagsShowInTrayMenu) != 0);
                     break;
-                case "EE117015-4C9D-4117-85BB-68846FF5CA88":
+                case DayViewSidePaneTabDescriptorConstants.IdShowAsTraySubMenu:
                     value = ((Flags & FlagsShowAsTraySubMenu) != 0);
                     break;
-                case "00961614-35A0-443B-A91B-281FE2C8253D":
+                case DayViewSidePaneTabDescriptorConstants.IdAddCurrentProjectToTitle:
                     value = ((Flags & FlagsAddCurrentProjectToTitle) != 0);
                     break;
-                case "7BDB1806-8174-4881-9409-4760BF851E05":
+                case DayViewSidePaneTabDescriptorConstants.IdCurrentProject:
                     // CurrentProject is not stored separately. It is the item that the
                     // CurrentProjectId property references.
-                    ModelIdValueProperty prop = GetProperty("EDD5CF2C-DE1E-461E-A106-8304736089A7", null, true) as ModelIdValueProperty;
+                    ModelIdValueProperty prop = GetProperty(DayViewSidePaneTabDescriptorConstants.IdCurrentProjectId, null, true) as ModelIdValueProperty;
                     value = prop.ReferencedItem as IProject;
                     break;
-                case "B6D7D9D8-93A9-462F-BC2B-7A5E250AD3CA":
-                    string pid = CurrentProjectId;
+                case DayViewSidePaneTabDescriptorConstants.IdCurrentProjectDisplayText:
+                    string projectId = CurrentProjectId;
 
                     // A null or empty id shows the localized default text. Otherwise the project's
                     // name is shown, or the raw id when it doesn't resolve to a project.
-                    if (String.IsNullOrEmpty(pid))
+                    if (String.IsNullOrEmpty(projectId))
                     {
                         IModelItemTypeInternal modelItemTypeInternal = ItemType as IModelItemTypeInternal;
                         ILatteModel latteModel = modelItemTypeInternal.Model as ILatteModel;
@@ -271,7 +272,7 @@ namespace FenteNor.Latte.Model
                     {
                         ICategory project = CurrentProject;
                             
-                        value = ((project != null) ? project.Name : pid);
+                        value = ((project != null) ? project.Name : projectId);
                     }
 
                     break;
@@ -288,14 +289,14 @@ namespace FenteNor.Latte.Model
         {
             switch (property.Id)
             {
-                case "A2E47F3C-A017-41EC-B0A6-BDF2800AD0CF":
+                case DayViewSidePaneTabDescriptorConstants.IdEnableCurrentProject:
                     // Clears just this bit and then sets it from the value, leaving every other
                     // flag as it was. For example, Flags 64 set true gives 65, and set false gives
                     // 64.
                     Flags = (Flags & (~FlagsEnableCurrentProject)) |
                             ((bool)value ? FlagsEnableCurrentProject : 0);
                     break;
-                case "7271C798-2B15-4150-A407-3812D4AD8913":
+                case DayViewSidePaneTabDescriptorConstants.IdIconMode:
                     int n = 0;
 
                     switch ((SidePaneTabDescriptorIconMode)value)
@@ -316,19 +317,19 @@ namespace FenteNor.Latte.Model
                     // them all, so the mode reads back as Unknown.
                     Flags = (Flags & (~FlagsMaskIconMode)) | n;
                     break;
-                case "833B2DD6-8392-4287-9A2F-DE059672130A":
+                case DayViewSidePaneTabDescriptorConstants.IdShowInTrayMenu:
                     Flags = (Flags & (~FlagsShowInTrayMenu)) |
                             ((bool)value ? FlagsShowInTrayMenu : 0);
                     break;
-                case "EE117015-4C9D-4117-85BB-68846FF5CA88":
+                case DayViewSidePaneTabDescriptorConstants.IdShowAsTraySubMenu:
                     Flags = (Flags & (~FlagsShowAsTraySubMenu)) |
                             ((bool)value ? FlagsShowAsTraySubMenu : 0);
                     break;
-                case "00961614-35A0-443B-A91B-281FE2C8253D":
+                case DayViewSidePaneTabDescriptorConstants.IdAddCurrentProjectToTitle:
                     Flags = (Flags & (~FlagsAddCurrentProjectToTitle)) |
                             ((bool)value ? FlagsAddCurrentProjectToTitle : 0);
                     break;
-                case "7BDB1806-8174-4881-9409-4760BF851E05":
+                case DayViewSidePaneTabDescriptorConstants.IdCurrentProject:
                     IProject project = (value as IProject);
                     // Assigning null clears the id, and the display text then falls back to the
                     // default text.

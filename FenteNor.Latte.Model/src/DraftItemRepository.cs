@@ -1,6 +1,7 @@
 using System;
 
 using FenteNor.Cafe.Model;
+using FenteNor.Latte.Model.Constants;
 
 namespace FenteNor.Latte.Model
 {
@@ -21,7 +22,7 @@ namespace FenteNor.Latte.Model
                 // Each key must match the id registered for the same property in
                 // DraftItemRepositoryType; a mismatch makes the "as" cast yield null rather than
                 // throw.
-                return GetPropertyValue( "C8DE89D7-2546-4F9D-8FE7-F1331F9E80FE" ) as IListMapModelItem<IActivity>;
+                return GetPropertyValue( DraftItemRepositoryConstants.IdActivities ) as IListMapModelItem<IActivity>;
             }
         }
 
@@ -29,7 +30,7 @@ namespace FenteNor.Latte.Model
         {
             get
             {
-                return GetPropertyValue( "8CDCDB4E-8FD5-4A5E-9579-86DED3F93A5D" ) as IListMapModelItem<IFavoriteActivity>;
+                return GetPropertyValue( DraftItemRepositoryConstants.IdFavoriteActivities ) as IListMapModelItem<IFavoriteActivity>;
             }
         }
 
@@ -37,7 +38,7 @@ namespace FenteNor.Latte.Model
         {
             get
             {
-                return GetPropertyValue( "2B45F8FB-C708-4C9C-9F5F-F114D25FD5CA" ) as IListMapModelItem<IWorkType>;
+                return GetPropertyValue( DraftItemRepositoryConstants.IdWorkTypes ) as IListMapModelItem<IWorkType>;
             }
         }
 
@@ -45,7 +46,7 @@ namespace FenteNor.Latte.Model
         {
             get
             {
-                return GetPropertyValue( "ECFEA5DB-CB29-4822-BFC6-01AF5550CC9A" ) as IListMapModelItem<IProject>;
+                return GetPropertyValue( DraftItemRepositoryConstants.IdProjects ) as IListMapModelItem<IProject>;
             }
         }
 
@@ -53,7 +54,7 @@ namespace FenteNor.Latte.Model
         {
             get
             {
-                return GetPropertyValue( "995FE45D-672F-4F8C-983E-4CD4FAEB85BB" ) as IListMapModelItem<IPerson>;
+                return GetPropertyValue( DraftItemRepositoryConstants.IdPersons ) as IListMapModelItem<IPerson>;
             }
         }
 
@@ -61,7 +62,7 @@ namespace FenteNor.Latte.Model
         {
             get
             {
-                return GetPropertyValue( "ADF89D4F-1584-4B6D-9637-ED56F661ED76" ) as IListMapModelItem<IHourlyRate>;
+                return GetPropertyValue( DraftItemRepositoryConstants.IdHourlyRates ) as IListMapModelItem<IHourlyRate>;
             }
         }
 
@@ -69,7 +70,7 @@ namespace FenteNor.Latte.Model
         {
             get
             {
-                return GetPropertyValue( "6898466E-1B1A-4F8E-B7AC-D5050E6CD481" ) as IListMapModelItem<IHourlyRateException>;
+                return GetPropertyValue( DraftItemRepositoryConstants.IdHourlyRateExceptions ) as IListMapModelItem<IHourlyRateException>;
             }
         }
 
@@ -117,11 +118,11 @@ namespace FenteNor.Latte.Model
         {
             get
             {
-                return GetPropertyValue( "21623483-2FB3-42EE-9543-EA1BA343DA8B" ) as IModelVersionNumber;
+                return GetPropertyValue( DraftItemRepositoryConstants.IdVersionNumber ) as IModelVersionNumber;
             }
             set
             {
-                SetPropertyValue( "21623483-2FB3-42EE-9543-EA1BA343DA8B", value, false );
+                SetPropertyValue( DraftItemRepositoryConstants.IdVersionNumber, value, false );
             }
         }
 
@@ -130,11 +131,11 @@ namespace FenteNor.Latte.Model
             get
             {
                 // A direct cast, so this throws if the stored value is null or not an Int32.
-                return (int)GetPropertyValue( "20A5C120-1E53-4D28-BA8B-690CF13F15A0" );
+                return (int)GetPropertyValue( DraftItemRepositoryConstants.IdProductCodeNumber );
             }
             set
             {
-                SetPropertyValue( "20A5C120-1E53-4D28-BA8B-690CF13F15A0", value, false );
+                SetPropertyValue( DraftItemRepositoryConstants.IdProductCodeNumber, value, false );
             }
         }
 
@@ -146,11 +147,11 @@ namespace FenteNor.Latte.Model
         {
             get
             {
-                return (TipProductCode)GetPropertyValue( "0FF84D36-5F82-40FB-9A0A-705AC4CF8F58" );
+                return (TipProductCode)GetPropertyValue( DraftItemRepositoryConstants.IdProductCode );
             }
             set
             {
-                SetPropertyValue( "0FF84D36-5F82-40FB-9A0A-705AC4CF8F58", value, false );
+                SetPropertyValue( DraftItemRepositoryConstants.IdProductCode, value, false );
             }
         }
 
@@ -162,7 +163,7 @@ namespace FenteNor.Latte.Model
         {
             object result = null;
 
-            if ( property.Id == "0FF84D36-5F82-40FB-9A0A-705AC4CF8F58" )
+            if ( property.Id == DraftItemRepositoryConstants.IdProductCode )
             {
                 result = Enum.ToObject( typeof( TipProductCode ), ProductCodeNumber );
             }
@@ -172,7 +173,7 @@ namespace FenteNor.Latte.Model
 
         public override void SetDerivedPropertyValue( IModelProperty property, object value )
         {
-            if ( property.Id == "0FF84D36-5F82-40FB-9A0A-705AC4CF8F58" )
+            if ( property.Id == DraftItemRepositoryConstants.IdProductCode )
             {
                 ProductCodeNumber = Convert.ToInt32( value );
             }

@@ -1,6 +1,7 @@
 using FenteNor.Cafe.Model;
 using FenteNor.Cafe.Model.Serialize;
 using FenteNor.Cafe.Platform;
+using FenteNor.Latte.Model.Constants;
 
 namespace FenteNor.Latte.Model
 {
@@ -20,12 +21,12 @@ namespace FenteNor.Latte.Model
             get
             {
                 // Direct casts throw if no Int32 or Boolean value is stored for the property.
-                return (int)GetPropertyValue( "6FF821D2-C3F8-4CFC-A5B1-B42BC6040AB7" );
+                return (int)GetPropertyValue( FavoriteActivityConstants.IdKeyboardShortcut );
             }
 
             set
             {
-                SetPropertyValue( "6FF821D2-C3F8-4CFC-A5B1-B42BC6040AB7", value, false );
+                SetPropertyValue( FavoriteActivityConstants.IdKeyboardShortcut, value, false );
             }
         }
 
@@ -33,12 +34,12 @@ namespace FenteNor.Latte.Model
         {
             get
             {
-                return (bool)GetPropertyValue( "2DF5B2B3-A976-4571-8795-0F09F4C27077" );
+                return (bool)GetPropertyValue( FavoriteActivityConstants.IdIgnoreCurrentProject );
             }
 
             set
             {
-                SetPropertyValue( "2DF5B2B3-A976-4571-8795-0F09F4C27077", value, false );
+                SetPropertyValue( FavoriteActivityConstants.IdIgnoreCurrentProject, value, false );
             }
         }
 

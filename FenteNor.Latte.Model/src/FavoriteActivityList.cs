@@ -4,6 +4,7 @@ using FenteNor.Cafe.Model;
 using FenteNor.Cafe.Model.Serialize;
 using FenteNor.Cafe.Model.Validation;
 using FenteNor.Cafe.Platform;
+using FenteNor.Latte.Model.Constants;
 
 namespace FenteNor.Latte.Model
 {
@@ -22,13 +23,13 @@ namespace FenteNor.Latte.Model
         {
             get
             {
-                return GetPropertyValue( "9102D519-C24F-4D41-9CE6-2AB6FA67AE96" ) as IListMapModelItem<IFavoriteActivity>;
+                return GetPropertyValue( FavoriteActivityListConstants.IdFavoriteActivities ) as IListMapModelItem<IFavoriteActivity>;
             }
         }
 
         public IFavoriteActivity CreateFavoriteActivity()
         {
-            return CreateItem( "9102D519-C24F-4D41-9CE6-2AB6FA67AE96" ) as IFavoriteActivity;
+            return CreateItem( FavoriteActivityListConstants.IdFavoriteActivities ) as IFavoriteActivity;
         }
 
         /// <summary>
@@ -37,7 +38,7 @@ namespace FenteNor.Latte.Model
         /// </summary>
         public IFavoriteActivity CreateSeparator()
         {
-            IFavoriteActivity separator = CreateItem( "9102D519-C24F-4D41-9CE6-2AB6FA67AE96" ) as IFavoriteActivity;
+            IFavoriteActivity separator = CreateItem( FavoriteActivityListConstants.IdFavoriteActivities ) as IFavoriteActivity;
             separator.Title = "{13DD8E0C-016C-4d60-80B2-67CBA1E322C4}";
             return separator;
         }
@@ -46,11 +47,11 @@ namespace FenteNor.Latte.Model
         {
             get
             {
-                return GetPropertyValue( "E81008B4-AD8B-4F1B-A613-E44F451589EB" ) as IModelVersionNumber;
+                return GetPropertyValue( FavoriteActivityListConstants.IdVersionNumber ) as IModelVersionNumber;
             }
             set
             {
-                SetPropertyValue( "E81008B4-AD8B-4F1B-A613-E44F451589EB", value, false );
+                SetPropertyValue( FavoriteActivityListConstants.IdVersionNumber, value, false );
             }
         }
 
@@ -58,11 +59,11 @@ namespace FenteNor.Latte.Model
         {
             get
             {
-                return (TipProductCode)GetPropertyValue( "C409768A-DA4D-4E1C-A1E6-A08BAC77AF85" );
+                return (TipProductCode)GetPropertyValue( FavoriteActivityListConstants.IdProductCode );
             }
             set
             {
-                SetPropertyValue( "C409768A-DA4D-4E1C-A1E6-A08BAC77AF85", value, false );
+                SetPropertyValue( FavoriteActivityListConstants.IdProductCode, value, false );
             }
         }
 
@@ -70,11 +71,11 @@ namespace FenteNor.Latte.Model
         {
             get
             {
-                return (int)GetPropertyValue( "2CBD567F-2EF2-4022-A2AE-DB9E538D23ED" );
+                return (int)GetPropertyValue( FavoriteActivityListConstants.IdProductCodeNumber );
             }
             set
             {
-                SetPropertyValue( "2CBD567F-2EF2-4022-A2AE-DB9E538D23ED", value, false );
+                SetPropertyValue( FavoriteActivityListConstants.IdProductCodeNumber, value, false );
             }
         }
 
@@ -82,7 +83,7 @@ namespace FenteNor.Latte.Model
         {
             get
             {
-                return (DateTime)GetPropertyValue( "E3C9901D-8534-4E9B-B512-688D4A58EAD2" );
+                return (DateTime)GetPropertyValue( FavoriteActivityListConstants.IdModificationDateUtc );
             }
         }
 
@@ -93,7 +94,7 @@ namespace FenteNor.Latte.Model
         {
             object result = null;
 
-            if ( property.Id == "C409768A-DA4D-4E1C-A1E6-A08BAC77AF85" )
+            if ( property.Id == FavoriteActivityListConstants.IdProductCode )
             {
                 // Enum.ToObject accepts numbers that match no named member, so unknown codes come
                 // back as raw enum values.
@@ -105,7 +106,7 @@ namespace FenteNor.Latte.Model
 
         public override void SetDerivedPropertyValue( IModelProperty property, object value )
         {
-            if ( property.Id == "C409768A-DA4D-4E1C-A1E6-A08BAC77AF85" )
+            if ( property.Id == FavoriteActivityListConstants.IdProductCode )
             {
                 ProductCodeNumber = Convert.ToInt32( value );
             }
@@ -119,7 +120,7 @@ namespace FenteNor.Latte.Model
         {
             base.PreprocessCommit();
 
-            IModelPropertyInternal favoriteActivitiesProperty = GetProperty( "9102D519-C24F-4D41-9CE6-2AB6FA67AE96", null, true ) as IModelPropertyInternal;
+            IModelPropertyInternal favoriteActivitiesProperty = GetProperty( FavoriteActivityListConstants.IdFavoriteActivities, null, true ) as IModelPropertyInternal;
             // Skipped when the list was never loaded, so untouched favourites keep their stored
             // times.
             if ( favoriteActivitiesProperty.Loaded )
@@ -146,7 +147,7 @@ namespace FenteNor.Latte.Model
 
             if ( MarkedForCommit )
             {
-                IModelPropertyInternal versionNumberProperty = GetProperty( "E81008B4-AD8B-4F1B-A613-E44F451589EB", null, true ) as IModelPropertyInternal;
+                IModelPropertyInternal versionNumberProperty = GetProperty( FavoriteActivityListConstants.IdVersionNumber, null, true ) as IModelPropertyInternal;
                 // Leaves a version the caller set explicitly unchanged; otherwise stamps the
                 // executing assembly's product version.
                 if ( !versionNumberProperty.ModifiedRecursive )
@@ -163,7 +164,7 @@ namespace FenteNor.Latte.Model
                     }
                 }
 
-                IModelPropertyInternal productCodeNumberProperty = GetProperty( "2CBD567F-2EF2-4022-A2AE-DB9E538D23ED", null, true ) as IModelPropertyInternal;
+                IModelPropertyInternal productCodeNumberProperty = GetProperty( FavoriteActivityListConstants.IdProductCodeNumber, null, true ) as IModelPropertyInternal;
                 // Same rule for the product code: it is taken from the model only when not set
                 // explicitly.
                 if ( !productCodeNumberProperty.ModifiedRecursive )
@@ -182,7 +183,7 @@ namespace FenteNor.Latte.Model
         public override void HandleListMapModelItemSort( IListMapModelItemInternal listMapModelItem )
         {
             IModelProperty property = listMapModelItem.ParentObject as IModelProperty;
-            if( property.PropertyType.Id == "9102D519-C24F-4D41-9CE6-2AB6FA67AE96" )
+            if( property.PropertyType.Id == FavoriteActivityListConstants.IdFavoriteActivities )
             {
                 IListMapModelItem<IFavoriteActivity> listMapModelItemTyped =
                     listMapModelItem as ListMapModelItem<IFavoriteActivity>;

@@ -3,6 +3,8 @@ using System;
 using FenteNor.Cafe.DataTypes;
 using FenteNor.Cafe.Model;
 using FenteNor.Cafe.Model.Validation;
+using FenteNor.Cafe.Model.Constants;
+using FenteNor.Latte.Model.Constants;
 
 namespace FenteNor.Latte.Model
 {
@@ -13,25 +15,25 @@ namespace FenteNor.Latte.Model
         {
             // Persistence-mode property is read from the latest commit only, with this list's
             // default mode id.
-            IModelPropertyType persistenceModePropertyType = GetPropertyType( "C9E7033A-C611-4213-B6E0-3E1B7329C92B" );
+            IModelPropertyType persistenceModePropertyType = GetPropertyType( CafeModelConstants.IdId );
             persistenceModePropertyType.PersistenceMode = PersistenceMode.Persistent;
-            persistenceModePropertyType.DefaultValue = "41A9C376-FC55-47F3-94E4-A0AB2099FAC4";
+            persistenceModePropertyType.DefaultValue = DayViewSidePaneTabDescriptorConstants.IdFavoriteActivityList;
 
-            AddVersionNumberPropertyType( "E81008B4-AD8B-4F1B-A613-E44F451589EB", "VersionNumber", true );
+            AddVersionNumberPropertyType( FavoriteActivityListConstants.IdVersionNumber, "VersionNumber", true );
 
-            AddPropertyType( "2CBD567F-2EF2-4022-A2AE-DB9E538D23ED", "ProductCodeNumber",
+            AddPropertyType( FavoriteActivityListConstants.IdProductCodeNumber, "ProductCodeNumber",
                 DataType.Integer, true, null, null, Accessibility.AllowFullAccess, true, true, null );
 
-            AddPropertyType( "E3C9901D-8534-4E9B-B512-688D4A58EAD2", "ModificationDateUtc",
+            AddPropertyType( FavoriteActivityListConstants.IdModificationDateUtc, "ModificationDateUtc",
                 DataType.DateTimeUtc, true, null, null, Accessibility.AllowFullAccess, true, false, null );
 
             // The list is persisted at commit. The "true" differs from the draft repository's
             // lists, and the list id must match the key used throughout FavoriteActivityList.
-            AddListMapModelItemPropertyType( "9102D519-C24F-4D41-9CE6-2AB6FA67AE96", "FavoriteActivities",
+            AddListMapModelItemPropertyType( FavoriteActivityListConstants.IdFavoriteActivities, "FavoriteActivities",
                 new FavoriteActivityType(), PersistenceMode.Owned, PersistenceMode.Owned, true, null );
 
             // ProductCode is derived from ProductCodeNumber by FavoriteActivityList.
-            AddDerivedValuePropertyType( "C409768A-DA4D-4E1C-A1E6-A08BAC77AF85", "ProductCode",
+            AddDerivedValuePropertyType( FavoriteActivityListConstants.IdProductCode, "ProductCode",
                 DataType.Enum, null );
         }
     }

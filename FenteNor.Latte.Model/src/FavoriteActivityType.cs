@@ -3,6 +3,7 @@ using System;
 using FenteNor.Cafe.DataTypes;
 using FenteNor.Cafe.Model;
 using FenteNor.Cafe.Model.Validation;
+using FenteNor.Latte.Model.Constants;
 
 namespace FenteNor.Latte.Model
 {
@@ -22,10 +23,10 @@ namespace FenteNor.Latte.Model
         /// </summary>
         private void Init()
         {
-            AddPropertyType( "6FF821D2-C3F8-4CFC-A5B1-B42BC6040AB7", "KeyboardShortcut",
+            AddPropertyType( FavoriteActivityConstants.IdKeyboardShortcut, "KeyboardShortcut",
                 DataType.Integer, true, null, null, Accessibility.AllowFullAccess, false, true, null );
 
-            AddPropertyType( "2DF5B2B3-A976-4571-8795-0F09F4C27077", "IgnoreCurrentProject",
+            AddPropertyType( FavoriteActivityConstants.IdIgnoreCurrentProject, "IgnoreCurrentProject",
                 DataType.Boolean, true, null, null, Accessibility.AllowFullAccess, false, true, null );
         }
     }

@@ -3,6 +3,7 @@ using System;
 using FenteNor.Cafe.DataTypes;
 using FenteNor.Cafe.Model;
 using FenteNor.Cafe.Model.Validation;
+using FenteNor.Latte.Model.Constants;
 
 namespace FenteNor.Latte.Model
 {
@@ -21,12 +22,12 @@ namespace FenteNor.Latte.Model
         {
             get
             {
-                return (decimal)GetPropertyValue( "95705D5F-BD49-4CB2-B2A6-A805E7ED02CB" );
+                return (decimal)GetPropertyValue( HourlyRateConstants.IdRate );
             }
 
             set
             {
-                SetPropertyValue( "95705D5F-BD49-4CB2-B2A6-A805E7ED02CB", value, false );
+                SetPropertyValue( HourlyRateConstants.IdRate, value, false );
             }
         }
 
@@ -57,12 +58,12 @@ namespace FenteNor.Latte.Model
         {
             get
             {
-                return (string)GetPropertyValue( "07B70DD2-67C1-42F6-98D7-BC0A426076BD" );
+                return (string)GetPropertyValue( HourlyRateConstants.IdCurrencySymbol );
             }
 
             set
             {
-                SetPropertyValue( "07B70DD2-67C1-42F6-98D7-BC0A426076BD", value, false );
+                SetPropertyValue( HourlyRateConstants.IdCurrencySymbol, value, false );
             }
         }
 
@@ -70,13 +71,13 @@ namespace FenteNor.Latte.Model
         {
             get
             {
-                return GetPropertyValue( "4771ED1F-E53A-4ED6-9BB8-3C67E7AC8044" ) as IListMapModelItem<IHourlyRateException>;
+                return GetPropertyValue( HourlyRateConstants.IdHourlyRateExceptions ) as IListMapModelItem<IHourlyRateException>;
             }
         }
 
         public IHourlyRateException CreateHourlyRateException()
         {
-            return CreateItem( "4771ED1F-E53A-4ED6-9BB8-3C67E7AC8044" ) as IHourlyRateException;
+            return CreateItem( HourlyRateConstants.IdHourlyRateExceptions ) as IHourlyRateException;
         }
 
         public override LatteItemKind ItemKind

@@ -4,6 +4,7 @@ using System.Linq;
 using FenteNor.Cafe;
 using FenteNor.Cafe.DataTypes;
 using FenteNor.Cafe.Model;
+using FenteNor.Latte.Model.Constants;
 
 namespace FenteNor.Latte.Model
 {
@@ -34,7 +35,7 @@ namespace FenteNor.Latte.Model
     {
       get
       {
-        return (string)GetPropertyValue("916796A7-B51F-4FE4-952C-C1B8FDC1441A");
+        return (string)GetPropertyValue(HourlyRateExceptionConstants.IdConditionsDisplayText);
       }
     }
 
@@ -42,11 +43,11 @@ namespace FenteNor.Latte.Model
     {
       get
       {
-        return (decimal)GetPropertyValue("C775EEE2-FB84-42A8-8E93-82E7A8DCA147");
+        return (decimal)GetPropertyValue(HourlyRateExceptionConstants.IdRate);
       }
       set
       {
-        SetPropertyValue("C775EEE2-FB84-42A8-8E93-82E7A8DCA147", value, false);
+        SetPropertyValue(HourlyRateExceptionConstants.IdRate, value, false);
       }
     }
 
@@ -54,7 +55,7 @@ namespace FenteNor.Latte.Model
     {
       get
       {
-        return (string)GetPropertyValue("435D008E-5F5E-46E9-B335-18E8CA69607D");
+        return (string)GetPropertyValue(HourlyRateExceptionConstants.IdRateDisplayText);
       }
     }
 
@@ -62,11 +63,11 @@ namespace FenteNor.Latte.Model
     {
       get
       {
-        return (TipDayOfWeek)GetPropertyValue("30416D85-921E-48EF-9872-1CF189A9BD56");
+        return (TipDayOfWeek)GetPropertyValue(HourlyRateExceptionConstants.IdStartDayOfWeek);
       }
       set
       {
-        SetPropertyValue("30416D85-921E-48EF-9872-1CF189A9BD56", value, false);
+        SetPropertyValue(HourlyRateExceptionConstants.IdStartDayOfWeek, value, false);
       }
     }
 
@@ -74,11 +75,11 @@ namespace FenteNor.Latte.Model
     {
       get
       {
-        return (TipDayOfWeek)GetPropertyValue("85257D3C-4A53-4BE1-A707-E8BDAB756933");
+        return (TipDayOfWeek)GetPropertyValue(HourlyRateExceptionConstants.IdEndDayOfWeek);
       }
       set
       {
-        SetPropertyValue("85257D3C-4A53-4BE1-A707-E8BDAB756933", value, false);
+        SetPropertyValue(HourlyRateExceptionConstants.IdEndDayOfWeek, value, false);
       }
     }
 
@@ -86,11 +87,11 @@ namespace FenteNor.Latte.Model
     {
       get
       {
-        return (bool)GetPropertyValue("F5F63ED1-0C88-4D5F-BCFA-5EDB087BBB96");
+        return (bool)GetPropertyValue(HourlyRateExceptionConstants.IdIsPublicHoliday);
       }
       set
       {
-        SetPropertyValue("F5F63ED1-0C88-4D5F-BCFA-5EDB087BBB96", value, false);
+        SetPropertyValue(HourlyRateExceptionConstants.IdIsPublicHoliday, value, false);
       }
     }
 
@@ -98,11 +99,11 @@ namespace FenteNor.Latte.Model
     {
       get
       {
-        return (TimeSpan)GetPropertyValue("D8AC7FAF-5456-4F6F-A9A7-B2697939440B");
+        return (TimeSpan)GetPropertyValue(HourlyRateExceptionConstants.IdStartTime);
       }
       set
       {
-        SetPropertyValue("D8AC7FAF-5456-4F6F-A9A7-B2697939440B", value, false);
+        SetPropertyValue(HourlyRateExceptionConstants.IdStartTime, value, false);
       }
     }
 
@@ -110,7 +111,7 @@ namespace FenteNor.Latte.Model
     {
       get
       {
-        return (string)GetPropertyValue("E15C8B40-7358-498D-870A-03117C031C5D");
+        return (string)GetPropertyValue(HourlyRateExceptionConstants.IdStartTimeDisplayText);
       }
     }
 
@@ -118,11 +119,11 @@ namespace FenteNor.Latte.Model
     {
       get
       {
-        return (TimeSpan)GetPropertyValue("70649F2D-3685-4439-A50F-636805D5E1FF");
+        return (TimeSpan)GetPropertyValue(HourlyRateExceptionConstants.IdEndTime);
       }
       set
       {
-        SetPropertyValue("70649F2D-3685-4439-A50F-636805D5E1FF", value, false);
+        SetPropertyValue(HourlyRateExceptionConstants.IdEndTime, value, false);
       }
     }
 
@@ -130,7 +131,7 @@ namespace FenteNor.Latte.Model
     {
       get
       {
-        return (string)GetPropertyValue("BD26FAB1-476A-41B3-AE42-A28487908830");
+        return (string)GetPropertyValue(HourlyRateExceptionConstants.IdEndTimeDisplayText);
       }
     }
 
@@ -138,11 +139,11 @@ namespace FenteNor.Latte.Model
     {
       get
       {
-        return (string)GetPropertyValue("66D5912A-AEA7-49CC-A407-876CAD4038C3");
+        return (string)GetPropertyValue(HourlyRateExceptionConstants.IdWorkTypeId);
       }
       set
       {
-        SetPropertyValue("66D5912A-AEA7-49CC-A407-876CAD4038C3", value, false);
+        SetPropertyValue(HourlyRateExceptionConstants.IdWorkTypeId, value, false);
       }
     }
 
@@ -153,11 +154,11 @@ namespace FenteNor.Latte.Model
     {
       get
       {
-        return GetPropertyValue("0412879A-EE09-433C-9B08-33B05B5A8DAE") as IWorkType;
+        return GetPropertyValue(HourlyRateExceptionConstants.IdWorkType) as IWorkType;
       }
       set
       {
-        SetPropertyValue("0412879A-EE09-433C-9B08-33B05B5A8DAE", value, false);
+        SetPropertyValue(HourlyRateExceptionConstants.IdWorkType, value, false);
       }
     }
 
@@ -165,7 +166,7 @@ namespace FenteNor.Latte.Model
     {
       get
       {
-        return (string)GetPropertyValue("9C695BFB-B377-464B-B166-03F2E052F652");
+        return (string)GetPropertyValue(HourlyRateExceptionConstants.IdWorkTypeDisplayText);
       }
     }
 
@@ -176,11 +177,11 @@ namespace FenteNor.Latte.Model
     {
       get
       {
-        return (LatteFlagState)GetPropertyValue("10102CEC-D7D2-49DE-9C44-380AB14E9905");
+        return (LatteFlagState)GetPropertyValue(HourlyRateExceptionConstants.IdActivityFlag1);
       }
       set
       {
-        SetPropertyValue("10102CEC-D7D2-49DE-9C44-380AB14E9905", value, false);
+        SetPropertyValue(HourlyRateExceptionConstants.IdActivityFlag1, value, false);
       }
     }
 
@@ -188,11 +189,11 @@ namespace FenteNor.Latte.Model
     {
       get
       {
-        return (LatteFlagState)GetPropertyValue("0F4D8CCD-01C6-4135-B72F-F610C3A55C57");
+        return (LatteFlagState)GetPropertyValue(HourlyRateExceptionConstants.IdActivityFlag2);
       }
       set
       {
-        SetPropertyValue("0F4D8CCD-01C6-4135-B72F-F610C3A55C57", value, false);
+        SetPropertyValue(HourlyRateExceptionConstants.IdActivityFlag2, value, false);
       }
     }
     #endregion
@@ -251,16 +252,16 @@ namespace FenteNor.Latte.Model
       {
         switch (property.PropertyType.Id)
         {
-          case "C775EEE2-FB84-42A8-8E93-82E7A8DCA147":
+          case HourlyRateExceptionConstants.IdRate:
             FirePropertyChanged("RateDisplayText");
             break;
-          case "D8AC7FAF-5456-4F6F-A9A7-B2697939440B":
+          case HourlyRateExceptionConstants.IdStartTime:
             FirePropertyChanged("StartTimeDisplayText");
             break;
-          case "70649F2D-3685-4439-A50F-636805D5E1FF":
+          case HourlyRateExceptionConstants.IdEndTime:
             FirePropertyChanged("EndTimeDisplayText");
             break;
-          case "66D5912A-AEA7-49CC-A407-876CAD4038C3":
+          case HourlyRateExceptionConstants.IdWorkTypeId:
             FirePropertyChanged("WorkTypeDisplayText");
             break;
           default:
@@ -276,7 +277,7 @@ namespace FenteNor.Latte.Model
 
       switch (property.Id)
       {
-        case "916796A7-B51F-4FE4-952C-C1B8FDC1441A":
+        case HourlyRateExceptionConstants.IdConditionsDisplayText:
           {
             IModelItemTypeInternal typeAsObjectModel = ItemType as IModelItemTypeInternal;
             ILatteModel latteModel = typeAsObjectModel.Model as ILatteModel;
@@ -368,7 +369,7 @@ namespace FenteNor.Latte.Model
             break;
           }
 
-        case "435D008E-5F5E-46E9-B335-18E8CA69607D":
+        case HourlyRateExceptionConstants.IdRateDisplayText:
           {
             IModelItemTypeInternal typeAsObjectModel = ItemType as IModelItemTypeInternal;
             ILatteModel latteModel = typeAsObjectModel.Model as ILatteModel;
@@ -397,7 +398,7 @@ namespace FenteNor.Latte.Model
             break;
           }
 
-        case "E15C8B40-7358-498D-870A-03117C031C5D":
+        case HourlyRateExceptionConstants.IdStartTimeDisplayText:
           {
             IModelItemTypeInternal typeAsObjectModel = ItemType as IModelItemTypeInternal;
             ILatteModel latteModel = typeAsObjectModel.Model as ILatteModel;
@@ -419,7 +420,7 @@ namespace FenteNor.Latte.Model
             break;
           }
 
-        case "BD26FAB1-476A-41B3-AE42-A28487908830":
+        case HourlyRateExceptionConstants.IdEndTimeDisplayText:
           {
             IModelItemTypeInternal typeAsObjectModel = ItemType as IModelItemTypeInternal;
             ILatteModel latteModel = typeAsObjectModel.Model as ILatteModel;
@@ -440,16 +441,16 @@ namespace FenteNor.Latte.Model
             break;
           }
 
-        case "0412879A-EE09-433C-9B08-33B05B5A8DAE":
+        case HourlyRateExceptionConstants.IdWorkType:
           // The id property is created if missing (third argument true) and the referenced item is
           // resolved through the WorkTypeIdValueProperty registered for this id.
-          IModelProperty workTypeIdProperty = GetProperty("66D5912A-AEA7-49CC-A407-876CAD4038C3", null, true) as ModelIdValueProperty;
+          IModelProperty workTypeIdProperty = GetProperty(HourlyRateExceptionConstants.IdWorkTypeId, null, true) as ModelIdValueProperty;
 
           value = ((ModelIdValueProperty)workTypeIdProperty).ReferencedItem as IWorkType;
 
           break;
 
-        case "9C695BFB-B377-464B-B166-03F2E052F652":
+        case HourlyRateExceptionConstants.IdWorkTypeDisplayText:
           string workTypeId = WorkTypeId;
 
           // An id that no longer resolves to a work type still shows the raw id instead of an
@@ -465,11 +466,11 @@ namespace FenteNor.Latte.Model
           }
           break;
 
-        case "10102CEC-D7D2-49DE-9C44-380AB14E9905":
+        case HourlyRateExceptionConstants.IdActivityFlag1:
           value = GetActivityFlag(0);
           break;
 
-        case "0F4D8CCD-01C6-4135-B72F-F610C3A55C57":
+        case HourlyRateExceptionConstants.IdActivityFlag2:
           value = GetActivityFlag(1);
           break;
       }
@@ -480,17 +481,17 @@ namespace FenteNor.Latte.Model
     {
       switch (property.Id)
       {
-        case "0412879A-EE09-433C-9B08-33B05B5A8DAE":
+        case HourlyRateExceptionConstants.IdWorkType:
           IWorkType workType = value as IWorkType;
 
           WorkTypeId = workType != null ? workType.Id : null;
           break;
 
-        case "10102CEC-D7D2-49DE-9C44-380AB14E9905":
+        case HourlyRateExceptionConstants.IdActivityFlag1:
           SetActivityFlag(0, (LatteFlagState)value);
           break;
 
-        case "0F4D8CCD-01C6-4135-B72F-F610C3A55C57":
+        case HourlyRateExceptionConstants.IdActivityFlag2:
           SetActivityFlag(1, (LatteFlagState)value);
           break;
       }
@@ -583,11 +584,11 @@ namespace FenteNor.Latte.Model
     {
       get
       {
-        return (int)GetPropertyValue("CB25B05B-97A5-40E1-833B-16D45B78A596");
+        return (int)GetPropertyValue(HourlyRateExceptionConstants.IdActivityFlags);
       }
       set
       {
-        SetPropertyValue("CB25B05B-97A5-40E1-833B-16D45B78A596", value, false);
+        SetPropertyValue(HourlyRateExceptionConstants.IdActivityFlags, value, false);
       }
     }
     #endregion
@@ -609,33 +610,33 @@ namespace FenteNor.Latte.Model
     public HourlyRateExceptionType()
       : base(typeof(HourlyRateException), typeof(IHourlyRateException))
     {
-      AddPropertyType("C775EEE2-FB84-42A8-8E93-82E7A8DCA147", "Rate", DataType.Decimal, true, null, null, Accessibility.AllowFullAccess, false, true, null);
-      AddEnumValuePropertyType("30416D85-921E-48EF-9872-1CF189A9BD56", "StartDayOfWeek", typeof(TipDayOfWeek), TipDayOfWeek.Unspecified, true);
-      AddEnumValuePropertyType("85257D3C-4A53-4BE1-A707-E8BDAB756933", "EndDayOfWeek", typeof(TipDayOfWeek), TipDayOfWeek.Unspecified, true);
-      AddPropertyType("D8AC7FAF-5456-4F6F-A9A7-B2697939440B", "StartTime", DataType.Duration, true, null, null, Accessibility.AllowFullAccess, false, true, null);
-      AddPropertyType("70649F2D-3685-4439-A50F-636805D5E1FF", "EndTime", DataType.Duration, true, null, null, Accessibility.AllowFullAccess, false, true, null);
-      AddPropertyType("F5F63ED1-0C88-4D5F-BCFA-5EDB087BBB96", "IsPublicHoliday", DataType.Boolean, true, null, null, Accessibility.AllowFullAccess, false, true, null);
+      AddPropertyType(HourlyRateExceptionConstants.IdRate, "Rate", DataType.Decimal, true, null, null, Accessibility.AllowFullAccess, false, true, null);
+      AddEnumValuePropertyType(HourlyRateExceptionConstants.IdStartDayOfWeek, "StartDayOfWeek", typeof(TipDayOfWeek), TipDayOfWeek.Unspecified, true);
+      AddEnumValuePropertyType(HourlyRateExceptionConstants.IdEndDayOfWeek, "EndDayOfWeek", typeof(TipDayOfWeek), TipDayOfWeek.Unspecified, true);
+      AddPropertyType(HourlyRateExceptionConstants.IdStartTime, "StartTime", DataType.Duration, true, null, null, Accessibility.AllowFullAccess, false, true, null);
+      AddPropertyType(HourlyRateExceptionConstants.IdEndTime, "EndTime", DataType.Duration, true, null, null, Accessibility.AllowFullAccess, false, true, null);
+      AddPropertyType(HourlyRateExceptionConstants.IdIsPublicHoliday, "IsPublicHoliday", DataType.Boolean, true, null, null, Accessibility.AllowFullAccess, false, true, null);
       // The validator accepts only ids of work type categories.
-      AddIdPropertyType("66D5912A-AEA7-49CC-A407-876CAD4038C3", "WorkTypeId", true, true, Accessibility.AllowFullAccess, typeof(WorkTypeIdValueProperty),
+      AddIdPropertyType(HourlyRateExceptionConstants.IdWorkTypeId, "WorkTypeId", true, true, Accessibility.AllowFullAccess, typeof(WorkTypeIdValueProperty),
         new FenteNor.Latte.Model.Validation.ItemCategoryIdValidator(LatteItemKind.WorkType, true));
-      AddPropertyType("CB25B05B-97A5-40E1-833B-16D45B78A596", "ActivityFlags", DataType.Integer, true, null, null, Accessibility.AllowFullAccess, false, true, null);
-      AddDerivedValuePropertyType("916796A7-B51F-4FE4-952C-C1B8FDC1441A", "ConditionsDisplayText", DataType.String, null);
-      AddDerivedValuePropertyType("435D008E-5F5E-46E9-B335-18E8CA69607D", "RateDisplayText", DataType.String, null);
-      AddDerivedValuePropertyType("E15C8B40-7358-498D-870A-03117C031C5D", "StartTimeDisplayText", DataType.String, null);
-      AddDerivedValuePropertyType("BD26FAB1-476A-41B3-AE42-A28487908830", "EndTimeDisplayText", DataType.String, null);
-      AddDerivedValuePropertyType("0412879A-EE09-433C-9B08-33B05B5A8DAE", "WorkType", DataType.ModelItem, null);
-      AddDerivedValuePropertyType("9C695BFB-B377-464B-B166-03F2E052F652", "WorkTypeDisplayText", DataType.String, null);
+      AddPropertyType(HourlyRateExceptionConstants.IdActivityFlags, "ActivityFlags", DataType.Integer, true, null, null, Accessibility.AllowFullAccess, false, true, null);
+      AddDerivedValuePropertyType(HourlyRateExceptionConstants.IdConditionsDisplayText, "ConditionsDisplayText", DataType.String, null);
+      AddDerivedValuePropertyType(HourlyRateExceptionConstants.IdRateDisplayText, "RateDisplayText", DataType.String, null);
+      AddDerivedValuePropertyType(HourlyRateExceptionConstants.IdStartTimeDisplayText, "StartTimeDisplayText", DataType.String, null);
+      AddDerivedValuePropertyType(HourlyRateExceptionConstants.IdEndTimeDisplayText, "EndTimeDisplayText", DataType.String, null);
+      AddDerivedValuePropertyType(HourlyRateExceptionConstants.IdWorkType, "WorkType", DataType.ModelItem, null);
+      AddDerivedValuePropertyType(HourlyRateExceptionConstants.IdWorkTypeDisplayText, "WorkTypeDisplayText", DataType.String, null);
       // The flag properties are derived, so they are never stored themselves; only ActivityFlags
       // is persisted.
-      AddDerivedValuePropertyType("10102CEC-D7D2-49DE-9C44-380AB14E9905", "ActivityFlag1", DataType.Enum, null);
-      AddDerivedValuePropertyType("0F4D8CCD-01C6-4135-B72F-F610C3A55C57", "ActivityFlag2", DataType.Enum, null);
+      AddDerivedValuePropertyType(HourlyRateExceptionConstants.IdActivityFlag1, "ActivityFlag1", DataType.Enum, null);
+      AddDerivedValuePropertyType(HourlyRateExceptionConstants.IdActivityFlag2, "ActivityFlag2", DataType.Enum, null);
 
       // Remove inherited properties that we don't want
-      RemovePropertyType("A65B35C7-8196-4925-A912-DA7375BC4439");
-      RemovePropertyType("BBDB2BFC-C435-4A8A-88D5-C4A6A31CCA6E");
-      RemovePropertyType("D0F8BB3E-28A7-41C3-96C8-8C0AD8546B10");
-      RemovePropertyType("7F68BB57-C0EC-4F5B-B5E3-F7D37E165295");
-      RemovePropertyType("F1ACC43E-121D-4C19-8880-78738ACD4667");
+      RemovePropertyType(CategoryConstants.IdName);
+      RemovePropertyType(CategoryConstants.IdNames);
+      RemovePropertyType(CategoryConstants.IdIsVisible);
+      RemovePropertyType(CategoryConstants.IdParentCategoryId);
+      RemovePropertyType(CategoryConstants.IdUseCount);
 
       Validator = new Validation.HourlyRateExceptionValidator();
 

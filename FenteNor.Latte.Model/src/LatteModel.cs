@@ -3,6 +3,8 @@ using System.Reflection;
 using FenteNor.Cafe.Logging;
 using FenteNor.Cafe.Model;
 using FenteNor.Cafe.Model.Serialize;
+using FenteNor.Cafe.Model.Constants;
+using FenteNor.Latte.Model.Constants;
 
 namespace FenteNor.Latte.Model
 {
@@ -75,14 +77,14 @@ namespace FenteNor.Latte.Model
             // The GUID strings are property ids registered in LatteModelType; a getter and its
             // setter must use the same id as the registration, or the lookup targets a different
             // property.
-            get { return GetPropertyValue("1571F536-08ED-4536-9DD2-78097500C849") as IUserPreferences; }
-            set { SetPropertyValue("1571F536-08ED-4536-9DD2-78097500C849", value); }
+            get { return GetPropertyValue(LatteModelConstants.IdUserPreferences) as IUserPreferences; }
+            set { SetPropertyValue(LatteModelConstants.IdUserPreferences, value); }
         }
 
         /// <inheritdoc/>
         public IUserPreferences CreateUserPreferences(bool initialize)
         {
-            UserPreferences userPreferences = CreateItem("1571F536-08ED-4536-9DD2-78097500C849") as UserPreferences;
+            UserPreferences userPreferences = CreateItem(LatteModelConstants.IdUserPreferences) as UserPreferences;
             if (initialize)
             {
                 userPreferences.Initialize();
@@ -100,14 +102,14 @@ namespace FenteNor.Latte.Model
         /// <inheritdoc/>
         public ICategoryDictionary CategoryDictionary
         {
-            get { return GetPropertyValue("EB1F7C27-D3BE-4476-AB84-014AC87459B7") as ICategoryDictionary; }
-            set { SetPropertyValue("EB1F7C27-D3BE-4476-AB84-014AC87459B7", value); }
+            get { return GetPropertyValue(LatteModelConstants.IdCategoryDictionary) as ICategoryDictionary; }
+            set { SetPropertyValue(LatteModelConstants.IdCategoryDictionary, value); }
         }
 
         /// <inheritdoc/>
         public ICategoryDictionary CreateCategoryDictionary(bool initialize)
         {
-            CategoryDictionary categoryDictionary = CreateItem("EB1F7C27-D3BE-4476-AB84-014AC87459B7") as CategoryDictionary;
+            CategoryDictionary categoryDictionary = CreateItem(LatteModelConstants.IdCategoryDictionary) as CategoryDictionary;
             if (initialize)
             {
                 categoryDictionary.Initialize();
@@ -120,20 +122,20 @@ namespace FenteNor.Latte.Model
         {
             // The value is unboxed directly, so this getter depends on the registered property
             // holding a Boolean.
-            get { return (bool)GetPropertyValue("8F0843DF-75B4-4BD8-9E4A-B8FD20152BD2"); }
-            set { SetPropertyValue("8F0843DF-75B4-4BD8-9E4A-B8FD20152BD2", value); }
+            get { return (bool)GetPropertyValue(LatteModelConstants.IdIsSharedCategoryDictionary); }
+            set { SetPropertyValue(LatteModelConstants.IdIsSharedCategoryDictionary, value); }
         }
 
         /// <inheritdoc/>
         public IActivityDays ActivityDays
         {
-            get { return GetPropertyValue("87767E57-C5DD-4809-B86B-036488713195") as IActivityDays; }
+            get { return GetPropertyValue(LatteModelConstants.IdActivityDays) as IActivityDays; }
         }
 
         /// <inheritdoc/>
         public ICalendarDays CalendarDays
         {
-            get { return GetPropertyValue("9010E4A5-0073-427E-B1F3-69D3CF8D4AC9") as ICalendarDays; }
+            get { return GetPropertyValue(LatteModelConstants.IdCalendarDays) as ICalendarDays; }
         }
 
         /// <inheritdoc/>
@@ -209,15 +211,15 @@ namespace FenteNor.Latte.Model
         /// <inheritdoc/>
         public IDayViewSidePaneDescriptor DayViewSidePaneDescriptor
         {
-            get { return GetPropertyValue("68D7D7A9-E846-4BF0-81A8-37582CA9EEEB") as IDayViewSidePaneDescriptor; }
-            set { SetPropertyValue("68D7D7A9-E846-4BF0-81A8-37582CA9EEEB", value); }
+            get { return GetPropertyValue(LatteModelConstants.IdDayViewSidePaneDescriptor) as IDayViewSidePaneDescriptor; }
+            set { SetPropertyValue(LatteModelConstants.IdDayViewSidePaneDescriptor, value); }
         }
 
         /// <inheritdoc/>
         public IDayViewSidePaneDescriptor CreateDayViewSidePaneDescriptor(bool initialize)
         {
             DayViewSidePaneDescriptor dayViewSidepaneDescriptor = 
-                CreateItem("68D7D7A9-E846-4BF0-81A8-37582CA9EEEB") as DayViewSidePaneDescriptor;
+                CreateItem(LatteModelConstants.IdDayViewSidePaneDescriptor) as DayViewSidePaneDescriptor;
             if (initialize)
             {
                 dayViewSidepaneDescriptor.Initialize();
@@ -228,15 +230,15 @@ namespace FenteNor.Latte.Model
         /// <inheritdoc/>
         public IReportViewSidePaneDescriptor ReportViewSidePaneDescriptor
         {
-            get { return GetPropertyValue("CA9CFD98-E93C-4523-9E19-2CF370AA3FDB") as IReportViewSidePaneDescriptor; }
-            set { SetPropertyValue("CA9CFD98-E93C-4523-9E19-2CF370AA3FDB", value); }
+            get { return GetPropertyValue(LatteModelConstants.IdReportViewSidePaneDescriptor) as IReportViewSidePaneDescriptor; }
+            set { SetPropertyValue(LatteModelConstants.IdReportViewSidePaneDescriptor, value); }
         }
 
         /// <inheritdoc/>
         public IReportViewSidePaneDescriptor CreateReportViewSidePaneDescriptor(bool initialize)
         {
             ReportViewSidePaneDescriptor reportViewSidepaneDescriptor =
-                CreateItem("CA9CFD98-E93C-4523-9E19-2CF370AA3FDB") as ReportViewSidePaneDescriptor;
+                CreateItem(LatteModelConstants.IdReportViewSidePaneDescriptor) as ReportViewSidePaneDescriptor;
             if (initialize)
             {
                 reportViewSidepaneDescriptor.Initialize();
@@ -247,14 +249,14 @@ namespace FenteNor.Latte.Model
         /// <inheritdoc/>
         public IReportConfiguration ReportConfiguration
         {
-            get { return GetPropertyValue("2CD4937B-5773-4A3E-AF14-A6D075BAD2C3") as IReportConfiguration; }
-            set { SetPropertyValue("2CD4937B-5773-4A3E-AF14-A6D075BAD2C3", value); }
+            get { return GetPropertyValue(LatteModelConstants.IdReportConfiguration) as IReportConfiguration; }
+            set { SetPropertyValue(LatteModelConstants.IdReportConfiguration, value); }
         }
 
         /// <inheritdoc/>
         public IReportConfiguration CreateReportConfiguration(bool initialize = true)
         {
-            IReportConfiguration reportConfiguration = CreateItem("2CD4937B-5773-4A3E-AF14-A6D075BAD2C3") as ReportConfiguration;
+            IReportConfiguration reportConfiguration = CreateItem(LatteModelConstants.IdReportConfiguration) as ReportConfiguration;
             if (initialize)
             {
                 // The localization provider is taken from the owning model via the item type, not
@@ -277,14 +279,14 @@ namespace FenteNor.Latte.Model
         /// <inheritdoc/>
         public IDraftItemRepository DraftItemRepository
         {
-            get { return GetPropertyValue("C8FF8C22-CBAC-4A1C-9A31-AF59A940E288") as IDraftItemRepository; }
-            set { SetPropertyValue("C8FF8C22-CBAC-4A1C-9A31-AF59A940E288", value); }
+            get { return GetPropertyValue(LatteModelConstants.IdDraftItemRepository) as IDraftItemRepository; }
+            set { SetPropertyValue(LatteModelConstants.IdDraftItemRepository, value); }
         }
 
         /// <inheritdoc/>
         public IDraftItemRepository CreateDraftItemRepository()
         {
-            return CreateItem("C8FF8C22-CBAC-4A1C-9A31-AF59A940E288") as IDraftItemRepository;
+            return CreateItem(LatteModelConstants.IdDraftItemRepository) as IDraftItemRepository;
         }
 
         /// <inheritdoc/>
@@ -296,7 +298,7 @@ namespace FenteNor.Latte.Model
             {
                 UserPreferences = CreateUserPreferences(true);
             }
-            IModelItemPropertyInternal itemProperty = GetProperty("EB1F7C27-D3BE-4476-AB84-014AC87459B7", null, true) as IModelItemPropertyInternal;
+            IModelItemPropertyInternal itemProperty = GetProperty(LatteModelConstants.IdCategoryDictionary, null, true) as IModelItemPropertyInternal;
             // A file-based property counts as absent when its file does not exist; any other
             // property counts as absent when its value is null.
             if ((itemProperty.IsFileBased && itemProperty.FileInfo.Exists == false) ||
@@ -304,7 +306,7 @@ namespace FenteNor.Latte.Model
             {
                 CategoryDictionary = CreateCategoryDictionary(true);
             }
-            itemProperty = GetProperty("68D7D7A9-E846-4BF0-81A8-37582CA9EEEB", null, true) as IModelItemPropertyInternal;
+            itemProperty = GetProperty(LatteModelConstants.IdDayViewSidePaneDescriptor, null, true) as IModelItemPropertyInternal;
             if ((itemProperty.IsFileBased && itemProperty.FileInfo.Exists == false) ||
                 (itemProperty.IsFileBased == false && DayViewSidePaneDescriptor == null))
             {
@@ -316,8 +318,8 @@ namespace FenteNor.Latte.Model
         /// <inheritdoc/>
         public ICategoryDictionary UserCategoryDictionary
         {
-            get { return GetPropertyValue("F3BE3B0D-1C4F-4735-ACB6-4893691D5440") as ICategoryDictionary; }
-            set { SetPropertyValue("F3BE3B0D-1C4F-4735-ACB6-4893691D5440", value); }
+            get { return GetPropertyValue(LatteModelConstants.IdUserCategoryDictionary) as ICategoryDictionary; }
+            set { SetPropertyValue(LatteModelConstants.IdUserCategoryDictionary, value); }
         }
 
         /// <inheritdoc/>
@@ -325,9 +327,9 @@ namespace FenteNor.Latte.Model
         {
             // The created dictionary's name property is set to its own property id, which sets
             // this user dictionary apart from the model's regular dictionary.
-            ICategoryDictionary categoryDictionary = CreateItem("F3BE3B0D-1C4F-4735-ACB6-4893691D5440") as ICategoryDictionary;
-            IModelPropertyInternal nameProperty = categoryDictionary.GetProperty("C9E7033A-C611-4213-B6E0-3E1B7329C92B", null, true) as IModelPropertyInternal;
-            nameProperty.ValueInternal = "F3BE3B0D-1C4F-4735-ACB6-4893691D5440";
+            ICategoryDictionary categoryDictionary = CreateItem(LatteModelConstants.IdUserCategoryDictionary) as ICategoryDictionary;
+            IModelPropertyInternal nameProperty = categoryDictionary.GetProperty(CafeModelConstants.IdId, null, true) as IModelPropertyInternal;
+            nameProperty.ValueInternal = LatteModelConstants.IdUserCategoryDictionary;
             return categoryDictionary;
         }
     }

@@ -1,6 +1,7 @@
 using FenteNor.Cafe.DataTypes;
 using FenteNor.Cafe.Model;
 using FenteNor.Cafe.Model.Exceptions;
+using FenteNor.Latte.Model.Constants;
 
 namespace FenteNor.Latte.Model
 {
@@ -18,27 +19,27 @@ namespace FenteNor.Latte.Model
         {
             // Each entry ties a property id to its name and item type; the model classes address
             // their properties by these same ids.
-            AddModelItemPropertyType("1571F536-08ED-4536-9DD2-78097500C849", "UserPreferences",
+            AddModelItemPropertyType(LatteModelConstants.IdUserPreferences, "UserPreferences",
                                      new UserPreferencesType(), true, true);
-            AddModelItemPropertyType("EB1F7C27-D3BE-4476-AB84-014AC87459B7", "CategoryDictionary",
+            AddModelItemPropertyType(LatteModelConstants.IdCategoryDictionary, "CategoryDictionary",
                                      new CategoryDictionaryType(), true, true);
-            AddModelItemPropertyType("F3BE3B0D-1C4F-4735-ACB6-4893691D5440", "UserCategoryDictionary",
+            AddModelItemPropertyType(LatteModelConstants.IdUserCategoryDictionary, "UserCategoryDictionary",
                                      new CategoryDictionaryType(), true, true);
             // IsSharedCategoryDictionary is the only plain Boolean property here; the others are
             // model items.
-            AddPropertyType("8F0843DF-75B4-4BD8-9E4A-B8FD20152BD2", "IsSharedCategoryDictionary",
+            AddPropertyType(LatteModelConstants.IdIsSharedCategoryDictionary, "IsSharedCategoryDictionary",
                             DataType.Boolean, false, null, null, Accessibility.AllowFullAccess, false, true, null);
-            AddModelItemPropertyType("87767E57-C5DD-4809-B86B-036488713195", "ActivityDays",
+            AddModelItemPropertyType(LatteModelConstants.IdActivityDays, "ActivityDays",
                                      new ActivityDaysType(), true, true);
-            AddModelItemPropertyType("9010E4A5-0073-427E-B1F3-69D3CF8D4AC9", "CalendarDays",
+            AddModelItemPropertyType(LatteModelConstants.IdCalendarDays, "CalendarDays",
                                      new CalendarDaysType(), true, true);
-            AddModelItemPropertyType("68D7D7A9-E846-4BF0-81A8-37582CA9EEEB", "DayViewSidePaneDescriptor",
+            AddModelItemPropertyType(LatteModelConstants.IdDayViewSidePaneDescriptor, "DayViewSidePaneDescriptor",
                                      new DayViewSidePaneDescriptorType(), true, true);
-            AddModelItemPropertyType("CA9CFD98-E93C-4523-9E19-2CF370AA3FDB", "ReportViewSidePaneDescriptor",
+            AddModelItemPropertyType(LatteModelConstants.IdReportViewSidePaneDescriptor, "ReportViewSidePaneDescriptor",
                                      new ReportViewSidePaneDescriptorType(), true, true);
-            AddModelItemPropertyType("2CD4937B-5773-4A3E-AF14-A6D075BAD2C3", "ReportConfiguration",
+            AddModelItemPropertyType(LatteModelConstants.IdReportConfiguration, "ReportConfiguration",
                                      new ReportConfigurationType(), true, true);
-            AddModelItemPropertyType("C8FF8C22-CBAC-4A1C-9A31-AF59A940E288", "DraftItemRepository",
+            AddModelItemPropertyType(LatteModelConstants.IdDraftItemRepository, "DraftItemRepository",
                                      new DraftItemRepositoryType(), true, true);
         }
     }

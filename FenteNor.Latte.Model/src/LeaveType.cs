@@ -1,6 +1,7 @@
 using System;
 
 using FenteNor.Cafe.Model;
+using FenteNor.Latte.Model.Constants;
 
 namespace FenteNor.Latte.Model
 {
@@ -26,11 +27,11 @@ namespace FenteNor.Latte.Model
     {
       get
       {
-        return (bool)GetPropertyValue("FB8D4E02-5A86-47C8-9CBA-7AF0A2A4FD53");
+        return (bool)GetPropertyValue(LeaveTypeConstants.IdIsPaid);
       }
       set
       {
-        SetPropertyValue("FB8D4E02-5A86-47C8-9CBA-7AF0A2A4FD53", value, false);
+        SetPropertyValue(LeaveTypeConstants.IdIsPaid, value, false);
       }
     }
     #endregion

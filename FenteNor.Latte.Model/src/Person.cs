@@ -1,5 +1,6 @@
 using System;
 using FenteNor.Cafe.Model;
+using FenteNor.Latte.Model.Constants;
 
 namespace FenteNor.Latte.Model
 {
@@ -36,7 +37,7 @@ namespace FenteNor.Latte.Model
 			{
                 // This id is answered by GetDerivedPropertyValue below, so the getter and that
                 // switch case must keep the same string.
-                return (string)GetPropertyValue("A65B35C7-8196-4925-A912-DA7375BC4439");
+                return (string)GetPropertyValue(CategoryConstants.IdName);
 			}
 			// Name is read-only because it is computed from FirstName and LastName.
 			set { throw new NotSupportedException("Property IPerson.Name not supported"); }
@@ -62,7 +63,7 @@ namespace FenteNor.Latte.Model
 			object retVal = null;
 			switch (property.Id)
 			{
-				case "A65B35C7-8196-4925-A912-DA7375BC4439":
+				case CategoryConstants.IdName:
 					// The display name is derived, never stored. With an empty or null last name
 					// Trim drops the trailing space, so "Ann" and "" give "Ann".
 					retVal = string.Format("{0} {1}", FirstName, LastName).Trim();

@@ -1,5 +1,6 @@
 using FenteNor.Cafe.DataTypes;
 using FenteNor.Cafe.Model;
+using FenteNor.Latte.Model.Constants;
 
 namespace FenteNor.Latte.Model
 {
@@ -14,8 +15,8 @@ namespace FenteNor.Latte.Model
 			AddPropertyType(LastNamePropId, "LastName", DataType.String, true);
 
 			// Remove these inherited values
-			RemovePropertyType("BBDB2BFC-C435-4A8A-88D5-C4A6A31CCA6E");
-			RemovePropertyType("7F68BB57-C0EC-4F5B-B5E3-F7D37E165295");
+			RemovePropertyType(CategoryConstants.IdNames);
+			RemovePropertyType(CategoryConstants.IdParentCategoryId);
 		}
 	}
 }

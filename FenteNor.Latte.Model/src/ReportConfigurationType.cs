@@ -1,5 +1,6 @@
 using FenteNor.Cafe.DataTypes;
 using FenteNor.Cafe.Model;
+using FenteNor.Cafe.Model.Constants;
 
 namespace FenteNor.Latte.Model
 {
@@ -16,7 +17,7 @@ namespace FenteNor.Latte.Model
 		{
 			// Fixes the id of every report configuration to one constant and hides it, so only a
 			// single configuration exists, stored as configuration data.
-			var idProperty = GetPropertyType("C9E7033A-C611-4213-B6E0-3E1B7329C92B");
+			var idProperty = GetPropertyType(CafeModelConstants.IdId);
 			idProperty.PersistenceMode = PersistenceMode.Persistent;
 			idProperty.DefaultValue = ReportConfigurationType.ReportConfigurationId;
 			idProperty.Accessibility = Accessibility.AllowRead;

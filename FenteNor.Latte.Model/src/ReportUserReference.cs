@@ -1,6 +1,7 @@
 using System.Resources;
 
 using FenteNor.Cafe.Model;
+using FenteNor.Cafe.Model.Constants;
 namespace FenteNor.Latte.Model
 {
   public class ReportUserReference : ModelItem, IReportUserReference
@@ -18,7 +19,7 @@ namespace FenteNor.Latte.Model
       {
         // The property is looked up by a fixed GUID key on every read.
         ModelIdValueProperty prop =
-          GetProperty("C9E7033A-C611-4213-B6E0-3E1B7329C92B", null, true) as ModelIdValueProperty;
+          GetProperty(CafeModelConstants.IdId, null, true) as ModelIdValueProperty;
         // Yields null when the referenced item is not an IReportUser.
         return prop.ReferencedItem as IReportUser;
       }

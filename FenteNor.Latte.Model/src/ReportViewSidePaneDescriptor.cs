@@ -2,6 +2,7 @@ using System;
 using FenteNor.Cafe.DataTypes;
 using FenteNor.Cafe.Model;
 using FenteNor.Cafe.Platform;
+using FenteNor.Latte.Model.Constants;
 
 namespace FenteNor.Latte.Model
 {
@@ -24,7 +25,7 @@ namespace FenteNor.Latte.Model
         {
             get
             {
-                return GetPropertyValue("0255E8B0-FC27-445B-96F6-7C31247F5947")
+                return GetPropertyValue(ReportViewSidePaneDescriptorConstants.IdSidePaneTabDescriptors)
                         as IListMapModelItem<IReportViewSidePaneTabDescriptor>;
             }
         }
@@ -35,7 +36,7 @@ namespace FenteNor.Latte.Model
         /// </summary>
         public IReportViewSidePaneTabDescriptor CreateSidePaneTabDescriptor()
         {
-            return CreateItem("0255E8B0-FC27-445B-96F6-7C31247F5947")
+            return CreateItem(ReportViewSidePaneDescriptorConstants.IdSidePaneTabDescriptors)
                         as IReportViewSidePaneTabDescriptor;
         }
 
@@ -43,12 +44,12 @@ namespace FenteNor.Latte.Model
         {
             get
             {
-                return GetPropertyValue("0E270EF9-B0E7-455B-B52B-829D1FAE7F45")
+                return GetPropertyValue(ReportViewSidePaneDescriptorConstants.IdVersionNumber)
                         as IModelVersionNumber;
             }
             set
             {
-                SetPropertyValue("0E270EF9-B0E7-455B-B52B-829D1FAE7F45", value, false);
+                SetPropertyValue(ReportViewSidePaneDescriptorConstants.IdVersionNumber, value, false);
             }
         }
 
@@ -57,11 +58,11 @@ namespace FenteNor.Latte.Model
             get
             {
                 // Unboxing cast: throws if the stored value is null or not a boxed int.
-                return (int)GetPropertyValue("6F9A27E9-101C-431C-A051-042EAC7AB29A");
+                return (int)GetPropertyValue(ReportViewSidePaneDescriptorConstants.IdProductCodeNumber);
             }
             set
             {
-                SetPropertyValue("6F9A27E9-101C-431C-A051-042EAC7AB29A", value, false);
+                SetPropertyValue(ReportViewSidePaneDescriptorConstants.IdProductCodeNumber, value, false);
             }
         }
 
@@ -69,11 +70,11 @@ namespace FenteNor.Latte.Model
         {
             get
             {
-                return (TipProductCode)GetPropertyValue("1E3E5F3D-877F-48D1-886F-1B52268F5EAC");
+                return (TipProductCode)GetPropertyValue(ReportViewSidePaneDescriptorConstants.IdProductCode);
             }
             set
             {
-                SetPropertyValue("1E3E5F3D-877F-48D1-886F-1B52268F5EAC", value, false);
+                SetPropertyValue(ReportViewSidePaneDescriptorConstants.IdProductCode, value, false);
             }
         }
 
@@ -81,7 +82,7 @@ namespace FenteNor.Latte.Model
         {
             get
             {
-                return (DateTime)GetPropertyValue("20C695C5-0AC2-4E40-AF63-7D6F32409AB4");
+                return (DateTime)GetPropertyValue(ReportViewSidePaneDescriptorConstants.IdModificationDateUtc);
             }
         }
 
@@ -93,7 +94,7 @@ namespace FenteNor.Latte.Model
         {
             object result = null;
 
-            if (property.Id == "1E3E5F3D-877F-48D1-886F-1B52268F5EAC")
+            if (property.Id == ReportViewSidePaneDescriptorConstants.IdProductCode)
             {
                 // Enum.ToObject accepts numbers with no named member, so an unknown stored code
                 // still comes back as a TipProductCode.
@@ -105,7 +106,7 @@ namespace FenteNor.Latte.Model
 
         public override void SetDerivedPropertyValue(IModelProperty property, object value)
         {
-            if (property.Id == "1E3E5F3D-877F-48D1-886F-1B52268F5EAC")
+            if (property.Id == ReportViewSidePaneDescriptorConstants.IdProductCode)
             {
                 // Writes go through to the stored number, so ProductCode and ProductCodeNumber
                 // always agree.
@@ -123,7 +124,7 @@ namespace FenteNor.Latte.Model
             {
                 // Version
                 IModelPropertyInternal propertyVersionNumber =
-                        GetProperty("0E270EF9-B0E7-455B-B52B-829D1FAE7F45", null, true)
+                        GetProperty(ReportViewSidePaneDescriptorConstants.IdVersionNumber, null, true)
                             as IModelPropertyInternal;
 
                 // A version set explicitly since the last commit is kept; only an untouched
@@ -157,7 +158,7 @@ namespace FenteNor.Latte.Model
 
                 // Product Code
                 IModelPropertyInternal propertyProductCodeNumber =
-                        GetProperty("6F9A27E9-101C-431C-A051-042EAC7AB29A", null, true)
+                        GetProperty(ReportViewSidePaneDescriptorConstants.IdProductCodeNumber, null, true)
                             as IModelPropertyInternal;
 
                 // Same rule as the version: an explicitly changed product code survives, otherwise

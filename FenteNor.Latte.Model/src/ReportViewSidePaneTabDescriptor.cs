@@ -1,6 +1,7 @@
 using System;
 using FenteNor.Cafe.DataTypes;
 using FenteNor.Cafe.Model;
+using FenteNor.Latte.Model.Constants;
 
 namespace FenteNor.Latte.Model
 {
@@ -19,11 +20,11 @@ namespace FenteNor.Latte.Model
         {
             get
             {
-                return (string)GetPropertyValue("1147E5C0-EC38-4FE3-BC57-E8DE6ED50ECB");
+                return (string)GetPropertyValue(ReportViewSidePaneTabDescriptorConstants.IdTitle);
             }
             set
             {
-                SetPropertyValue("1147E5C0-EC38-4FE3-BC57-E8DE6ED50ECB", value, false);
+                SetPropertyValue(ReportViewSidePaneTabDescriptorConstants.IdTitle, value, false);
             }
         }
 
@@ -31,18 +32,18 @@ namespace FenteNor.Latte.Model
         {
             get
             {
-                return GetPropertyValue("2602A865-B61B-4C6B-A3DC-03E5FE250C53")
+                return GetPropertyValue(ReportViewSidePaneTabDescriptorConstants.IdReportDescriptorList)
                         as IReportDescriptorList;
             }
             set
             {
-                SetPropertyValue("2602A865-B61B-4C6B-A3DC-03E5FE250C53", value, false);
+                SetPropertyValue(ReportViewSidePaneTabDescriptorConstants.IdReportDescriptorList, value, false);
             }
         }
 
         public IReportDescriptorList CreateReportDescriptorList()
         {
-            return CreateItem("2602A865-B61B-4C6B-A3DC-03E5FE250C53")
+            return CreateItem(ReportViewSidePaneTabDescriptorConstants.IdReportDescriptorList)
                         as IReportDescriptorList;
         }
 
@@ -50,11 +51,11 @@ namespace FenteNor.Latte.Model
         {
             get
             {
-                return (string)GetPropertyValue("CAC6B905-EC8C-4043-96D9-96F55D520A06");
+                return (string)GetPropertyValue(ReportViewSidePaneTabDescriptorConstants.IdFileName);
             }
             set
             {
-                SetPropertyValue("CAC6B905-EC8C-4043-96D9-96F55D520A06", value, false);
+                SetPropertyValue(ReportViewSidePaneTabDescriptorConstants.IdFileName, value, false);
             }
         }
 
@@ -75,11 +76,11 @@ namespace FenteNor.Latte.Model
         {
             get
             {
-                return (bool)GetPropertyValue("DED91F16-7AD6-40C5-AE56-369E7AF4510F");
+                return (bool)GetPropertyValue(ReportViewSidePaneTabDescriptorConstants.IdIsExpanded);
             }
             set
             {
-                SetPropertyValue("DED91F16-7AD6-40C5-AE56-369E7AF4510F", value, false);
+                SetPropertyValue(ReportViewSidePaneTabDescriptorConstants.IdIsExpanded, value, false);
             }
         }
 
@@ -91,11 +92,11 @@ namespace FenteNor.Latte.Model
         {
             get
             {
-                return (int)GetPropertyValue("3F0A9993-D5C1-4A0A-91D6-7F3757843353");
+                return (int)GetPropertyValue(ReportViewSidePaneTabDescriptorConstants.IdFlags);
             }
             set
             {
-                SetPropertyValue("3F0A9993-D5C1-4A0A-91D6-7F3757843353", value, false);
+                SetPropertyValue(ReportViewSidePaneTabDescriptorConstants.IdFlags, value, false);
             }
         }
 
@@ -103,11 +104,11 @@ namespace FenteNor.Latte.Model
         {
             get
             {
-                return (SidePaneTabDescriptorIconMode)GetPropertyValue("2421A86D-0291-44A9-BC11-C0E6802A0D54");
+                return (SidePaneTabDescriptorIconMode)GetPropertyValue(ReportViewSidePaneTabDescriptorConstants.IdIconMode);
             }
             set
             {
-                SetPropertyValue("2421A86D-0291-44A9-BC11-C0E6802A0D54", value, false);
+                SetPropertyValue(ReportViewSidePaneTabDescriptorConstants.IdIconMode, value, false);
             }
         }
 
@@ -126,7 +127,7 @@ namespace FenteNor.Latte.Model
 
             switch (property.Id)
             {
-                case "2421A86D-0291-44A9-BC11-C0E6802A0D54":
+                case ReportViewSidePaneTabDescriptorConstants.IdIconMode:
                     {
                         // No bit, or more than one bit, in the masked field falls through and
                         // returns the enum default.
@@ -165,7 +166,7 @@ namespace FenteNor.Latte.Model
         {
             switch (property.Id)
             {
-                case "2421A86D-0291-44A9-BC11-C0E6802A0D54":
+                case ReportViewSidePaneTabDescriptorConstants.IdIconMode:
                     {
                         int modeFlags = 0;
                         // A value outside the three named modes leaves modeFlags at 0, which

@@ -2,6 +2,8 @@ using System;
 using FenteNor.Cafe.DataTypes;
 using FenteNor.Cafe.Model;
 using FenteNor.Cafe.Model.Validation;
+using FenteNor.Cafe.Model.Constants;
+using FenteNor.Latte.Model.Constants;
 
 namespace FenteNor.Latte.Model
 {
@@ -16,19 +18,19 @@ namespace FenteNor.Latte.Model
                 typeof(IReportViewSidePaneTabDescriptor))
         {
             AddPropertyType(
-                "1147E5C0-EC38-4FE3-BC57-E8DE6ED50ECB",
+                ReportViewSidePaneTabDescriptorConstants.IdTitle,
                 "Title",
                 DataType.String,
                 defaultValue: null, isTechnical: false);
 
             AddPropertyType(
-                "CAC6B905-EC8C-4043-96D9-96F55D520A06",
+                ReportViewSidePaneTabDescriptorConstants.IdFileName,
                 "FileName",
                 DataType.String,
                 defaultValue: null, isTechnical: false);
 
             AddModelItemPropertyType(
-                "2602A865-B61B-4C6B-A3DC-03E5FE250C53",
+                ReportViewSidePaneTabDescriptorConstants.IdReportDescriptorList,
                 "ReportDescriptorList",
                 new ReportDescriptorListType(),
                 true, true);
@@ -42,19 +44,19 @@ namespace FenteNor.Latte.Model
                 defaultValue: true, isTechnical: false);            
 
             AddPropertyType(
-                "DED91F16-7AD6-40C5-AE56-369E7AF4510F",
+                ReportViewSidePaneTabDescriptorConstants.IdIsExpanded,
                 "IsExpanded",
                 DataType.Boolean,
                 defaultValue: true, isTechnical: false);
 
             // Flags defaults to 4, which is FlagsSmallIcons, so a new tab reads IconMode as Small.
             AddPropertyType(
-                "3F0A9993-D5C1-4A0A-91D6-7F3757843353",
+                ReportViewSidePaneTabDescriptorConstants.IdFlags,
                 "Flags",
                 DataType.Integer,
                 defaultValue: 4, isTechnical: false, validator: null);
 
-            AddDerivedValuePropertyType("2421A86D-0291-44A9-BC11-C0E6802A0D54",
+            AddDerivedValuePropertyType(ReportViewSidePaneTabDescriptorConstants.IdIconMode,
                 "IconMode",
                 DataType.Enum, null);
         }
@@ -70,7 +72,7 @@ namespace FenteNor.Latte.Model
             if (neverCommitted)
             {
                 IModelPropertyInternal propertyId =
-                        result.GetProperty("C9E7033A-C611-4213-B6E0-3E1B7329C92B", null, true)
+                        result.GetProperty(CafeModelConstants.IdId, null, true)
                             as IModelPropertyInternal;
 
                 propertyId.Value = CreateGuid();

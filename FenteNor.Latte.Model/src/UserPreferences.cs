@@ -5,6 +5,8 @@ using FenteNor.Cafe.Model;
 using FenteNor.Cafe.Model.Exceptions;
 using FenteNor.Cafe.Model.Validation;
 using FenteNor.Cafe.Platform;
+using FenteNor.Cafe.Model.Constants;
+using FenteNor.Latte.Model.Constants;
 
 namespace FenteNor.Latte.Model
 {
@@ -23,14 +25,14 @@ namespace FenteNor.Latte.Model
         /// <inheritdoc/>
         public IListMapModelItem<IUserPreferencesSection> Sections
         {
-            get { return GetPropertyValue("183EF49F-2F2C-4DA1-8D4D-C624ED4725A2") as IListMapModelItem<IUserPreferencesSection>; }
+            get { return GetPropertyValue(UserPreferencesConstants.IdSections) as IListMapModelItem<IUserPreferencesSection>; }
         }
 
         /// <inheritdoc/>
         public IUserPreferencesSection CreateSection(string id)
         {
-            IUserPreferencesSection section = CreateItem("183EF49F-2F2C-4DA1-8D4D-C624ED4725A2") as IUserPreferencesSection;
-            IModelPropertyInternal nameProperty = section.GetProperty("C9E7033A-C611-4213-B6E0-3E1B7329C92B", null, 
+            IUserPreferencesSection section = CreateItem(UserPreferencesConstants.IdSections) as IUserPreferencesSection;
+            IModelPropertyInternal nameProperty = section.GetProperty(CafeModelConstants.IdId, null, 
                                                                       true) as IModelPropertyInternal;
             nameProperty.ValueInternal = id;
             return section;
@@ -291,22 +293,22 @@ namespace FenteNor.Latte.Model
         /// <inheritdoc/>
         public IModelVersionNumber VersionNumber
         {
-            get { return GetPropertyValue("14F4E90A-CA8F-488B-AE45-4B1C9643F6DA") as IModelVersionNumber; }
-            set { SetPropertyValue("14F4E90A-CA8F-488B-AE45-4B1C9643F6DA", value); }
+            get { return GetPropertyValue(UserPreferencesConstants.IdVersionNumber) as IModelVersionNumber; }
+            set { SetPropertyValue(UserPreferencesConstants.IdVersionNumber, value); }
         }
 
         /// <inheritdoc/>
         public int ProductCodeNumber
         {
-            get { return (int)GetPropertyValue("915654AF-712B-4213-B894-BE24FFAE6679"); }
-            set { SetPropertyValue("915654AF-712B-4213-B894-BE24FFAE6679", value); }
+            get { return (int)GetPropertyValue(UserPreferencesConstants.IdProductCodeNumber); }
+            set { SetPropertyValue(UserPreferencesConstants.IdProductCodeNumber, value); }
         }
 
         /// <inheritdoc/>
         public TipProductCode ProductCode
         {
-            get { return (TipProductCode)GetPropertyValue("489DF4C5-52C4-4246-B00B-C1EC601FBCBA"); }
-            set { SetPropertyValue("489DF4C5-52C4-4246-B00B-C1EC601FBCBA", value); }
+            get { return (TipProductCode)GetPropertyValue(UserPreferencesConstants.IdProductCode); }
+            set { SetPropertyValue(UserPreferencesConstants.IdProductCode, value); }
         }
 
         #endregion // IUserPreferences Members
@@ -319,7 +321,7 @@ namespace FenteNor.Latte.Model
             object result = null;
             // ProductCode is derived from ProductCodeNumber; only the number is stored, and any
             // other property id gives null.
-            if (property.Id == "489DF4C5-52C4-4246-B00B-C1EC601FBCBA")
+            if (property.Id == UserPreferencesConstants.IdProductCode)
             {
                 result = Enum.ToObject(typeof(TipProductCode), ProductCodeNumber);
             }
@@ -329,7 +331,7 @@ namespace FenteNor.Latte.Model
         /// <inheritdoc/>
         public override void SetDerivedPropertyValue(IModelProperty property, object value)
         {
-            if (property.Id == "489DF4C5-52C4-4246-B00B-C1EC601FBCBA")
+            if (property.Id == UserPreferencesConstants.IdProductCode)
             {
                 ProductCodeNumber = Convert.ToInt32(value);
             }
@@ -346,21 +348,21 @@ namespace FenteNor.Latte.Model
             // is being committed and the caller has not already changed them.
             if (MarkedForCommit == true)
             {
-                IModelPropertyInternal prop = GetProperty("14F4E90A-CA8F-488B-AE45-4B1C9643F6DA", null, true) as IModelPropertyInternal;
+                IModelPropertyInternal prop = GetProperty(UserPreferencesConstants.IdVersionNumber, null, true) as IModelPropertyInternal;
                 if (prop.ModifiedRecursive == false)
                 {
                     IModelInternal model = (ItemType as IModelItemTypeInternal).Model as IModelInternal;
-                    IPlatformProvider pf = model.PlatformProvider;
+                    IPlatformProvider platformProvider = model.PlatformProvider;
                     // Without a platform provider the version is left as it is and not marked for
                     // commit.
-                    if (pf != null)
+                    if (platformProvider != null)
                     {
                         IModelVersionNumber version = prop.Value as IModelVersionNumber;
-                        pf.ReadVersionNumberFromExecutingAssembly(AssemblyVersionKind.InformationalVersion, version);
+                        platformProvider.ReadVersionNumberFromExecutingAssembly(AssemblyVersionKind.InformationalVersion, version);
                         prop.MarkedForCommit = true;
                     }
                 }
-                prop = GetProperty("915654AF-712B-4213-B894-BE24FFAE6679", null, true) as IModelPropertyInternal;
+                prop = GetProperty(UserPreferencesConstants.IdProductCodeNumber, null, true) as IModelPropertyInternal;
                 if (prop.ModifiedRecursive == false)
                 {
                     ILatteModel model = (ItemType as IModelItemTypeInternal).Model as ILatteModel;

@@ -1,6 +1,7 @@
 using FenteNor.Cafe.DataTypes;
 using FenteNor.Cafe.Model;
 using FenteNor.Cafe.Model.Validation;
+using FenteNor.Latte.Model.Constants;
 
 namespace FenteNor.Latte.Model
 {
@@ -20,15 +21,15 @@ namespace FenteNor.Latte.Model
         public object Value
         {
             // Value is a variant property, so its stored type follows DataType and is not fixed.
-            get { return GetPropertyValue("FC5AB966-80C0-4057-B729-CE9D3896F41B"); }
-            set { SetPropertyValue("FC5AB966-80C0-4057-B729-CE9D3896F41B", value); }
+            get { return GetPropertyValue(UserPreferencesEntryConstants.IdValue); }
+            set { SetPropertyValue(UserPreferencesEntryConstants.IdValue, value); }
         }
 
         /// <inheritdoc/>
         public DataType DataType
         {
-            get { return (DataType)GetPropertyValue("93306764-AB4C-4B04-815B-1FFA09D5E70C"); }
-            set { SetPropertyValue("93306764-AB4C-4B04-815B-1FFA09D5E70C", value); }
+            get { return (DataType)GetPropertyValue(UserPreferencesEntryConstants.IdDataType); }
+            set { SetPropertyValue(UserPreferencesEntryConstants.IdDataType, value); }
         }
         #endregion // IUserPreferencesEntry Members
 
@@ -40,11 +41,11 @@ namespace FenteNor.Latte.Model
             object result = null;
             // DataType is not stored by itself; it is read from the data type of the variant Value
             // property.
-            if (property.Id == "93306764-AB4C-4B04-815B-1FFA09D5E70C")
+            if (property.Id == UserPreferencesEntryConstants.IdDataType)
             {
                 ModelVariantValueProperty valueProperty =
-                    GetProperty("FC5AB966-80C0-4057-B729-CE9D3896F41B", null, true) as ModelVariantValueProperty;
-                object lala = valueProperty.Value;
+                    GetProperty(UserPreferencesEntryConstants.IdValue, null, true) as ModelVariantValueProperty;
+                object currentValue = valueProperty.Value;
                 result = valueProperty.DataType;
             }
             return result;
@@ -55,10 +56,10 @@ namespace FenteNor.Latte.Model
         {
             // Setting DataType changes the variant Value property's type, so callers set the type
             // before assigning a value of that type.
-            if (property.Id == "93306764-AB4C-4B04-815B-1FFA09D5E70C")
+            if (property.Id == UserPreferencesEntryConstants.IdDataType)
             {
                 ModelVariantValueProperty valueProperty =
-                    GetProperty("FC5AB966-80C0-4057-B729-CE9D3896F41B", null, true) as ModelVariantValueProperty;
+                    GetProperty(UserPreferencesEntryConstants.IdValue, null, true) as ModelVariantValueProperty;
                 valueProperty.DataType = (DataType)value;
             }
         }

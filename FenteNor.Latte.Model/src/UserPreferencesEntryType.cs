@@ -1,6 +1,7 @@
 using FenteNor.Cafe.DataTypes;
 using FenteNor.Cafe.Model;
 using FenteNor.Cafe.Model.Exceptions;
+using FenteNor.Latte.Model.Constants;
 
 namespace FenteNor.Latte.Model
 {
@@ -12,8 +13,8 @@ namespace FenteNor.Latte.Model
         {
             // Value is registered as a variant, and DataType as a derived property backed by
             // Value's type.
-            AddVariantValuePropertyType("FC5AB966-80C0-4057-B729-CE9D3896F41B", "Value", true);
-            AddDerivedValuePropertyType("93306764-AB4C-4B04-815B-1FFA09D5E70C", "DataType", 
+            AddVariantValuePropertyType(UserPreferencesEntryConstants.IdValue, "Value", true);
+            AddDerivedValuePropertyType(UserPreferencesEntryConstants.IdDataType, "DataType", 
                                         DataType.Enum, null);
         }
     }

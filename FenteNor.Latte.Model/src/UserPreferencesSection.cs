@@ -1,6 +1,8 @@
 using FenteNor.Cafe.DataTypes;
 using FenteNor.Cafe.Model;
 using FenteNor.Cafe.Model.Exceptions;
+using FenteNor.Cafe.Model.Constants;
+using FenteNor.Latte.Model.Constants;
 
 namespace FenteNor.Latte.Model
 {
@@ -20,7 +22,7 @@ namespace FenteNor.Latte.Model
         /// <inheritdoc/>
         public IListMapModelItem<IUserPreferencesEntry> Entries
         {
-            get { return GetPropertyValue("0AAC6999-A4B9-4469-B660-B6544439276C") as IListMapModelItem<IUserPreferencesEntry>; }
+            get { return GetPropertyValue(UserPreferencesSectionConstants.IdEntries) as IListMapModelItem<IUserPreferencesEntry>; }
         }
 
         /// <inheritdoc/>
@@ -28,13 +30,13 @@ namespace FenteNor.Latte.Model
         {
             // The name property is set to the given id, which is the key that Entries.ContainsId
             // and the indexer look up.
-            IUserPreferencesEntry entry = CreateItem("0AAC6999-A4B9-4469-B660-B6544439276C") as IUserPreferencesEntry;
-            IModelPropertyInternal nameProperty = entry.GetProperty("C9E7033A-C611-4213-B6E0-3E1B7329C92B", null,
+            IUserPreferencesEntry entry = CreateItem(UserPreferencesSectionConstants.IdEntries) as IUserPreferencesEntry;
+            IModelPropertyInternal nameProperty = entry.GetProperty(CafeModelConstants.IdId, null,
                                                                     true) as IModelPropertyInternal;
             nameProperty.ValueInternal = id;
             // The data type is set through ValueInternal, which passes to SetDerivedPropertyValue
             // in UserPreferencesEntry.
-            IModelPropertyInternal dataTypeProperty = entry.GetProperty("93306764-AB4C-4B04-815B-1FFA09D5E70C", 
+            IModelPropertyInternal dataTypeProperty = entry.GetProperty(UserPreferencesEntryConstants.IdDataType, 
                                                                         null, true) as IModelPropertyInternal;
             dataTypeProperty.ValueInternal = dataType;
             return entry;

@@ -1,4 +1,5 @@
 using FenteNor.Cafe.Model;
+using FenteNor.Latte.Model.Constants;
 
 namespace FenteNor.Latte.Model
 {
@@ -13,7 +14,7 @@ namespace FenteNor.Latte.Model
             : base(typeof(UserPreferencesSection), typeof(IUserPreferencesSection))
         {
             // Entries are kept in memory on both sides and are built by UserPreferencesEntryType.
-            AddListMapModelItemPropertyType("0AAC6999-A4B9-4469-B660-B6544439276C", "Entries",
+            AddListMapModelItemPropertyType(UserPreferencesSectionConstants.IdEntries, "Entries",
                 new UserPreferencesEntryType(), PersistenceMode.Owned, 
                 PersistenceMode.Owned, false, null);
     }

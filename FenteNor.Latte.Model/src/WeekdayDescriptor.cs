@@ -1,5 +1,6 @@
 using System;
 using FenteNor.Cafe.Model;
+using FenteNor.Latte.Model.Constants;
 
 namespace FenteNor.Latte.Model
 {
@@ -24,7 +25,7 @@ namespace FenteNor.Latte.Model
             get
             {
                 // DayOfWeek is not stored. It is derived from Id in GetDerivedPropertyValue.
-                return (TipDayOfWeek)GetPropertyValue("5A803163-6FE4-4B53-98E3-BD77471C1263");
+                return (TipDayOfWeek)GetPropertyValue(WeekdayDescriptorConstants.IdDayOfWeek);
             }
         }
 
@@ -32,12 +33,12 @@ namespace FenteNor.Latte.Model
         {
             get
             {
-                return (int)GetPropertyValue("6BC149A6-69E5-4862-B7C0-3A1C132DD23C");
+                return (int)GetPropertyValue(WeekdayDescriptorConstants.IdPlannedWorkingMinutes);
             }
 
             set
             {
-                SetPropertyValue("6BC149A6-69E5-4862-B7C0-3A1C132DD23C",
+                SetPropertyValue(WeekdayDescriptorConstants.IdPlannedWorkingMinutes,
                     value, false);
             }
         }
@@ -46,12 +47,12 @@ namespace FenteNor.Latte.Model
         {
             get
             {
-                return (TimeSpan)GetPropertyValue("93B15B9E-BC3F-4FE6-9610-AFEA5EF12779");
+                return (TimeSpan)GetPropertyValue(WeekdayDescriptorConstants.IdPlannedBreakStartTime);
             }
 
             set
             {
-                SetPropertyValue("93B15B9E-BC3F-4FE6-9610-AFEA5EF12779",
+                SetPropertyValue(WeekdayDescriptorConstants.IdPlannedBreakStartTime,
                     value, false);
             }
         }
@@ -60,12 +61,12 @@ namespace FenteNor.Latte.Model
         {
             get
             {
-                return (TimeSpan)GetPropertyValue("62CF80BD-6F1D-4174-BAEF-D1CF79047CD1");
+                return (TimeSpan)GetPropertyValue(WeekdayDescriptorConstants.IdPlannedBreakEndTime);
             }
 
             set
             {
-                SetPropertyValue("62CF80BD-6F1D-4174-BAEF-D1CF79047CD1",
+                SetPropertyValue(WeekdayDescriptorConstants.IdPlannedBreakEndTime,
                     value, false);
             }
         } 
@@ -82,7 +83,7 @@ namespace FenteNor.Latte.Model
         {
             object result = null;
             if (property.Id == 
-                    "5A803163-6FE4-4B53-98E3-BD77471C1263")
+                    WeekdayDescriptorConstants.IdDayOfWeek)
                 result = Enum.ToObject(typeof(TipDayOfWeek), Convert.ToInt32(this.Id) - 1);
 
             return result;
@@ -94,7 +95,7 @@ namespace FenteNor.Latte.Model
         public override void SetDerivedPropertyValue(IModelProperty property, object value)
         {
             if (property.Id ==
-                    "5A803163-6FE4-4B53-98E3-BD77471C1263")
+                    WeekdayDescriptorConstants.IdDayOfWeek)
                 this.Id = (Convert.ToInt32(value) + 1).ToString();
         } 
 

@@ -3,6 +3,7 @@ using System.ComponentModel;
 using FenteNor.Cafe.Model;
 using FenteNor.Latte.Model;
 using System.Xml.Serialization;
+using FenteNor.Latte.Model.Constants;
 
 namespace FenteNor.Latte.Model
 {
@@ -19,50 +20,50 @@ namespace FenteNor.Latte.Model
 		/// </summary>
 		public bool IsChargeable
 		{
-			get { return (bool) GetPropertyValue(@"F058B000-F241-4465-A124-EDCAD9205853"); }
-			set { SetPropertyValue(@"F058B000-F241-4465-A124-EDCAD9205853", value); }
+			get { return (bool) GetPropertyValue(WorkTypeConstants.IdIsChargeable); }
+			set { SetPropertyValue(WorkTypeConstants.IdIsChargeable, value); }
 		}
 
 		public string IconName
 		{
-			get { return (string) GetPropertyValue(@"4CF71154-106B-41C7-934D-AA70DE060355"); }
-			set { SetPropertyValue(@"4CF71154-106B-41C7-934D-AA70DE060355", value); }
+			get { return (string) GetPropertyValue(WorkTypeConstants.IdIconName); }
+			set { SetPropertyValue(WorkTypeConstants.IdIconName, value); }
 		}
 
 		public string IconFileFullName
 		{
-			get { return (string) GetPropertyValue(@"6E65CF44-F21F-42A0-8F19-1E5A12999E99"); }
-			set { SetPropertyValue(@"6E65CF44-F21F-42A0-8F19-1E5A12999E99", value); }
+			get { return (string) GetPropertyValue(WorkTypeConstants.IdIconFileFullName); }
+			set { SetPropertyValue(WorkTypeConstants.IdIconFileFullName, value); }
 		}
 
 		public FenteNor.Latte.Model.IconSourceType IconSourceType
 		{
-			get { return (FenteNor.Latte.Model.IconSourceType) GetPropertyValue(@"B3D89CA3-EF6D-40EB-A790-8654988FB813"); }
-			set { SetPropertyValue(@"B3D89CA3-EF6D-40EB-A790-8654988FB813", value); }
+			get { return (FenteNor.Latte.Model.IconSourceType) GetPropertyValue(WorkTypeConstants.IdIconSourceType); }
+			set { SetPropertyValue(WorkTypeConstants.IdIconSourceType, value); }
 		}
 
 		public string NormalImageId
 		{
-			get { return (string) GetPropertyValue(@"CD514797-6659-4A27-8E4C-CF778B158BC3"); }
-			set { SetPropertyValue(@"CD514797-6659-4A27-8E4C-CF778B158BC3", value); }
+			get { return (string) GetPropertyValue(WorkTypeConstants.IdNormalImageId); }
+			set { SetPropertyValue(WorkTypeConstants.IdNormalImageId, value); }
 		}
 
 		public string FocusImageId
 		{
-			get { return (string) GetPropertyValue(@"2AB8D7A7-4AA4-47BB-8E60-98B0A0A1B0ED"); }
-			set { SetPropertyValue(@"2AB8D7A7-4AA4-47BB-8E60-98B0A0A1B0ED", value); }
+			get { return (string) GetPropertyValue(WorkTypeConstants.IdFocusImageId); }
+			set { SetPropertyValue(WorkTypeConstants.IdFocusImageId, value); }
 		}
 
 		public FenteNor.Latte.Model.WorkTypeImageSourceType ImageSourceType
 		{
-			get { return (FenteNor.Latte.Model.WorkTypeImageSourceType) GetPropertyValue(@"85930470-22AB-414D-8FC7-C1CE8AEDD26C"); }
-			set { SetPropertyValue(@"85930470-22AB-414D-8FC7-C1CE8AEDD26C", value); }
+			get { return (FenteNor.Latte.Model.WorkTypeImageSourceType) GetPropertyValue(WorkTypeConstants.IdImageSourceType); }
+			set { SetPropertyValue(WorkTypeConstants.IdImageSourceType, value); }
 		}
 
 		public bool IsSoloEffortHint
 		{
-			get { return (bool) GetPropertyValue(@"30035440-3EE0-4473-A2E8-F6D10C782120"); }
-			set { SetPropertyValue(@"30035440-3EE0-4473-A2E8-F6D10C782120", value); }
+			get { return (bool) GetPropertyValue(WorkTypeConstants.IdIsSoloEffortHint); }
+			set { SetPropertyValue(WorkTypeConstants.IdIsSoloEffortHint, value); }
 		}
 
 		/// <summary>

@@ -2,6 +2,7 @@ using System;
 using FenteNor.Cafe.Model;
 using FenteNor.Cafe.Model.Exceptions;
 using FenteNor.Cafe.Model.Validation;
+using FenteNor.Cafe.Model.Constants;
 
 namespace FenteNor.Latte.Model.Validation
 {
@@ -22,7 +23,7 @@ namespace FenteNor.Latte.Model.Validation
             {
                 foreach (IPersonId personId in collection)
                 {
-                    IModelProperty valueProperty = personId.GetProperty("C9E7033A-C611-4213-B6E0-3E1B7329C92B", null, true);
+                    IModelProperty valueProperty = personId.GetProperty(CafeModelConstants.IdId, null, true);
                     IModelPropertyValidator validator = valueProperty.PropertyType.Validator;
                     // When throwException is true, the inner validator throws instead of
                     // returning, so the loop ends there.

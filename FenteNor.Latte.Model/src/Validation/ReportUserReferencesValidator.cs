@@ -2,6 +2,7 @@ using System;
 using FenteNor.Cafe.Model;
 using FenteNor.Cafe.Model.Exceptions;
 using FenteNor.Cafe.Model.Validation;
+using FenteNor.Cafe.Model.Constants;
 
 namespace FenteNor.Latte.Model.Validation
 {
@@ -24,7 +25,7 @@ namespace FenteNor.Latte.Model.Validation
                 {
                     // The last argument asks for the property to be created when it is missing, so
                     // a validator is always reachable.
-                    IModelProperty valueProperty = userReference.GetProperty("C9E7033A-C611-4213-B6E0-3E1B7329C92B", null, true);
+                    IModelProperty valueProperty = userReference.GetProperty(CafeModelConstants.IdId, null, true);
                     IModelPropertyValidator validator = valueProperty.PropertyType.Validator;
                     result = validator.Validate(userReference.Id, valueProperty, throwException);
                     if (result != null)
