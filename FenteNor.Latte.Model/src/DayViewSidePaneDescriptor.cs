@@ -115,9 +115,9 @@ namespace FenteNor.Latte.Model
 			IModelItemTypeInternal itemType = ItemType as IModelItemTypeInternal;
 			ILatteModel latteModel = itemType.Model as ILatteModel;
 			ILatteLocalizationProvider localizationProvider = latteModel.LocalizationProvider;
-			CreateAndAddSidePaneTabDescriptor("{58DC20AB-2E74-4bb8-9653-17F1B610D09C}", localizationProvider, 0, 0);
-			CreateAndAddSidePaneTabDescriptor("{98AFD8D3-53E0-4572-A222-C42C4FD0B563}", localizationProvider, 0, 20);
-			CreateAndAddSidePaneTabDescriptor("{835C5C0A-0265-47a8-8648-D4308DFF7944}", localizationProvider, 5, 52);
+			CreateAndAddSidePaneTabDescriptor(WellKnownSidePaneTabDescriptorIds.Calendar, localizationProvider, 0, 0);
+			CreateAndAddSidePaneTabDescriptor(WellKnownSidePaneTabDescriptorIds.DefaultFavoriteActivities, localizationProvider, 0, 20);
+			CreateAndAddSidePaneTabDescriptor(WellKnownSidePaneTabDescriptorIds.RecentlyUsedActivities, localizationProvider, 5, 52);
 		}
 
 		private void CreateAndAddSidePaneTabDescriptor(string id, ILatteLocalizationProvider localizationProvider, int maxCount, int flags)
@@ -130,7 +130,7 @@ namespace FenteNor.Latte.Model
 			tabDescriptor.Flags = flags;
 			// Only this tab gets a favorite activity list, and it is created before the tab joins
 			// the collection.
-			if (id == "{98AFD8D3-53E0-4572-A222-C42C4FD0B563}")
+			if (id == WellKnownSidePaneTabDescriptorIds.DefaultFavoriteActivities)
 			{
 				FavoriteActivityList list = tabDescriptor.CreateFavoriteActivityList() as FavoriteActivityList;
 				list.Initialize(true);

@@ -44,7 +44,7 @@ namespace FenteNor.Latte.Model
             {
                 // The calendar tab refuses a favorite activity list. All other kinds accept one.
                 if (Kind == DayViewSidePaneTabDescriptorKind.Calendar)
-                    throw new ModelException(9, new object[0]);
+                    throw new ModelException(CafeModelErrorCodes.IllegalOperation, new object[0]);
 
                 SetPropertyValue(DayViewSidePaneTabDescriptorConstants.IdFavoriteActivityList, value, false); 
             }
@@ -65,13 +65,13 @@ namespace FenteNor.Latte.Model
                 // Unspecified.
                 switch (Id)
                 {
-                    case "{58DC20AB-2E74-4bb8-9653-17F1B610D09C}":
+                    case WellKnownSidePaneTabDescriptorIds.Calendar:
                         kind = DayViewSidePaneTabDescriptorKind.Calendar;
                         break;
-                    case "{98AFD8D3-53E0-4572-A222-C42C4FD0B563}":
+                    case WellKnownSidePaneTabDescriptorIds.DefaultFavoriteActivities:
                         kind = DayViewSidePaneTabDescriptorKind.DefaultFavoriteActivities;
                         break;
-                    case "{835C5C0A-0265-47a8-8648-D4308DFF7944}":
+                    case WellKnownSidePaneTabDescriptorIds.RecentlyUsedActivities:
                         kind = DayViewSidePaneTabDescriptorKind.RecentlyUsedActivities;
                         break;
                     default:
@@ -89,16 +89,16 @@ namespace FenteNor.Latte.Model
                 switch (value)
                 {
                     case DayViewSidePaneTabDescriptorKind.Calendar:
-                        Id = "{58DC20AB-2E74-4bb8-9653-17F1B610D09C}";
+                        Id = WellKnownSidePaneTabDescriptorIds.Calendar;
                         break;
                     case DayViewSidePaneTabDescriptorKind.DefaultFavoriteActivities:
-                        Id = "{98AFD8D3-53E0-4572-A222-C42C4FD0B563}";
+                        Id = WellKnownSidePaneTabDescriptorIds.DefaultFavoriteActivities;
                         break;
                     case DayViewSidePaneTabDescriptorKind.RecentlyUsedActivities:
-                        Id = "{835C5C0A-0265-47a8-8648-D4308DFF7944}";
+                        Id = WellKnownSidePaneTabDescriptorIds.RecentlyUsedActivities;
                         break;
                     case DayViewSidePaneTabDescriptorKind.Unspecified:
-                        throw new ModelException(6, new object[0]);
+                        throw new ModelException(CafeModelErrorCodes.IllegalPropertyValue, new object[0]);
                     case DayViewSidePaneTabDescriptorKind.FavoriteActivities:
                         // Nothing to do here.
                         break;

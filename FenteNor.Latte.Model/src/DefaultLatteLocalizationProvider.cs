@@ -53,145 +53,145 @@ namespace FenteNor.Latte.Model
       {
         // The cases are ordered roughly by English name, not by id. Add a new id wherever it fits,
         // as long as it appears only once.
-        case "58":
+        case WellKnownWorkTypeIds.AnnualLeave:
           result = "Annual Leave";
           break;
-        case "55":
+        case WellKnownWorkTypeIds.AppraisalInterview:
           result = "Appraisal Interview";
           break;
-        case "40":
+        case WellKnownWorkTypeIds.Break:
           result = "Break";
           break;
-        case "52":
+        case WellKnownWorkTypeIds.Chat:
           result = "Chat";
           break;
-        case "38":
+        case WellKnownWorkTypeIds.Conference:
           result = "Conference";
           break;
-        case "4":
+        case WellKnownWorkTypeIds.CostAndEffortEstimation:
           result = "Cost and Effort Estimation";
           break;
-        case "19":
+        case WellKnownWorkTypeIds.CustomerCare:
           result = "Customer Care";
           break;
-        case "43":
+        case WellKnownWorkTypeIds.Debugging:
           result = "Debugging";
           break;
-        case "23":
+        case WellKnownWorkTypeIds.Demo:
           result = "Demo";
           break;
-        case "24":
+        case WellKnownWorkTypeIds.DemoPreparation:
           result = "Preparation Demo/Presentation";
           break;
-        case "20":
+        case WellKnownWorkTypeIds.DepartmentMeeting:
           result = "Department Meeting";
           break;
-        case "1":
+        case WellKnownWorkTypeIds.Design:
           result = "Design";
           break;
-        case "3":
+        case WellKnownWorkTypeIds.Development:
           result = "Development";
           break;
-        case "8":
+        case WellKnownWorkTypeIds.Documentation:
           result = "Documentation";
           break;
-        case "33":
+        case WellKnownWorkTypeIds.Drink:
           result = "Drink";
           break;
-        case "25":
+        case WellKnownWorkTypeIds.Email:
           result = "Mail";
           break;
-        case "2":
+        case WellKnownWorkTypeIds.Evaluation:
           result = "Evaluation";
           break;
-        case "37":
+        case WellKnownWorkTypeIds.Fair:
           result = "Fair";
           break;
-        case "61":
+        case WellKnownWorkTypeIds.Flexitime:
           result = "Flextime";
           break;
-        case "53":
+        case WellKnownWorkTypeIds.HappyHour:
           result = "Happy Hour";
           break;
-        case "49":
+        case WellKnownWorkTypeIds.Integration:
           result = "Integration";
           break;
-        case "29":
+        case WellKnownWorkTypeIds.Installation:
           result = "Installation";
           break;
-        case "47":
+        case WellKnownWorkTypeIds.JobInterview:
           result = "Applicant/Job Interview";
           break;
-        case "39":
+        case WellKnownWorkTypeIds.LunchBreak:
           result = "Lunch";
           break;
-        case "48":
+        case WellKnownWorkTypeIds.Move:
           result = "Move/Removal";
           break;
-        case "50":
+        case WellKnownWorkTypeIds.Organization:
           result = "Organization";
           break;
-        case "57":
+        case WellKnownWorkTypeIds.PlannedBreak:
           result = "Planned Break";
           break;
-        case "35":
+        case WellKnownWorkTypeIds.ProcessImprovement:
           result = "Process Improvement";
           break;
-        case "42":
+        case WellKnownWorkTypeIds.ProjectManagement:
           result = "Project Management";
           break;
-        case "12":
+        case WellKnownWorkTypeIds.Review:
           result = "Review";
           break;
-        case "31":
+        case WellKnownWorkTypeIds.Search:
           result = "Search";
           break;
-        case "59":
+        case WellKnownWorkTypeIds.SickLeave:
           result = "Sick Leave";
           break;
-        case "60":
+        case WellKnownWorkTypeIds.SpecialLeave:
           result = "Special Leave";
           break;
-        case "22":
+        case WellKnownWorkTypeIds.StaffMeeting:
           result = "Staff Meeting";
           break;
-        case "18":
+        case WellKnownWorkTypeIds.Support:
           result = "Support";
           break;
-        case "44":
+        case WellKnownWorkTypeIds.SurfingBusiness:
           result = "Surfing (business)";
           break;
-        case "45":
+        case WellKnownWorkTypeIds.SurfingPrivate:
           result = "Surfing (private)";
           break;
-        case "51":
+        case WellKnownWorkTypeIds.TeamMeeting:
           result = "Team Meeting";
           break;
-        case "21":
+        case WellKnownWorkTypeIds.TechnicalMeeting:
           result = "Technical Meeting";
           break;
-        case "30":
+        case WellKnownWorkTypeIds.TechnicalProblem:
           result = "Technical Problem";
           break;
-        case "14":
+        case WellKnownWorkTypeIds.Test:
           result = "Test";
           break;
-        case "13":
+        case WellKnownWorkTypeIds.TestPlan:
           result = "Test Plan";
           break;
-        case "26":
+        case WellKnownWorkTypeIds.TimeTracking:
           result = "Time Recording";
           break;
-        case "32":
+        case WellKnownWorkTypeIds.Toilet:
           result = "Toilet";
           break;
-        case "34":
+        case WellKnownWorkTypeIds.Training:
           result = "Training/Education";
           break;
-        case "56":
+        case WellKnownWorkTypeIds.Travel:
           result = "Trip/Travel";
           break;
-        case "46":
+        case WellKnownWorkTypeIds.Workshop:
           result = "Workshop";
           break;
         // This fallback is the only place where the id itself is shown as a name.
@@ -211,39 +211,39 @@ namespace FenteNor.Latte.Model
       string result = null;
       switch (collaborationTypeId)
       {
-        case "0":
+        case WellKnownCollaborationTypeIds.IndividualWork:
           result = "Individual Work";
           break;
-        case "1":
+        case WellKnownCollaborationTypeIds.Teamwork:
           result = "Teamwork";
           break;
-        case "2":
+        case WellKnownCollaborationTypeIds.ScheduledMeeting:
           result = "Scheduled Meeting";
           break;
         // Id "10" is the generic impromptu meeting. Ids "3" and "4" are the variants split by who
         // initiated it.
-        case "10":
+        case WellKnownCollaborationTypeIds.ImpromptuMeeting:
           result = "Impromptu Meeting";
           break;
-        case "3":
+        case WellKnownCollaborationTypeIds.ImpromptuMeetingExternal:
           result = "Impromptu Meeting (externally initiated)";
           break;
-        case "4":
+        case WellKnownCollaborationTypeIds.ImpromptuMeetingSelf:
           result = "Impromptu Meeting (self-initiated)";
           break;
-        case "5":
+        case WellKnownCollaborationTypeIds.PhoneCallIncoming:
           result = "Telephone call (incoming)";
           break;
-        case "6":
+        case WellKnownCollaborationTypeIds.PhoneCallOutgoing:
           result = "Telephone call (outgoing)";
           break;
-        case "7":
+        case WellKnownCollaborationTypeIds.PhoneCallElse:
           result = "Telephone call (someone else's phone)";
           break;
-        case "8":
+        case WellKnownCollaborationTypeIds.InstantMessaging:
           result = "Instant Messaging";
           break;
-        case "9":
+        case WellKnownCollaborationTypeIds.InstantMessagingIncoming:
           result = "Instant Messaging (incoming)";
           break;
       }
@@ -258,16 +258,16 @@ namespace FenteNor.Latte.Model
       string result = null;
       switch (leaveTypeId)
       {
-        case "0":
+        case WellKnownLeaveTypeIds.AnnualLeave:
           result = "Annual Leave";
           break;
-        case "1":
+        case WellKnownLeaveTypeIds.SickLeave:
           result = "Sick Leave";
           break;
-        case "2":
+        case WellKnownLeaveTypeIds.SpecialLeave:
           result = "Special Leave";
           break;
-        case "3":
+        case WellKnownLeaveTypeIds.Flexitime:
           result = "Flextime";
           break;
       }
@@ -283,37 +283,37 @@ namespace FenteNor.Latte.Model
       string result = null;
       switch (favoriteActivityId)
       {
-        case "953A371B-FE52-4DDF-8E45-D28D0F283655":
+        case WellKnownFavoriteActivityIds.Design:
           result = "Design";
           break;
-        case "3C45740C-9611-47D4-B76F-DF259982DCB7":
+        case WellKnownFavoriteActivityIds.Development:
           result = "Development";
           break;
-        case "2A73623D-36F9-4BEF-9930-92B04095C0CF":
+        case WellKnownFavoriteActivityIds.Documentation:
           result = "Documentation";
           break;
-        case "4144A2ED-FEAB-4F9C-B340-3A3CFFB36A9E":
+        case WellKnownFavoriteActivityIds.Test:
           result = "Test";
           break;
-        case "DF0D42AE-BD09-4E38-9B7D-9BC77DC408F5":
+        case WellKnownFavoriteActivityIds.Debugging:
           result = "Debugging";
           break;
-        case "B731B24C-8C61-4CA2-9BEB-FCF223106A97":
+        case WellKnownFavoriteActivityIds.LunchBreak:
           result = "Lunch";
           break;
-        case "A4C71E9C-9E9C-44D0-8AD2-27C6D34931B7":
+        case WellKnownFavoriteActivityIds.Email:
           result = "Email";
           break;
-        case "455C913A-9AF4-4DA2-AD55-02F99CA6C705":
+        case WellKnownFavoriteActivityIds.DesignMeeting:
           result = "Design Meeting";
           break;
-        case "F7EE2C9C-1849-40BD-8AAC-7AFED0AA1C89":
+        case WellKnownFavoriteActivityIds.ProjectMeeting:
           result = "Project Meeting";
           break;
-        case "4A8809E7-F4B2-4D26-A8DD-D6754AD46528":
+        case WellKnownFavoriteActivityIds.DepartmentMeeting:
           result = "Department Meeting";
           break;
-        case "5F105C91-2692-43C1-9566-F3D99E55AB6D":
+        case WellKnownFavoriteActivityIds.Break:
           result = "Break";
           break;
       }
@@ -329,16 +329,16 @@ namespace FenteNor.Latte.Model
       string result = null;
       switch (sidePaneTabDescriptorId)
       {
-        case "{58DC20AB-2E74-4bb8-9653-17F1B610D09C}":
+        case WellKnownSidePaneTabDescriptorIds.Calendar:
           result = "Calendar";
           break;
-        case "{98AFD8D3-53E0-4572-A222-C42C4FD0B563}":
+        case WellKnownSidePaneTabDescriptorIds.DefaultFavoriteActivities:
           result = "Favorite Activities";
           break;
-        case "{835C5C0A-0265-47a8-8648-D4308DFF7944}":
+        case WellKnownSidePaneTabDescriptorIds.RecentlyUsedActivities:
           result = "Recent Activities";
           break;
-        case "{57C9ACE4-7519-4511-848E-647DBA392DC1}":
+        case WellKnownSidePaneTabDescriptorIds.DefaultReportDescriptors:
           result = "Favorite Reports";
           break;
       }

@@ -50,7 +50,7 @@ namespace FenteNor.Latte.Model
         {
             get
             {
-                return Title == "{13DD8E0C-016C-4d60-80B2-67CBA1E322C4}";
+                return Title == WellKnownFavoriteActivityTitles.Separator;
             }
             set
             {
@@ -60,7 +60,7 @@ namespace FenteNor.Latte.Model
                 {
                     if ( value )
                     {
-                        Title = "{13DD8E0C-016C-4d60-80B2-67CBA1E322C4}";
+                        Title = WellKnownFavoriteActivityTitles.Separator;
                     }
                     else
                     {

@@ -39,7 +39,7 @@ namespace FenteNor.Latte.Model
         public IFavoriteActivity CreateSeparator()
         {
             IFavoriteActivity separator = CreateItem( FavoriteActivityListConstants.IdFavoriteActivities ) as IFavoriteActivity;
-            separator.Title = "{13DD8E0C-016C-4d60-80B2-67CBA1E322C4}";
+            separator.Title = WellKnownFavoriteActivityTitles.Separator;
             return separator;
         }
 
@@ -204,20 +204,20 @@ namespace FenteNor.Latte.Model
             // Create and add default FavoriteActivities
             if( full )
             {
-                CreateAndAddFavoriteActivity( "953A371B-FE52-4DDF-8E45-D28D0F283655", "1", "0", localizationProvider );
-                CreateAndAddFavoriteActivity( "3C45740C-9611-47D4-B76F-DF259982DCB7", "3", "0", localizationProvider );
-                CreateAndAddFavoriteActivity( "2A73623D-36F9-4BEF-9930-92B04095C0CF", "8", "0", localizationProvider );
-                CreateAndAddFavoriteActivity( "4144A2ED-FEAB-4F9C-B340-3A3CFFB36A9E", "14", "0", localizationProvider );
-                CreateAndAddFavoriteActivity( "DF0D42AE-BD09-4E38-9B7D-9BC77DC408F5", "43", "0", localizationProvider );
+                CreateAndAddFavoriteActivity( WellKnownFavoriteActivityIds.Design, WellKnownWorkTypeIds.Design, WellKnownCollaborationTypeIds.IndividualWork, localizationProvider );
+                CreateAndAddFavoriteActivity( WellKnownFavoriteActivityIds.Development, WellKnownWorkTypeIds.Development, WellKnownCollaborationTypeIds.IndividualWork, localizationProvider );
+                CreateAndAddFavoriteActivity( WellKnownFavoriteActivityIds.Documentation, WellKnownWorkTypeIds.Documentation, WellKnownCollaborationTypeIds.IndividualWork, localizationProvider );
+                CreateAndAddFavoriteActivity( WellKnownFavoriteActivityIds.Test, WellKnownWorkTypeIds.Test, WellKnownCollaborationTypeIds.IndividualWork, localizationProvider );
+                CreateAndAddFavoriteActivity( WellKnownFavoriteActivityIds.Debugging, WellKnownWorkTypeIds.Debugging, WellKnownCollaborationTypeIds.IndividualWork, localizationProvider );
             }
-            CreateAndAddFavoriteActivity( "B731B24C-8C61-4CA2-9BEB-FCF223106A97", "39", "1", localizationProvider );
+            CreateAndAddFavoriteActivity( WellKnownFavoriteActivityIds.LunchBreak, WellKnownWorkTypeIds.LunchBreak, WellKnownCollaborationTypeIds.Teamwork, localizationProvider );
             if( full )
             {
-                CreateAndAddFavoriteActivity( "A4C71E9C-9E9C-44D0-8AD2-27C6D34931B7", "25", "0", localizationProvider );
-                CreateAndAddFavoriteActivity( "455C913A-9AF4-4DA2-AD55-02F99CA6C705", "1", "2", localizationProvider );
-                CreateAndAddFavoriteActivity( "F7EE2C9C-1849-40BD-8AAC-7AFED0AA1C89", "42", "2", localizationProvider );
-                CreateAndAddFavoriteActivity( "4A8809E7-F4B2-4D26-A8DD-D6754AD46528", "20", "2", localizationProvider );
-                CreateAndAddFavoriteActivity( "5F105C91-2692-43C1-9566-F3D99E55AB6D", "40", "0", localizationProvider );
+                CreateAndAddFavoriteActivity( WellKnownFavoriteActivityIds.Email, WellKnownWorkTypeIds.Email, WellKnownCollaborationTypeIds.IndividualWork, localizationProvider );
+                CreateAndAddFavoriteActivity( WellKnownFavoriteActivityIds.DesignMeeting, WellKnownWorkTypeIds.Design, WellKnownCollaborationTypeIds.ScheduledMeeting, localizationProvider );
+                CreateAndAddFavoriteActivity( WellKnownFavoriteActivityIds.ProjectMeeting, WellKnownWorkTypeIds.ProjectManagement, WellKnownCollaborationTypeIds.ScheduledMeeting, localizationProvider );
+                CreateAndAddFavoriteActivity( WellKnownFavoriteActivityIds.DepartmentMeeting, WellKnownWorkTypeIds.DepartmentMeeting, WellKnownCollaborationTypeIds.ScheduledMeeting, localizationProvider );
+                CreateAndAddFavoriteActivity( WellKnownFavoriteActivityIds.Break, WellKnownWorkTypeIds.Break, WellKnownCollaborationTypeIds.IndividualWork, localizationProvider );
             }
         }
 

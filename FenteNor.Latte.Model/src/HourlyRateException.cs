@@ -353,7 +353,7 @@ namespace FenteNor.Latte.Model
 
               // The flag name comes from user preferences with a null default, so an unset name
               // or missing preferences leave the text starting with " = ".
-              string flag1Name = (userPreferences != null) ? userPreferences.GetStringValue("Flags", "FlagNameDayView1", null) : null;
+              string flag1Name = (userPreferences != null) ? userPreferences.GetStringValue(WellKnownUserPreferencesSectionIds.Flags, WellKnownUserPreferencesEntryIds.ActivityFlag1Name, null) : null;
               conditionsDisplayText += flag1Name + " = " + ((LatteFlagState.False == ActivityFlag1) ? locProvider.NoText : locProvider.YesText);
             }
 
@@ -362,7 +362,7 @@ namespace FenteNor.Latte.Model
             {
               if (!string.IsNullOrEmpty(conditionsDisplayText)) conditionsDisplayText += ", ";
 
-              string flag2Name = (userPreferences != null) ? userPreferences.GetStringValue("Flags", "FlagNameDayView2", null) : null;
+              string flag2Name = (userPreferences != null) ? userPreferences.GetStringValue(WellKnownUserPreferencesSectionIds.Flags, WellKnownUserPreferencesEntryIds.ActivityFlag2Name, null) : null;
               conditionsDisplayText += flag2Name + " = " + ((LatteFlagState.False == ActivityFlag2) ? locProvider.NoText : locProvider.YesText);
             }
             value = conditionsDisplayText;

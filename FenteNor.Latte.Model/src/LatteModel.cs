@@ -269,7 +269,7 @@ namespace FenteNor.Latte.Model
                 
                 // The all-users group always gets this fixed id, so every initialized
                 // configuration starts with a group that has the same identity.
-                allUsersReportUserGroup.Id = "{52D738B2-43BF-4236-996B-8C01A8CA2288}";
+                allUsersReportUserGroup.Id = WellKnownReportUserGroupIds.AllUsersGroup;
                 allUsersReportUserGroup.Name = latteLocalizationProvider.AllUsersReportUserGroupName;
                 reportConfiguration.ReportUserGroups.Add(allUsersReportUserGroup);
             }

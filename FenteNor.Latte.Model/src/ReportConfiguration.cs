@@ -124,7 +124,7 @@ namespace FenteNor.Latte.Model
 		private void ReportUsers_CollectionChanged(object sender, NotifyCollectionChangedEventArgs e)
 		{
 			// Get the 'user group' that contains all users.
-			IReportUserGroup effectiveUserGroup = ReportUserGroups["{52D738B2-43BF-4236-996B-8C01A8CA2288}"];
+			IReportUserGroup effectiveUserGroup = ReportUserGroups[WellKnownReportUserGroupIds.AllUsersGroup];
 			if (effectiveUserGroup != null)
 			{
 				switch (e.Action)

@@ -32,7 +32,7 @@ namespace FenteNor.Latte.Model {
         IReportDescriptor separator = (CreateItem(ReportDescriptorListConstants.IdReportDescriptors)) as IReportDescriptor;
         // The marker must match the separator type value exactly; any change here stops existing
         // separators from being recognised as such.
-        separator.Title = "{13DD8E0C-016C-4d60-80B2-67CBA1E322C4}"; //Value of ReportElement.Type for separator.
+        separator.Title = WellKnownReportDescriptorTitles.Separator; //Value of ReportElement.Type for separator.
 
         return separator;
     }

@@ -185,7 +185,7 @@ namespace FenteNor.Latte.Model
             ILatteModel model = itemType.Model as ILatteModel;
             ILatteLocalizationProvider localizationProvider = model.LocalizationProvider;
 
-            CreateAndAddSidePaneTabDescriptor("{57C9ACE4-7519-4511-848E-647DBA392DC1}",
+            CreateAndAddSidePaneTabDescriptor(WellKnownSidePaneTabDescriptorIds.DefaultReportDescriptors,
                     localizationProvider, 0);
         }
 

@@ -201,19 +201,19 @@ namespace FenteNor.Latte.Model
         /// <inheritdoc/>
         public string LanguageCode
         {
-            get { return GetStringValue("PropOptions", 
-                                        "LanguageCode", ""); }
-            set { SetStringValue("PropOptions", 
-                                 "LanguageCode", value); }
+            get { return GetStringValue(WellKnownUserPreferencesSectionIds.Options, 
+                                        WellKnownUserPreferencesEntryIds.LanguageCode, ""); }
+            set { SetStringValue(WellKnownUserPreferencesSectionIds.Options, 
+                                 WellKnownUserPreferencesEntryIds.LanguageCode, value); }
         }
 
         /// <inheritdoc/>
         public string ThemeBackground
         {
-            get { return GetStringValue("PropOptions", 
-                                        "ThemeBackground", "Default");  }
-            set { SetStringValue("PropOptions",
-                                 "ThemeBackground", value);  }
+            get { return GetStringValue(WellKnownUserPreferencesSectionIds.Options, 
+                                        WellKnownUserPreferencesEntryIds.ThemeBackground, WellKnownThemeBackgrounds.Default);  }
+            set { SetStringValue(WellKnownUserPreferencesSectionIds.Options,
+                                 WellKnownUserPreferencesEntryIds.ThemeBackground, value);  }
         }
 
         /// <inheritdoc/>
@@ -221,49 +221,49 @@ namespace FenteNor.Latte.Model
         {
             // When the entry is missing, the default -1 is cast to the enum, even if DateFormat
             // has no member with that value.
-            get { return (DateFormat)GetIntegerValue("PropOptions",
-                                                     "DateFormat", -1);  }
-            set { SetIntegerValue("PropOptions", 
-                                  "DateFormat", (int)value); }
+            get { return (DateFormat)GetIntegerValue(WellKnownUserPreferencesSectionIds.Options,
+                                                     WellKnownUserPreferencesEntryIds.DateFormat, -1);  }
+            set { SetIntegerValue(WellKnownUserPreferencesSectionIds.Options, 
+                                  WellKnownUserPreferencesEntryIds.DateFormat, (int)value); }
         }
 
         /// <inheritdoc/>
         public TimeFormat TimeFormat
         {
-            get { return (TimeFormat)GetIntegerValue("PropOptions",
-                                                     "TimeFormat", 0); }
-            set { SetIntegerValue("PropOptions",
-                                  "TimeFormat", (int)value); }
+            get { return (TimeFormat)GetIntegerValue(WellKnownUserPreferencesSectionIds.Options,
+                                                     WellKnownUserPreferencesEntryIds.TimeFormat, 0); }
+            set { SetIntegerValue(WellKnownUserPreferencesSectionIds.Options,
+                                  WellKnownUserPreferencesEntryIds.TimeFormat, (int)value); }
         }
 
         /// <inheritdoc/>
         public DurationFormat DurationFormat
         {
-            get { return (DurationFormat)GetIntegerValue("PropOptions",
-                                                         "DurationFormat", 
+            get { return (DurationFormat)GetIntegerValue(WellKnownUserPreferencesSectionIds.Options,
+                                                         WellKnownUserPreferencesEntryIds.DurationFormat, 
                                                          0); }
-            set { SetIntegerValue("PropOptions",
-                                  "DurationFormat", (int)value); }
+            set { SetIntegerValue(WellKnownUserPreferencesSectionIds.Options,
+                                  WellKnownUserPreferencesEntryIds.DurationFormat, (int)value); }
         }
 
         /// <inheritdoc/>
         public CurrencyFormat CurrencyFormat
         {
-            get { return (CurrencyFormat)GetIntegerValue("PropOptions",
-                                                         "CurrencyFormat", 
+            get { return (CurrencyFormat)GetIntegerValue(WellKnownUserPreferencesSectionIds.Options,
+                                                         WellKnownUserPreferencesEntryIds.CurrencyFormat, 
                                                          0); }
-            set { SetIntegerValue("PropOptions",
-                                  "CurrencyFormat", (int)value); }
+            set { SetIntegerValue(WellKnownUserPreferencesSectionIds.Options,
+                                  WellKnownUserPreferencesEntryIds.CurrencyFormat, (int)value); }
         }
 
         /// <inheritdoc/>
         public int PersonDayInMinutes
         {
             // The default 480 minutes is an 8-hour working day.
-            get { return GetIntegerValue("PropOptions",
-                                         "PersonDayInMinutes", 480); }
-            set { SetIntegerValue("PropOptions",
-                                  "PersonDayInMinutes", value); }
+            get { return GetIntegerValue(WellKnownUserPreferencesSectionIds.Options,
+                                         WellKnownUserPreferencesEntryIds.PersonDayInMinutes, 480); }
+            set { SetIntegerValue(WellKnownUserPreferencesSectionIds.Options,
+                                  WellKnownUserPreferencesEntryIds.PersonDayInMinutes, value); }
         }
 
         /// <inheritdoc/>
@@ -273,21 +273,21 @@ namespace FenteNor.Latte.Model
             {
                 // The stored value is offset by one from the enum: a stored 0 reads as
                 // (TimeAdjustmentMode)1, and setting (TimeAdjustmentMode)1 stores 0.
-                int value = GetIntegerValue("PropOptions", "ReverseAutoTimes", 0);
+                int value = GetIntegerValue(WellKnownUserPreferencesSectionIds.Options, WellKnownUserPreferencesEntryIds.TimeAdjustmentMode, 0);
                 return (TimeAdjustmentMode)(value + 1);
             }
             set
             {
                 int newValue = Convert.ToInt32(value) - 1;
-                SetIntegerValue("PropOptions", "ReverseAutoTimes", newValue);
+                SetIntegerValue(WellKnownUserPreferencesSectionIds.Options, WellKnownUserPreferencesEntryIds.TimeAdjustmentMode, newValue);
             }
         }
 
         /// <inheritdoc/>
         public string CategoryLongNameSeparator
         {
-            get { return GetStringValue("ManageProjects", "Separator", "."); }
-            set { SetStringValue("ManageProjects", "Separator", value); }
+            get { return GetStringValue(WellKnownUserPreferencesSectionIds.ManageProjects, WellKnownUserPreferencesEntryIds.CategoryLongNameSeparator, "."); }
+            set { SetStringValue(WellKnownUserPreferencesSectionIds.ManageProjects, WellKnownUserPreferencesEntryIds.CategoryLongNameSeparator, value); }
         }
 
         /// <inheritdoc/>
@@ -385,36 +385,36 @@ namespace FenteNor.Latte.Model
             ILatteModel model = modelItemType.Model as ILatteModel;
             ILatteLocalizationProvider localizationProvider = model.LocalizationProvider;
 
-            SetStringValue("PropOptions", "LanguageCode", "");
+            SetStringValue(WellKnownUserPreferencesSectionIds.Options, WellKnownUserPreferencesEntryIds.LanguageCode, "");
             if (localizationProvider != null)
             {
-                SetStringValue("Flags", "FlagNameDayView1",
+                SetStringValue(WellKnownUserPreferencesSectionIds.Flags, WellKnownUserPreferencesEntryIds.ActivityFlag1Name,
                                localizationProvider.DefaultActivityFlag1Name);
-                SetStringValue("Flags", "FlagNameDayView2",
+                SetStringValue(WellKnownUserPreferencesSectionIds.Flags, WellKnownUserPreferencesEntryIds.ActivityFlag2Name,
                                localizationProvider.DefaultActivityFlag2Name);
-                SetStringValue("Flags", "FlagNameYearView1",
+                SetStringValue(WellKnownUserPreferencesSectionIds.Flags, WellKnownUserPreferencesEntryIds.DayFlag1Name,
                                localizationProvider.DefaultDayFlag1Name);
-                SetStringValue("Flags", "FlagNameYearView2",
+                SetStringValue(WellKnownUserPreferencesSectionIds.Flags, WellKnownUserPreferencesEntryIds.DayFlag2Name,
                                localizationProvider.DefaultDayFlag2Name);
             }
-            SetIntegerValue("PropOptions", "DateFormat", (int)DateFormat.Year4DotMonth2DotDay2);
-            SetIntegerValue("PropOptions", "DurationFormat",
+            SetIntegerValue(WellKnownUserPreferencesSectionIds.Options, WellKnownUserPreferencesEntryIds.DateFormat, (int)DateFormat.Year4DotMonth2DotDay2);
+            SetIntegerValue(WellKnownUserPreferencesSectionIds.Options, WellKnownUserPreferencesEntryIds.DurationFormat,
                             (int)DurationFormat.OptionStandard);
-            SetIntegerValue("PropOptions", "TimeFormat",
+            SetIntegerValue(WellKnownUserPreferencesSectionIds.Options, WellKnownUserPreferencesEntryIds.TimeFormat,
                             (int)TimeFormat.OptionStandard);
             // Only the language code "EN" puts the currency symbol in front of the value; every
             // other language, and a missing provider, puts it after the value.
-            if (localizationProvider != null && localizationProvider.LanguageCode == "EN")
+            if (localizationProvider != null && localizationProvider.LanguageCode == WellKnownLanguageCodes.English)
             {
-                SetIntegerValue("PropOptions", "CurrencyFormat", (int)CurrencyFormat.OptionCurrencySymbolInFrontOfValue);
+                SetIntegerValue(WellKnownUserPreferencesSectionIds.Options, WellKnownUserPreferencesEntryIds.CurrencyFormat, (int)CurrencyFormat.OptionCurrencySymbolInFrontOfValue);
             }
             else
             {
-                SetIntegerValue("PropOptions", "CurrencyFormat", (int)CurrencyFormat.OptionCurrencySymbolAfterOfValue);
+                SetIntegerValue(WellKnownUserPreferencesSectionIds.Options, WellKnownUserPreferencesEntryIds.CurrencyFormat, (int)CurrencyFormat.OptionCurrencySymbolAfterOfValue);
             }
             // FirstDayOfWeek is written here, but no property in this class reads it.
-            SetIntegerValue("PropOptions", "FirstDayOfWeek", 0);
-            SetIntegerValue("PropOptions", "PersonDayInMinutes",
+            SetIntegerValue(WellKnownUserPreferencesSectionIds.Options, WellKnownUserPreferencesEntryIds.FirstDayOfWeek, 0);
+            SetIntegerValue(WellKnownUserPreferencesSectionIds.Options, WellKnownUserPreferencesEntryIds.PersonDayInMinutes,
                             480);
         }
         #endregion // Public Methods

@@ -77,10 +77,10 @@ namespace FenteNor.Latte.Model
 				bool result;
 				switch (Id)
 				{
-					case "58":
-					case "61":
-					case "59":
-					case "60":
+					case WellKnownWorkTypeIds.AnnualLeave:
+					case WellKnownWorkTypeIds.Flexitime:
+					case WellKnownWorkTypeIds.SickLeave:
+					case WellKnownWorkTypeIds.SpecialLeave:
 						result = true;
 						break;
 					default:
@@ -116,7 +116,7 @@ namespace FenteNor.Latte.Model
         {
             get
             {
-                return IsForReportsOnly || Id == "40" || Id == "57";
+                return IsForReportsOnly || Id == WellKnownWorkTypeIds.Break || Id == WellKnownWorkTypeIds.PlannedBreak;
             }
         }
 	}
