@@ -1,4 +1,5 @@
 using FenteNor.Cafe.Model;
+using FenteNor.Latte.Model.Constants;
 
 namespace FenteNor.Latte.Model
 {
@@ -13,26 +14,26 @@ namespace FenteNor.Latte.Model
 
 		public string Title
 		{
-			get { return (string) GetPropertyValue("059F2926-96A5-4764-B888-D21E5D9EAA74"); }
-			set { SetPropertyValue("059F2926-96A5-4764-B888-D21E5D9EAA74", value); }
+			get { return (string) GetPropertyValue(ReportDescriptorConstants.IdTitle); }
+			set { SetPropertyValue(ReportDescriptorConstants.IdTitle, value); }
 		}
 
 		public string ReportUserGroupId
 		{
-			get { return (string) GetPropertyValue("3D1F2C7E-1A58-4637-93E7-34169F61FCCB"); }
-			set { SetPropertyValue("3D1F2C7E-1A58-4637-93E7-34169F61FCCB", value); }
+			get { return (string) GetPropertyValue(ReportDescriptorConstants.IdReportUserGroupId); }
+			set { SetPropertyValue(ReportDescriptorConstants.IdReportUserGroupId, value); }
 		}
 
 		public IReportUserGroup ReportUserGroup
 		{
-			get { return GetPropertyValue("D94CECE6-76EB-4D3F-9B99-20D1CDDCA2F7") as IReportUserGroup; }
-			set { SetPropertyValue("D94CECE6-76EB-4D3F-9B99-20D1CDDCA2F7", value); }
+			get { return GetPropertyValue(ReportDescriptorConstants.IdReportUserGroup) as IReportUserGroup; }
+			set { SetPropertyValue(ReportDescriptorConstants.IdReportUserGroup, value); }
 		}
 	
 		public string IconName
 		{
-			get { return (string) GetPropertyValue("355F5EE9-EAC6-4BC9-B111-2D1DA23020F4"); }
-			set { SetPropertyValue("355F5EE9-EAC6-4BC9-B111-2D1DA23020F4", value); }
+			get { return (string) GetPropertyValue(ReportDescriptorConstants.IdIconName); }
+			set { SetPropertyValue(ReportDescriptorConstants.IdIconName, value); }
 		}
 		
 		#region Base Overrides
@@ -42,8 +43,8 @@ namespace FenteNor.Latte.Model
 			object retVal = null;
 			switch (property.Id)
 			{
-				case "D94CECE6-76EB-4D3F-9B99-20D1CDDCA2F7":
-					ModelIdValueProperty idProp = GetProperty("3D1F2C7E-1A58-4637-93E7-34169F61FCCB") as ModelIdValueProperty;
+				case ReportDescriptorConstants.IdReportUserGroup:
+					ModelIdValueProperty idProp = GetProperty(ReportDescriptorConstants.IdReportUserGroupId) as ModelIdValueProperty;
 					// The group is looked up from the stored id on each read; an id with no match
 					// gives null.
 					retVal = idProp.ReferencedItem as IReportUserGroup;
@@ -56,7 +57,7 @@ namespace FenteNor.Latte.Model
 		{
 			switch (property.Id)
 			{
-				case "D94CECE6-76EB-4D3F-9B99-20D1CDDCA2F7":
+				case ReportDescriptorConstants.IdReportUserGroup:
 					var userGroup = value as IReportUserGroup;
 					// Anything that is not a user group, including null, clears the stored id.
 					ReportUserGroupId = (userGroup != null) ? userGroup.Id : null;
