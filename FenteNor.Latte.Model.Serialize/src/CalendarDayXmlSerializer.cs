@@ -4,6 +4,7 @@ using FenteNor.Cafe.DataTypes;
 using FenteNor.Cafe.Model;
 using FenteNor.Cafe.Model.Serialize;
 using FenteNor.Cafe.Model.Constants;
+using FenteNor.Latte.Model.Constants;
 
 namespace FenteNor.Latte.Model.Serialize
 {
@@ -15,39 +16,39 @@ namespace FenteNor.Latte.Model.Serialize
     public CalendarDayXmlSerializer(IModelItemType modelItemType)
       : base(modelItemType)
     {
-      AddXmlModelPropertySerializer("DB73C599-41A6-4251-AAAA-14FF5C1DCD2D",
+      AddXmlModelPropertySerializer(CalendarDayConstants.IdDayOfYear,
         "dayOfYear", typeof(XmlSimpleAttributeValuePropertySerializer));
       // The identifier property is kept as a Date element typed as date, the form of the day
       // ids.
       AddXmlModelPropertySerializer(CafeModelConstants.IdId, "Date", 
         null, false, DataType.Date);
       // Enum values such as Type and the time units use the enum value serializer.
-      AddXmlModelPropertySerializer("E22F26EF-FB5C-4A65-BB52-F115079C6E3D", "Type",
+      AddXmlModelPropertySerializer(CalendarDayConstants.IdDayKindInternal, "Type",
         typeof(XmlModelEnumValuePropertySerializer));
 
-      AddXmlModelPropertySerializer("B9CD213C-C5D2-423A-B168-24498C29E0C0",
+      AddXmlModelPropertySerializer(CalendarDayConstants.IdLeaveTypeId,
         "LeaveTypeId");
-      AddXmlModelPropertySerializer("F8179663-EED3-4FE6-92B7-FA00B9B84803", 
+      AddXmlModelPropertySerializer(CalendarDayConstants.IdLeaveComment, 
         "LeaveComment");
       // Holiday name and description are localized strings.
-      AddXmlModelPropertySerializer("689536A6-6712-46BA-BB2E-D6E505A3BB00",
+      AddXmlModelPropertySerializer(CalendarDayConstants.IdHolidayNames,
         "PublicHolidayName", typeof(XmlLocalizedStringPropertySerializer));
-      AddXmlModelPropertySerializer("4866D195-216B-446B-B66C-8AA12C6B5C5B",
+      AddXmlModelPropertySerializer(CalendarDayConstants.IdHolidayDescriptions,
         "PublicHolidayDescription", typeof(XmlLocalizedStringPropertySerializer));
 
-      AddXmlModelPropertySerializer("81483CBF-BB72-47AB-9D68-4F1847818E9C",
+      AddXmlModelPropertySerializer(CalendarDayConstants.IdFlags,
         "Flag");
-      AddXmlModelPropertySerializer("0EE7FB02-4543-4CE4-88D9-97DAB65451D9",
+      AddXmlModelPropertySerializer(CalendarDayConstants.IdAnnualLeaveYear,
         "AnnualLeaveYear");
-      AddXmlModelPropertySerializer("7FCD5E62-16E7-4505-ADB4-77D3AB0EF005",
+      AddXmlModelPropertySerializer(CalendarDayConstants.IdComment,
         "Comment");
 
-      AddXmlModelPropertySerializer("8B73924F-6B86-42F8-B9EA-3FDFFEFF3E55",
+      AddXmlModelPropertySerializer(CalendarDayConstants.IdHolidayDurationUnitInternal,
         "PublicHolidayTimeUnit", typeof(XmlModelEnumValuePropertySerializer));
-      AddXmlModelPropertySerializer("55D6CBC2-1616-48ED-BF21-7CC77C1AC9F4",
+      AddXmlModelPropertySerializer(CalendarDayConstants.IdHolidayDurationInternal,
         "PublicHolidayTime");
 
-      AddXmlModelPropertySerializer("3AFAE581-FBAE-4750-AF01-9FC1DCE27E6A",
+      AddXmlModelPropertySerializer(CalendarDayConstants.IdLeaveDayDurationUnitInternal,
         "LeaveTimeUnit", typeof(XmlModelEnumValuePropertySerializer));
       AddXmlModelPropertySerializer("B8172AD1-8231-4411-87DA-C758B6C7F7DE",
         "LeaveTime");

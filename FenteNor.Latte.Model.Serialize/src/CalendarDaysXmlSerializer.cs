@@ -3,6 +3,7 @@ using FenteNor.Cafe.Model;
 using FenteNor.Cafe.Model.Serialize;
 using FenteNor.Cafe.Platform;
 using FenteNor.Cafe.Model.Constants;
+using FenteNor.Latte.Model.Constants;
 
 namespace FenteNor.Latte.Model.Serialize
 {
@@ -14,7 +15,7 @@ namespace FenteNor.Latte.Model.Serialize
     public CalendarDaysXmlSerializer(IModelItemType modelItemType)
       : base(modelItemType)
     {
-      AddModelItemPropertySerializer("21BC8563-DB43-48CC-8F32-A67408E1DD9F",
+      AddModelItemPropertySerializer(CalendarDaysConstants.IdCalendarYear,
         typeof(CalendarYearXmlSerializer), false);
     }
 

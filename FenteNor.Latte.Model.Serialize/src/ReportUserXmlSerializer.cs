@@ -6,6 +6,7 @@ using FenteNor.Cafe.Platform;
 
 using FenteNor.Cafe.DataTypes;
 using FenteNor.Cafe.Model.Constants;
+using FenteNor.Latte.Model.Constants;
 
 namespace FenteNor.Latte.Model.Serialize
 {
@@ -19,11 +20,11 @@ namespace FenteNor.Latte.Model.Serialize
         {
             //CompletePropertyDescription
             base.AddXmlModelPropertySerializer(CafeModelConstants.IdId, "Id", null, false, DataType.String);
-            base.AddXmlModelPropertySerializer("5E4D8B07-6C73-4813-8D7C-3E433C899B74", "Name", null, false, DataType.String);
-            base.AddXmlModelPropertySerializer("D3FFCC0C-3325-4FE6-9012-FC63E3D68A9B", "DataDirPathName", null, false, DataType.String);
+            base.AddXmlModelPropertySerializer(ReportUserConstants.IdName, "Name", null, false, DataType.String);
+            base.AddXmlModelPropertySerializer(ReportUserConstants.IdDataFolderFullName, "DataDirPathName", null, false, DataType.String);
             // This ModificationDateUTC GUID is different from the one the other model serializers
             // use.
-            base.AddXmlModelPropertySerializer("524F8DA0-E0FE-41DA-857B-468EB08958EE", "ModificationDateUTC", null, false, DataType.String);
+            base.AddXmlModelPropertySerializer(ReportUserConstants.IdModificationDateUtc, "ModificationDateUTC", null, false, DataType.String);
             //EndOfPropertyDescription
         }
     }
