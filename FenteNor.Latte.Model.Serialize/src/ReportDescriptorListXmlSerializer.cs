@@ -61,7 +61,7 @@ namespace FenteNor.Latte.Model.Serialize
         public override string GetFileFullName(IModelProperty parentProperty, ICafeDirectoryInfo directoryInfo, bool createDirectory)
         {
             String fileFullName = null;
-            var reportViewSidePaneTabDescriptor = ((INamedModelObjectInternal)(parentProperty as IModelPropertyInternal)).ParentObject as ReportViewSidePaneTabDescriptor;
+            var reportViewSidePaneTabDescriptor = (parentProperty as IModelPropertyInternal).ParentObject as ReportViewSidePaneTabDescriptor;
             if (!String.IsNullOrEmpty(reportViewSidePaneTabDescriptor.FileName))
             {
                 var parentFolder = GetParentFolderModelItemSerializerInternal();
