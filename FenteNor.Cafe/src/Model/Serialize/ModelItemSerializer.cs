@@ -149,7 +149,7 @@ namespace FenteNor.Cafe.Model.Serialize
             IModelItemInternal item = null;
             if (this.Enabled)
             {
-                item = (ItemType.CreateInstance(parentProperty.NeverCommitted) as IModelItemInternal) as IModelItemInternal;
+                item = ItemType.CreateInstance(parentProperty.NeverCommitted) as IModelItemInternal;
                 item.PersistenceObject = persistenceObject != null ? persistenceObject.OuterPersistenceObject : null;
                 PreloadIdentifier(item, parentProperty, persistenceObject);
             }
